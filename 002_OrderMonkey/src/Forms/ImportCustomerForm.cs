@@ -5,12 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using OrderMonkey.Controls;
 using OrderMonkey.Database;
 using OrderMonkey.Database.Structures;
-using OrderMonkey.Reports;
 using OrderMonkey.Util;
-using OrderMonkey.Templates;
 
 namespace OrderMonkey.Forms
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using OrderMonkey.Database;
 using OrderMonkey.Database.Structures;
 using OrderMonkey.Util;
-using OrderMonkey.Database.Files;
 
 namespace OrderMonkey.Forms.Controls
 {

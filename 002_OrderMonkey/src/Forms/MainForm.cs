@@ -1,0 +1,430 @@
+using System;
+using System.Windows.Forms;
+using OrderMonkey.Database.Structures;
+
+namespace OrderMonkey.Forms
+{
+    /// <summary>
+    /// The main window: one quote, order or invoice at a time
+    /// </summary>
+    public partial class MainForm
+    {
+        /// <summary>
+        /// NEW: a form not saved yet; SAVED: a stored form, read-only until Edit; EDITING: a
+        /// stored form being changed
+        /// </summary>
+        public enum FORM_MODE
+        {
+            NEW,
+            SAVED,
+            EDITING
+        }
+
+        #region Constructors
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public MainForm()
+        {
+            InitializeComponent();
+        }
+        #endregion
+
+        #region Properties
+        /// <summary>
+        /// Whether the first-run setup wizard was completed
+        /// </summary>
+        public bool WizardCompleted
+        {
+            get { return mWizardSucceeded; }
+        }
+
+        /// <summary>
+        /// Whether Program should start the window again after it closes
+        /// </summary>
+        public bool RestartApp
+        {
+            get { return mRestartApp; }
+        }
+        #endregion
+
+        /// <summary>
+        /// Loads companies, salespeople and form types; on a first run starts the setup wizard
+        /// </summary>
+        public void initAll(bool firstRun)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+        #region Shared by the menus
+        /// <summary>
+        /// The form the window shows, as a FormInfo with its items, expenses and trades
+        /// </summary>
+        private FormInfo getFormInfo()
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        /// <summary>
+        /// Saves the form the window shows, as File > Save Form does; false when it was not saved
+        /// </summary>
+        private bool saveForm()
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        /// <summary>
+        /// Asks to save unsaved changes, as File > New does; false when the user cancels
+        /// </summary>
+        private bool checkSaveChanges()
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        /// <summary>
+        /// Reloads companies, logos, salespeople, defaults and the sale items' custom columns from
+        /// the database in use
+        /// </summary>
+        private void reloadAll()
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+        #endregion
+
+        #region Main Window
+        private void newToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void saveFormToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void openSearchToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void preferencesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void MainForm_Shown(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void MainForm_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void MainForm_Resize(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void MainForm_ResizeEnd(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void panel1_Resize(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mCompanyListBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mCompanyListBox_Leave(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mCompanyListBox_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mChangeCompanyBtn_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mSalesmanListBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mSalesmanListBox_Leave(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mSalesmanListBox_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mChangeSalesmanBtn_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void Generic_ValueChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mTypeCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mConvertBtn_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mEditFormBtn_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mBillingTxt_Leave(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mShippingTxt_Leave(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mBillingIDTxt_Leave(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mShippingIDTxt_Leave(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mCopyToShippingBtn_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mCopyToBillingBtn_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mBillingClearBtn_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mShippingClearBtn_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mFinanceRadio_CheckedChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mFETTxt_TextChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mFETTxt_Leave(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mRentalPaidTxt_TextChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mRentalPaidTxt_Leave(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void TotalInputChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mDownPaymentTxt_Leave(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mFinanceRateTxt_Leave(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mInsuranceChk_CheckedChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+
+        private void mDiscountPercentTxt_TextChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+        }
+        #endregion
+
+        #region Documents
+        private void mPreviewToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Documents: Preview, Export to PDF, Print and Email for Worksheet, Order, Quote, Invoice and Deal
+        }
+
+        private void mExportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Documents: Preview, Export to PDF, Print and Email for Worksheet, Order, Quote, Invoice and Deal
+        }
+
+        private void mPrintToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Documents: Preview, Export to PDF, Print and Email for Worksheet, Order, Quote, Invoice and Deal
+        }
+
+        private void emailAsAttachmentToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Documents: Preview, Export to PDF, Print and Email for Worksheet, Order, Quote, Invoice and Deal
+        }
+        #endregion
+
+        #region Companies and Salespeople
+        private void companyToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Setup wizard, companies, salespeople and legal info
+        }
+
+        private void salesmanToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Setup wizard, companies, salespeople and legal info
+        }
+
+        private void companyToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Setup wizard, companies, salespeople and legal info
+        }
+
+        private void legalInfoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Setup wizard, companies, salespeople and legal info
+        }
+
+        private void salespersonToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Setup wizard, companies, salespeople and legal info
+        }
+
+        private void mergeSalespersonToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Setup wizard, companies, salespeople and legal info
+        }
+        #endregion
+
+        #region Customers, Sales Items and Database
+        private void customersToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Customers, sales items and the Database menu
+        }
+
+        private void salesItemsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Customers, sales items and the Database menu
+        }
+
+        private void backupToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Customers, sales items and the Database menu
+        }
+
+        private void restoreToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Customers, sales items and the Database menu
+        }
+
+        private void modifySalesItemsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Customers, sales items and the Database menu
+        }
+
+        private void clearSalesItemsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Customers, sales items and the Database menu
+        }
+
+        private void clearCustomersToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Customers, sales items and the Database menu
+        }
+
+        private void clearDatabaseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Customers, sales items and the Database menu
+        }
+        #endregion
+
+        #region Reports
+        private void newToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Reports: Reports > New and Reports > Open
+        }
+
+        private void openToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Reports: Reports > New and Reports > Open
+        }
+        #endregion
+
+        #region Server
+        private void settingsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Server menu and working offline
+        }
+
+        private void restoreConnectionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Server menu and working offline
+        }
+
+        private void downloadSalesItemsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Server menu and working offline
+        }
+
+        private void mGoOfflineToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException(); // Server menu and working offline
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using OrderMonkey.Database.Structures;
+
+namespace OrderMonkey.Forms.SetupWizard.LegalWizard
+{
+    public class LegalTypeControl : WizardTab
+    {
+        public bool SimpleText { get; set; }
+
+        public void setInfo(CompanyLegalInfo info)
+        {
+            throw new NotImplementedException(); // Setup wizard, companies, salespeople and legal info
+        }
+
+        public void fillInfo(ref CompanyLegalInfo info)
+        {
+            throw new NotImplementedException(); // Setup wizard, companies, salespeople and legal info
+        }
+    }
+}
