@@ -54,5 +54,52 @@ namespace OrderMonkey.Tests
             Assert.Equal("S100", DB.getForm("S100", form.FormType).ReferenceNum);
             Assert.Null(DB.getForm("S100", DB.GetAllFormTypes().First(t => t.mName == "ORDER").mId));
         }
+
+        [Fact]
+        public void ReferenceNumbersContinueFromTheStartingNumberPerPrefix()
+        {
+            DB.SetDefaultValue("StartingReferenceNumber", "", 500);
+            int salesman = DB.AddSalesman(new SalesmanInfo { Name = "Ann", Prefix = "AN" });
+            Assert.Equal("AN500", DB.getNewFormReferenceId("AN"));
+            DB.saveNewForm(NewForm(salesman, DB.getNewFormReferenceId("AN")));
+            Assert.Equal("AN501", DB.getNewFormReferenceId("AN"));
+            Assert.Equal("B500", DB.getNewFormReferenceId("B"));
+        }
+
+        [Fact]
+        public void SaveOldKeepsOldFormsOnTheOldRecordWhileInPlaceChangesReachThem()
+        {
+            FormInfo form = DB.saveNewForm(NewForm(DB.AddSalesman(new SalesmanInfo { Name = "Max" }), "M1"));
+            CompanyInfo company = DB.GetCompany(form.CompanyId);
+            company.Name = "Acme Corp";
+            DB.ModifyCompany(company, false);
+            Assert.Equal("Acme Corp", DB.GetCompany(DB.getForm(form.Id).CompanyId).Name);
+
+            company.Name = "Acme Inc";
+            DB.ModifyCompany(company, true);
+            Assert.NotEqual(form.CompanyId, company.Id);
+            Assert.Equal("Acme Corp", DB.GetCompany(DB.getForm(form.Id).CompanyId).Name);
+            Assert.True(DB.GetCompany(form.CompanyId).Outdated);
+            Assert.Contains(DB.GetAllCompanies(), c => c.Id == company.Id && c.Name == "Acme Inc");
+            Assert.DoesNotContain(DB.GetAllCompanies(), c => c.Id == form.CompanyId);
+            Assert.Contains(DB.GetAllCompanies(true), c => c.Id == form.CompanyId);
+        }
+
+        [Fact]
+        public void MergingSalesmenMovesTheirForms()
+        {
+            int first = DB.AddSalesman(new SalesmanInfo { Name = "Al" });
+            int second = DB.AddSalesman(new SalesmanInfo { Name = "Alan" });
+            FormInfo form1 = DB.saveNewForm(NewForm(first, "X1"));
+            FormInfo form2 = DB.saveNewForm(NewForm(second, "X2"));
+            SalesmanInfo merged = DB.GetSalesman(first);
+            merged.Name = "Alan Smith";
+            DB.MergeSalesman(new List<int> { first, second }, merged);
+
+            Assert.Equal(first, DB.getForm(form2.Id).SalesmanId);
+            Assert.Equal(first, DB.getForm(form1.Id).SalesmanId);
+            Assert.Equal("Alan Smith", DB.GetSalesman(first).Name);
+            Assert.DoesNotContain(DB.GetAllSalesmen(), s => s.Id == second);
+        }
     }
 }

@@ -345,7 +345,31 @@ namespace OrderMonkey.Database
         /// </summary>
         public override void CreateDynamicDatabase(List<ItemFieldComplexInfo> itemFields)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            foreach (ItemFieldComplexInfo field in itemFields)
+                Execute("ALTER TABLE sales_items ADD COLUMN IF NOT EXISTS " + CUSTOM_COLUMN + field.FieldInfo.ID + " "
+                    + ItemFieldTypeInfo.getSQLType(field.TypeInfo) + " NULL");
+        }
+
+        /// <summary>
+        /// The custom fields of a field set, in their order, with their types and options
+        /// </summary>
+        private List<ItemFieldComplexInfo> GetFieldSet(int setId)
+        {
+            List<ItemFieldComplexInfo> fields = Query("SELECT f.id, f.name, f.type_id, t.friendly_name, t.type_name " +
+                "FROM field_set_fields s JOIN item_fields f ON f.id = s.field_id JOIN item_field_types t ON t.id = f.type_id " +
+                "WHERE s.set_id = @set ORDER BY s.sort_index", r =>
+                {
+                    ItemFieldComplexInfo field = new ItemFieldComplexInfo();
+                    field.FieldInfo.ID = Int(r, "id");
+                    field.FieldInfo.Name = Str(r, "name");
+                    field.FieldInfo.TypeId = Int(r, "type_id");
+                    field.TypeInfo = new ItemFieldTypeInfo { ID = Int(r, "type_id"), FriendlyName = Str(r, "friendly_name"),
+                        TypeName = Str(r, "type_name") };
+                    return field;
+                }, "@set", setId);
+            foreach (ItemFieldComplexInfo field in fields)
+                field.Options = getFieldOptions(field.FieldInfo.ID);
+            return fields;
         }
 
         /// <summary>
@@ -353,7 +377,7 @@ namespace OrderMonkey.Database
         /// </summary>
         public override List<ItemFieldComplexInfo> getFieldComplexData()
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return GetFieldSet(GetLatestFieldSet());
         }
 
         /// <summary>
@@ -361,37 +385,82 @@ namespace OrderMonkey.Database
         /// </summary>
         public override List<ItemFieldComplexInfo> getFieldComplexData(int formId)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            object setId = Scalar("SELECT set_id FROM forms WHERE id = @id", "@id", formId);
+            return GetFieldSet(setId == null ? -1 : Convert.ToInt32(setId));
         }
 
         public override int setFieldComplexData(List<ItemFieldComplexInfo> itemFields)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            List<ItemFieldTypeInfo> types = GetItemFieldTypes();
+            int setId = Insert("INSERT INTO field_sets () VALUES ()");
+            for (int i = 0; i < itemFields.Count; i++)
+            {
+                ItemFieldComplexInfo field = itemFields[i];
+                field.TypeInfo = types.Find(t => t.ID == field.TypeInfo.ID) ?? types.Find(t => t.TypeName == field.TypeInfo.TypeName);
+                field.FieldInfo.TypeId = field.TypeInfo.ID;
+                if (field.FieldInfo.ID == -1)
+                    field.FieldInfo.ID = Insert("INSERT INTO item_fields (name, type_id) VALUES (@name, @type)",
+                        "@name", field.FieldInfo.Name, "@type", field.TypeInfo.ID);
+                else
+                    Execute("UPDATE item_fields SET name = @name, type_id = @type WHERE id = @id",
+                        "@name", field.FieldInfo.Name, "@type", field.TypeInfo.ID, "@id", field.FieldInfo.ID);
+                foreach (ItemFieldOptionInfo option in field.Options)
+                {
+                    option.FieldId = field.FieldInfo.ID;
+                    if (option.ID == -1)
+                        option.ID = Insert("INSERT INTO item_field_options (field_id, text) VALUES (@field, @text)",
+                            "@field", option.FieldId, "@text", option.Text);
+                    else
+                        Execute("UPDATE item_field_options SET text = @text WHERE id = @id", "@text", option.Text, "@id", option.ID);
+                }
+                Execute("INSERT INTO field_set_fields (set_id, field_id, sort_index) VALUES (@set, @field, @sort)",
+                    "@set", setId, "@field", field.FieldInfo.ID, "@sort", i);
+            }
+            CreateDynamicDatabase(itemFields);
+            return setId;
         }
 
         public override List<ItemFieldOptionInfo> getFieldOptions(int fieldId)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return Query("SELECT * FROM item_field_options WHERE field_id = @field ORDER BY id", r =>
+                new ItemFieldOptionInfo { ID = Int(r, "id"), FieldId = Int(r, "field_id"), Text = Str(r, "text") }, "@field", fieldId);
         }
 
         public override int getListOptionID(int fieldId, string text)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            object id = Scalar("SELECT MIN(id) FROM item_field_options WHERE field_id = @field AND text = @text", "@field", fieldId, "@text", text);
+            return id == null ? -1 : Convert.ToInt32(id);
         }
 
         public override string getListOptionString(int id)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            object text = Scalar("SELECT text FROM item_field_options WHERE id = @id", "@id", id);
+            return text == null ? "" : text.ToString();
         }
 
         public override List<ItemFieldTypeInfo> GetItemFieldTypes()
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return Query("SELECT * FROM item_field_types ORDER BY id", r =>
+                new ItemFieldTypeInfo { ID = Int(r, "id"), FriendlyName = Str(r, "friendly_name"), TypeName = Str(r, "type_name") });
         }
 
         public override bool DeleteDB()
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            try
+            {
+                using (MySqlConnection conn = new MySqlConnection(mServerConnectionString))
+                {
+                    conn.Open();
+                    new MySqlCommand("DROP DATABASE IF EXISTS `" + mDatabase + "`", conn).ExecuteNonQuery();
+                }
+                Close();
+                return true;
+            }
+            catch (MySqlException e)
+            {
+                mError = e.Message;
+                return false;
+            }
         }
         #endregion
 
@@ -659,39 +728,79 @@ namespace OrderMonkey.Database
         #endregion
 
         #region CompanyLegal Functions
+        /// <summary>
+        /// A legal record; the simple one leaves out the page texts and the PDF
+        /// </summary>
+        private static CompanyLegalInfo ReadLegal(MySqlDataReader r, bool full)
+        {
+            CompanyLegalInfo info = new CompanyLegalInfo();
+            info.Id = Int(r, "id");
+            info.UsePDF = Bool(r, "use_pdf");
+            info.TradeInText = Str(r, "trade_in_text");
+            info.Outdated = Bool(r, "outdated");
+            if (full)
+            {
+                info.Page1Text = Bytes(r, "page1_text");
+                info.Page2Text = Bytes(r, "page2_text");
+                info.PDFAppendix = Bytes(r, "pdf_appendix");
+            }
+            return info;
+        }
+
+        /// <summary>
+        /// Removes the legal records that no company links to
+        /// </summary>
         public override void ClearUnusedLegal()
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            Execute("DELETE FROM company_legal WHERE id NOT IN (SELECT legal_id FROM companies)");
         }
 
         public override int SetCompanyLegal(CompanyLegalInfo info, int companyId, bool saveOld)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            object current = Scalar("SELECT legal_id FROM company_legal l JOIN companies c ON c.legal_id = l.id WHERE c.id = @company",
+                "@company", companyId);
+            object[] args = { "@id", current, "@use_pdf", info.UsePDF, "@trade_in_text", info.TradeInText ?? "", "@page1", info.Page1Text,
+                "@page2", info.Page2Text, "@pdf", info.PDFAppendix };
+            if (current != null && !saveOld)
+            {
+                Execute("UPDATE company_legal SET use_pdf = @use_pdf, trade_in_text = @trade_in_text, page1_text = @page1, " +
+                    "page2_text = @page2, pdf_appendix = @pdf WHERE id = @id", args);
+                info.Id = Convert.ToInt32(current);
+                return info.Id;
+            }
+            if (current != null)
+                Execute("UPDATE company_legal SET outdated = 1 WHERE id = @id", "@id", current);
+            info.Id = Insert("INSERT INTO company_legal (use_pdf, trade_in_text, page1_text, page2_text, pdf_appendix) " +
+                "VALUES (@use_pdf, @trade_in_text, @page1, @page2, @pdf)", args);
+            SetCompanyLegal(info.Id, companyId);
+            return info.Id;
         }
 
         public override void SetCompanyLegal(int legalId, int companyId)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            Execute("UPDATE companies SET legal_id = @legal WHERE id = @company", "@legal", legalId, "@company", companyId);
         }
 
         public override CompanyLegalInfo GetCompanyLegal(int companyId)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return QueryOne("SELECT l.* FROM company_legal l JOIN companies c ON c.legal_id = l.id WHERE c.id = @company",
+                r => ReadLegal(r, true), "@company", companyId);
         }
 
         public override CompanyLegalInfo GetCompanyLegalSimple(int companyId)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return QueryOne("SELECT l.id, l.use_pdf, l.trade_in_text, l.outdated FROM company_legal l JOIN companies c ON c.legal_id = l.id " +
+                "WHERE c.id = @company", r => ReadLegal(r, false), "@company", companyId);
         }
 
         public override List<CompanyLegalInfo> GetAllCompanyLegals()
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return Query("SELECT * FROM company_legal WHERE outdated = 0 ORDER BY id", r => ReadLegal(r, true));
         }
 
         public override List<CompanyLegalInfo> GetAllCompanyLegalsSimple()
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return Query("SELECT id, use_pdf, trade_in_text, outdated FROM company_legal WHERE outdated = 0 ORDER BY id", r => ReadLegal(r, false));
         }
         #endregion
 
@@ -748,7 +857,17 @@ namespace OrderMonkey.Database
         /// </summary>
         public override void MergeSalesman(List<int> ids, SalesmanInfo newInfo)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            if (newInfo.Id != -1)
+                ModifySalesman(newInfo, false);
+            else
+                newInfo.Id = AddSalesman(newInfo);
+            foreach (int id in ids)
+            {
+                if (id == newInfo.Id)
+                    continue;
+                Execute("UPDATE forms SET salesman_id = @to WHERE salesman_id = @from", "@to", newInfo.Id, "@from", id);
+                Execute("UPDATE salesmen SET outdated = 1 WHERE id = @id", "@id", id);
+            }
         }
 
         public override SalesmanInfo GetSalesman(int id)
@@ -817,7 +936,17 @@ namespace OrderMonkey.Database
         public override int AddCustomers(List<CustomerInfo> customers, bool outdated, StepComplete callback,
             AllComplete completeCallback, object callbackObj)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            int count = 0;
+            foreach (CustomerInfo info in customers)
+            {
+                info.Id = AddCustomer(info, outdated);
+                count++;
+                if (callback != null)
+                    callback(callbackObj, count);
+            }
+            if (completeCallback != null)
+                completeCallback(callbackObj);
+            return count;
         }
 
         /// <summary>
@@ -865,7 +994,10 @@ namespace OrderMonkey.Database
         /// </summary>
         public override void GetCustomerDiscount(int customerId, out decimal discount, out string discountComments)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            FormInfo form = QueryOne("SELECT * FROM forms WHERE billing_id = @customer ORDER BY form_date DESC, id DESC LIMIT 1",
+                ReadForm, "@customer", customerId);
+            discount = form == null ? 0 : form.DiscountPercent;
+            discountComments = form == null ? "" : form.DiscountComments;
         }
 
         public override List<CustomerInfo> getAllCustomers()
@@ -875,12 +1007,14 @@ namespace OrderMonkey.Database
 
         public override List<CustomerInfo> getCustomers(string custName, string companyName, string addr1)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return Query("SELECT * FROM customers WHERE outdated = 0 AND sales_contact LIKE @name AND company_name LIKE @company " +
+                "AND address1 LIKE @address ORDER BY id", ReadCustomer,
+                "@name", Like(custName, false), "@company", Like(companyName, false), "@address", Like(addr1, false));
         }
 
         public override void clearCustomers()
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            Execute("UPDATE customers SET outdated = 1");
         }
         #endregion
 
@@ -1040,7 +1174,17 @@ namespace OrderMonkey.Database
 
         public override int addSalesItems(List<SalesItemInfo> items, bool outdated, StepComplete callback, AllComplete completeCallback, object callbackObj)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            int count = 0;
+            foreach (SalesItemInfo item in items)
+            {
+                item.Id = addSalesItem(item, outdated);
+                count++;
+                if (callback != null)
+                    callback(callbackObj, count);
+            }
+            if (completeCallback != null)
+                completeCallback(callbackObj);
+            return count;
         }
 
         public override void setSalesItemOutdated(int itemId, bool outdated)
@@ -1099,10 +1243,101 @@ namespace OrderMonkey.Database
         #endregion
 
         #region Search Functions
+        /// <summary>
+        /// Parameters for each value, added to args; returns them separated by commas
+        /// </summary>
+        private static string InList<T>(string name, List<T> values, List<object> args)
+        {
+            List<string> names = new List<string>();
+            for (int i = 0; i < values.Count; i++)
+            {
+                names.Add(name + i);
+                args.Add(name + i);
+                args.Add(values[i]);
+            }
+            return string.Join(", ", names);
+        }
+
+        /// <summary>
+        /// Forms from the start day through the end day
+        /// </summary>
+        private static void AddDates(DateTime start, DateTime end, List<string> where, List<object> args)
+        {
+            if (start > DateTime.MinValue)
+            {
+                where.Add("form_date >= @start");
+                args.AddRange(new object[] { "@start", start.Date });
+            }
+            if (end.Date < DateTime.MaxValue.Date)
+            {
+                where.Add("form_date < @end");
+                args.AddRange(new object[] { "@end", end.Date.AddDays(1) });
+            }
+        }
+
+        /// <summary>
+        /// Forms whose customer (in customerColumn) has a contact or company name containing name
+        /// </summary>
+        private static void AddCustomerName(string name, string customerColumn, List<string> where, List<object> args)
+        {
+            if (string.IsNullOrEmpty(name))
+                return;
+            where.Add(customerColumn + " IN (SELECT id FROM customers WHERE sales_contact LIKE @customer OR company_name LIKE @customer)");
+            args.AddRange(new object[] { "@customer", Like(name, false) });
+        }
+
+        /// <summary>
+        /// Forms with an item whose description contains description
+        /// </summary>
+        private static void AddItemDescription(string description, List<string> where, List<object> args)
+        {
+            if (string.IsNullOrEmpty(description))
+                return;
+            where.Add("id IN (SELECT fi.form_id FROM form_items fi JOIN sales_items s ON s.id = fi.item_id WHERE s.description LIKE @item)");
+            args.AddRange(new object[] { "@item", Like(description, false) });
+        }
+
+        /// <summary>
+        /// The forms meeting every condition, newest first, with their items, expenses and trades
+        /// </summary>
+        private List<FormInfo> FindForms(List<string> where, List<object> args)
+        {
+            string sql = "SELECT id FROM forms" + (where.Count > 0 ? " WHERE " + string.Join(" AND ", where) : "") +
+                " ORDER BY form_date DESC, id DESC";
+            return Query(sql, r => Int(r, "id"), args.ToArray()).ConvertAll(getForm);
+        }
+
+        /// <summary>
+        /// The forms of the given type (-1: any), salespeople (empty: any) and days, whose
+        /// billing or shipping customer, reference number, an item's description and PO number
+        /// contain the strings given (empty: any)
+        /// </summary>
         public override List<FormInfo> searchForms(int type, List<int> salesmaanId, DateTime startDateTime, DateTime endDateTime,
             string customerName, string referenceId, string itemDescription, string poNumber)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            List<string> where = new List<string>();
+            List<object> args = new List<object>();
+            if (type != -1)
+            {
+                where.Add("form_type = @type");
+                args.AddRange(new object[] { "@type", type });
+            }
+            if (salesmaanId != null && salesmaanId.Count > 0)
+                where.Add("salesman_id IN (" + InList("@salesman", salesmaanId, args) + ")");
+            AddDates(startDateTime, endDateTime, where, args);
+            AddCustomerName(customerName, "billing_id", where, args);
+            AddItemDescription(itemDescription, where, args);
+            if (!string.IsNullOrEmpty(referenceId))
+            {
+                where.Add("reference_num LIKE @reference");
+                args.AddRange(new object[] { "@reference", Like(referenceId, false) });
+            }
+            if (!string.IsNullOrEmpty(poNumber))
+            {
+                where.Add("po_number LIKE @po");
+                args.AddRange(new object[] { "@po", Like(poNumber, false) });
+            }
+            return FindForms(where, args);
         }
         #endregion
 
@@ -1198,7 +1433,8 @@ namespace OrderMonkey.Database
         /// </summary>
         public override ExpenseItemInfo getPreviousExpense(string description)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return QueryOne("SELECT * FROM expenses WHERE description = @description ORDER BY id DESC LIMIT 1", ReadExpense,
+                "@description", description);
         }
         #endregion
 
@@ -1306,59 +1542,172 @@ namespace OrderMonkey.Database
         #endregion
 
         #region Report Functions
+        private static ReportField ReadReportField(MySqlDataReader r)
+        {
+            return new ReportField(Int(r, "id"), Str(r, "friendly_name"), Str(r, "property_name"));
+        }
+
+        private static ReportInfo ReadReport(MySqlDataReader r)
+        {
+            ReportInfo info = new ReportInfo();
+            info.ID = Int(r, "id");
+            info.Name = Str(r, "name");
+            info.BeginDate = Convert.ToDateTime(r["begin_date"]);
+            info.EndDate = Convert.ToDateTime(r["end_date"]);
+            info.TimeSpanId = Int(r, "time_span_id");
+            info.CompanyId = Int(r, "company_id");
+            info.SalesmanId = Int(r, "salesman_id");
+            info.CustomerName = Str(r, "customer_name");
+            info.States = Str(r, "states");
+            info.ItemDescription = Str(r, "item_description");
+            info.Comments = Str(r, "comments");
+            return info;
+        }
+
+        /// <summary>
+        /// Adds the report's form types and fields, and the dates of its time span
+        /// </summary>
+        private ReportInfo LoadReport(ReportInfo info)
+        {
+            info.Types = Query("SELECT t.id, t.name FROM report_types rt JOIN form_types t ON t.id = rt.type_id " +
+                "WHERE rt.report_id = @id ORDER BY t.id", r => new MatchingResult(Int(r, "id"), Str(r, "name")), "@id", info.ID);
+            info.AllTypesCount = GetAllFormTypes().Count;
+            info.Fields = Query("SELECT f.* FROM report_selected_fields s JOIN report_fields f ON f.id = s.field_id " +
+                "WHERE s.report_id = @id ORDER BY s.sort_index", ReadReportField, "@id", info.ID);
+            ApplyTimeSpan(info);
+            return info;
+        }
+
+        /// <summary>
+        /// A report with a time span covers the span that holds today
+        /// </summary>
+        private void ApplyTimeSpan(ReportInfo info)
+        {
+            ReportTimeSpan span = GetAllReportTimeSpans().Find(t => t.ID == info.TimeSpanId);
+            if (span != null)
+            {
+                info.BeginDate = span.GetBeginDate();
+                info.EndDate = DateTime.Today;
+            }
+        }
+
+        private const string REPORT_COLUMNS = "name = @name, begin_date = @begin, end_date = @end, time_span_id = @span, " +
+            "company_id = @company, salesman_id = @salesman, customer_name = @customer, states = @states, " +
+            "item_description = @item, comments = @comments";
+
+        private static object[] ReportArgs(ReportInfo info)
+        {
+            return new object[]
+            {
+                "@id", info.ID, "@name", info.Name ?? "", "@begin", info.BeginDate, "@end", info.EndDate, "@span", info.TimeSpanId,
+                "@company", info.CompanyId, "@salesman", info.SalesmanId, "@customer", info.CustomerName ?? "",
+                "@states", info.States ?? "", "@item", info.ItemDescription ?? "", "@comments", info.Comments ?? ""
+            };
+        }
+
+        /// <summary>
+        /// Stores the report's form types and fields in place of the old ones
+        /// </summary>
+        private void SaveReportLists(ReportInfo info)
+        {
+            Execute("DELETE FROM report_types WHERE report_id = @id", "@id", info.ID);
+            Execute("DELETE FROM report_selected_fields WHERE report_id = @id", "@id", info.ID);
+            foreach (MatchingResult type in info.Types)
+                Execute("INSERT INTO report_types (report_id, type_id) VALUES (@id, @type)", "@id", info.ID, "@type", type.mId);
+            for (int i = 0; i < info.Fields.Count; i++)
+                Execute("INSERT INTO report_selected_fields (report_id, field_id, sort_index) VALUES (@id, @field, @sort)",
+                    "@id", info.ID, "@field", info.Fields[i].ID, "@sort", i);
+        }
+
         public override List<ReportTimeSpan> GetAllReportTimeSpans()
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return Query("SELECT * FROM report_time_spans ORDER BY id", r =>
+                new ReportTimeSpan { ID = Int(r, "id"), Name = Str(r, "name"), Unit = Str(r, "unit") });
         }
 
         public override List<string> GetAllUsedStates()
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return Query("SELECT DISTINCT state FROM customers WHERE state <> '' AND (id IN (SELECT billing_id FROM forms) " +
+                "OR id IN (SELECT shipping_id FROM forms)) ORDER BY state", r => Str(r, "state"));
         }
 
         public override List<ReportField> GetAllReportFields()
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return Query("SELECT * FROM report_fields ORDER BY id", ReadReportField);
         }
 
         public override List<FormInfo> RunReport(ReportInfo reportInfo, bool searchShipping)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            ApplyTimeSpan(reportInfo);
+            List<string> where = new List<string>();
+            List<object> args = new List<object>();
+            AddDates(reportInfo.BeginDate, reportInfo.EndDate, where, args);
+            if (reportInfo.CompanyId != -1)
+            {
+                where.Add("company_id = @company");
+                args.AddRange(new object[] { "@company", reportInfo.CompanyId });
+            }
+            if (reportInfo.SalesmanId != -1)
+            {
+                where.Add("salesman_id = @salesman");
+                args.AddRange(new object[] { "@salesman", reportInfo.SalesmanId });
+            }
+            if (reportInfo.CheckTypes())
+                where.Add("form_type IN (" + InList("@type", reportInfo.Types.ConvertAll(t => t.mId), args) + ")");
+            string customerColumn = searchShipping ? "shipping_id" : "billing_id";
+            AddCustomerName(reportInfo.CustomerName, customerColumn, where, args);
+            if (reportInfo.CheckStates())
+                where.Add(customerColumn + " IN (SELECT id FROM customers WHERE state IN (" + InList("@state", reportInfo.GetStates(), args) + "))");
+            AddItemDescription(reportInfo.ItemDescription, where, args);
+            return FindForms(where, args);
         }
 
         public override List<ReportInfo> GetAllReports()
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return Query("SELECT * FROM reports ORDER BY name", ReadReport).ConvertAll(LoadReport);
         }
 
         public override ReportInfo GetReport(int id)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            ReportInfo info = QueryOne("SELECT * FROM reports WHERE id = @id", ReadReport, "@id", id);
+            return info == null ? null : LoadReport(info);
         }
 
         public override int GetReportID(string name)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            object id = Scalar("SELECT MIN(id) FROM reports WHERE name = @name", "@name", name);
+            return id == null ? -1 : Convert.ToInt32(id);
         }
 
         public override ReportInfo GetReport(string name)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return GetReport(GetReportID(name));
         }
 
         public override void DeleteReport(int id)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            Execute("DELETE FROM reports WHERE id = @id", "@id", id);
+            Execute("DELETE FROM report_types WHERE report_id = @id", "@id", id);
+            Execute("DELETE FROM report_selected_fields WHERE report_id = @id", "@id", id);
         }
 
         public override int SaveReport(ReportInfo info)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            info.ID = Insert("INSERT INTO reports SET " + REPORT_COLUMNS, ReportArgs(info));
+            SaveReportLists(info);
+            return info.ID;
         }
 
         public override void ModifyReportByName(ReportInfo info)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            info.ID = GetReportID(info.Name);
+            if (info.ID == -1)
+            {
+                SaveReport(info);
+                return;
+            }
+            Execute("UPDATE reports SET " + REPORT_COLUMNS + " WHERE id = @id", ReportArgs(info));
+            SaveReportLists(info);
         }
         #endregion
 
@@ -1383,27 +1732,37 @@ namespace OrderMonkey.Database
         #region Matches
         public override List<MatchingResult> GetMatches(string table, string column, string searchString, bool notOutdated)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return GetMatches(table, column, searchString, notOutdated, false);
         }
 
         public override List<MatchingResult> GetMatches(string table, string column, string searchString, bool notOutdated, bool mustBeginWith)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            string outdated = notOutdated && OUTDATED_TABLES.Contains(table) ? " AND outdated = 0" : "";
+            return Query("SELECT MIN(id) AS id, `" + column + "` AS value FROM `" + table + "` WHERE `" + column + "` LIKE @search" +
+                outdated + " GROUP BY `" + column + "` ORDER BY `" + column + "`",
+                r => new MatchingResult(Int(r, "id"), Str(r, "value")), "@search", Like(searchString, mustBeginWith));
         }
 
         public override List<MatchingResult> GetMatchesCustomFields(int customFieldId, string searchString, bool notOutdated, bool mustBeginWith)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            Dictionary<int, string> types = GetCustomFieldTypes();
+            if (types.ContainsKey(customFieldId) && types[customFieldId] == ItemFieldTypeInfo.TYPE_LIST)
+                return Query("SELECT id, text FROM item_field_options WHERE field_id = @field AND text LIKE @search ORDER BY text",
+                    r => new MatchingResult(Int(r, "id"), Str(r, "text")), "@field", customFieldId, "@search", Like(searchString, mustBeginWith));
+            string column = "CAST(" + CUSTOM_COLUMN + customFieldId + " AS CHAR)";
+            return Query("SELECT MIN(id) AS id, " + column + " AS value FROM sales_items WHERE " + column + " LIKE @search" +
+                (notOutdated ? " AND outdated = 0" : "") + " GROUP BY value ORDER BY value",
+                r => new MatchingResult(Int(r, "id"), Str(r, "value")), "@search", Like(searchString, mustBeginWith));
         }
 
         public override List<MatchingResult> GetDistinctMatches(string table, string column, string searchString)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return GetMatches(table, column, searchString, false, false);
         }
 
         public override List<MatchingResult> GetDistinctMatches(string table, string column, string searchString, bool mustBeginWith)
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            return GetMatches(table, column, searchString, false, mustBeginWith);
         }
         #endregion
 
@@ -1420,7 +1779,15 @@ namespace OrderMonkey.Database
 
         public override bool ConnectionGood()
         {
-            throw new NotImplementedException(); // Database layer on MariaDB: DatabaseManager and the DatabaseAccessor implementation
+            try
+            {
+                using (OpenConnection())
+                    return true;
+            }
+            catch (MySqlException)
+            {
+                return false;
+            }
         }
 
         public override bool CreatedNew
