@@ -119,7 +119,9 @@ namespace OrderMonkey.Tests
             DateTime from = DateTime.Today.AddDays(-100), to = DateTime.Today;
 
             Assert.Equal(2, DB.searchForms(-1, new List<int> { ann, bob }, from, to, "", "", "", "").Count);
-            Action<List<FormInfo>> onlyMatch = forms => Assert.Equal(new[] { match.Id }, forms.Select(f => f.Id));
+            // other tests of this class add forms too: only these two count
+            Func<List<FormInfo>, int[]> ids = forms => forms.Select(f => f.Id).Where(id => id == match.Id || id == other.Id).ToArray();
+            Action<List<FormInfo>> onlyMatch = forms => Assert.Equal(new[] { match.Id }, ids(forms));
             onlyMatch(DB.searchForms(match.FormType, new List<int> { ann, bob }, from, to, "", "", "", ""));
             onlyMatch(DB.searchForms(-1, new List<int> { ann }, from, to, "", "", "", ""));
             onlyMatch(DB.searchForms(-1, new List<int> { ann, bob }, DateTime.Today, to, "", "", "", ""));
@@ -131,14 +133,14 @@ namespace OrderMonkey.Tests
             ReportInfo report = new ReportInfo { Name = "All", BeginDate = from, EndDate = to };
             report.Fields = DB.GetAllReportFields().Where(f => f.PropertyName == "REFERENCE_NUMBER").ToList();
             DB.SaveReport(report);
-            Assert.Equal(2, DB.RunReport(DB.GetReport("All"), false).Count);
+            Assert.Equal(2, ids(DB.RunReport(DB.GetReport("All"), false)).Length);
             Func<ReportInfo> all = () => DB.GetReport("All");
             ReportInfo r = all(); r.Types = DB.GetAllFormTypes().Where(t => t.mName == "QUOTE").ToList(); onlyMatch(DB.RunReport(r, false));
             r = all(); r.SalesmanId = ann; onlyMatch(DB.RunReport(r, false));
             r = all(); r.TimeSpanId = DB.GetAllReportTimeSpans().First(t => t.Unit == "DAY").ID; onlyMatch(DB.RunReport(r, false));
             r = all(); r.CustomerName = "buyer"; onlyMatch(DB.RunReport(r, false));
             r = all(); r.States = "ia"; onlyMatch(DB.RunReport(r, false));
-            Assert.Empty(DB.RunReport(r, true));
+            Assert.Empty(ids(DB.RunReport(r, true)));
             r = all(); r.ItemDescription = "Baler"; onlyMatch(DB.RunReport(r, false));
             r = all(); r.CompanyId = match.CompanyId; onlyMatch(DB.RunReport(r, false));
             Assert.Equal(new[] { "IA", "NE" }, DB.GetAllUsedStates());

@@ -389,6 +389,10 @@ namespace OrderMonkey.Database
             return GetFieldSet(setId == null ? -1 : Convert.ToInt32(setId));
         }
 
+        /// <summary>
+        /// Stores the fields (new fields and options get their ids) as a new field set, the
+        /// latest, adds their columns (CreateDynamicDatabase) and returns the set's id
+        /// </summary>
         public override int setFieldComplexData(List<ItemFieldComplexInfo> itemFields)
         {
             List<ItemFieldTypeInfo> types = GetItemFieldTypes();
@@ -980,11 +984,11 @@ namespace OrderMonkey.Database
         }
 
         /// <summary>
-        /// The customer with this customer ID (a current one before an outdated one), or null
+        /// The current customer with this customer ID, or null
         /// </summary>
         public override CustomerInfo GetCustomer(string customerId)
         {
-            return QueryOne("SELECT * FROM customers WHERE customer_id = @cid ORDER BY outdated, id DESC LIMIT 1",
+            return QueryOne("SELECT * FROM customers WHERE customer_id = @cid AND outdated = 0 ORDER BY id DESC LIMIT 1",
                 ReadCustomer, "@cid", customerId);
         }
 
