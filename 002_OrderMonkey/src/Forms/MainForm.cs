@@ -300,22 +300,140 @@ namespace OrderMonkey.Forms
         #region Documents
         private void mPreviewToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Documents: Preview, Export to PDF, Print and Email for Worksheet, Order, Quote, Invoice and Deal
+            Util.OrderMonkeyFormExporter.DOCUMENT_TYPE type = getDocumentType(sender);
+            FormInfo form = prepareDocument();
+            string file = form == null ? null : getDocumentTempFile(type, form);
+            if (file != null && writeDocument(type, form, file))
+            {
+                Util.PdfViewer.Show(file);
+            }
         }
 
         private void mExportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Documents: Preview, Export to PDF, Print and Email for Worksheet, Order, Quote, Invoice and Deal
+            Util.OrderMonkeyFormExporter.DOCUMENT_TYPE type = getDocumentType(sender);
+            FormInfo form = prepareDocument();
+            if (form == null)
+            {
+                return;
+            }
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Title = "Export " + type + " to PDF";
+                dialog.Filter = "PDF files (*.pdf)|*.pdf";
+                dialog.FileName = type + " " + form.ReferenceNum + ".pdf";
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    writeDocument(type, form, dialog.FileName);
+                }
+            }
         }
 
         private void mPrintToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Documents: Preview, Export to PDF, Print and Email for Worksheet, Order, Quote, Invoice and Deal
+            Util.OrderMonkeyFormExporter.DOCUMENT_TYPE type = getDocumentType(sender);
+            FormInfo form = prepareDocument();
+            string file = form == null ? null : getDocumentTempFile(type, form);
+            if (file != null && writeDocument(type, form, file))
+            {
+                Util.PdfViewer.Print(file);
+            }
         }
 
         private void emailAsAttachmentToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Documents: Preview, Export to PDF, Print and Email for Worksheet, Order, Quote, Invoice and Deal
+            Util.OrderMonkeyFormExporter.DOCUMENT_TYPE type = getDocumentType(sender);
+            FormInfo form = prepareDocument();
+            string file = form == null ? null : getDocumentTempFile(type, form);
+            if (file == null || !writeDocument(type, form, file))
+            {
+                return;
+            }
+            string subject = type + " " + form.ReferenceNum;
+            CustomerInfo billing = getDocumentCustomer(form.BillingId);
+            if (billing == null || string.IsNullOrEmpty(billing.Email))
+            {
+                CyreTra.Emailer.SendMail(file, subject);
+            }
+            else
+            {
+                CyreTra.Emailer.SendMail(file, subject, billing.Email);
+            }
+        }
+
+        /// <summary>
+        /// The document a Documents menu item writes, told by the item's name (for example
+        /// mPreviewQuoteToolStripMenuItem writes the quote)
+        /// </summary>
+        private Util.OrderMonkeyFormExporter.DOCUMENT_TYPE getDocumentType(object sender)
+        {
+            string name = ((ToolStripItem)sender).Name;
+            foreach (Util.OrderMonkeyFormExporter.DOCUMENT_TYPE type in Enum.GetValues(typeof(Util.OrderMonkeyFormExporter.DOCUMENT_TYPE)))
+            {
+                if (name.Contains(type.ToString()))
+                {
+                    return type;
+                }
+            }
+            throw new ArgumentException("No document for " + name);
+        }
+
+        /// <summary>
+        /// The form the window shows, saved first when it is new or changed; null (after a
+        /// message) when it has no items or was not saved
+        /// </summary>
+        private FormInfo prepareDocument()
+        {
+            if (getFormInfo().SalesItems.Count == 0)
+            {
+                MessageBox.Show("This form has no items. Add sale items before making a document.", "Documents");
+                return null;
+            }
+            if ((mCurrentMode == FORM_MODE.NEW || Modified) && !saveForm())
+            {
+                return null;
+            }
+            return getFormInfo();
+        }
+
+        /// <summary>
+        /// A file in the temporary folder named by the document kind and reference number
+        /// </summary>
+        private string getDocumentTempFile(Util.OrderMonkeyFormExporter.DOCUMENT_TYPE type, FormInfo form)
+        {
+            return System.IO.Path.Combine(System.IO.Path.GetTempPath(), type + " " + form.ReferenceNum + ".pdf");
+        }
+
+        /// <summary>
+        /// The stored customer, or null when the form has none
+        /// </summary>
+        private CustomerInfo getDocumentCustomer(int id)
+        {
+            return id < 0 ? null : Database.DatabaseManager.Instance.DBInstance.GetCustomer(id);
+        }
+
+        /// <summary>
+        /// Writes the document of the saved form, with its company, logo, salesperson, customers
+        /// and legal information from the database; false (after a message) when it failed
+        /// </summary>
+        private bool writeDocument(Util.OrderMonkeyFormExporter.DOCUMENT_TYPE type, FormInfo form, string filename)
+        {
+            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            CompanyInfo company = db.GetCompany(form.CompanyId);
+            CompanyInfo logo = db.GetCompanyLogo(form.CompanyId);
+            if (logo != null && logo.LogoBin != null)
+            {
+                company.LogoBin = logo.LogoBin;
+            }
+            string error;
+            if (!Util.OrderMonkeyFormExporter.SavePDF(filename, type, form, company, db.GetSalesman(form.SalesmanId),
+                                                 getDocumentCustomer(form.BillingId), getDocumentCustomer(form.ShippingId),
+                                                 db.GetCompanyLegal(form.CompanyId), out error))
+            {
+                MessageBox.Show("The " + type + " could not be written: " + error, "Documents");
+                return false;
+            }
+            return true;
         }
         #endregion
 
