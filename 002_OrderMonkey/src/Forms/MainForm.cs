@@ -322,32 +322,76 @@ namespace OrderMonkey.Forms
         #region Companies and Salespeople
         private void companyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Setup wizard, companies, salespeople and legal info
+            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            AddCompanyForm form = new AddCompanyForm();
+            form.ShowDialog(this);
+            if (form.Successful)
+            {
+                db.AddCompany(form.getInfo());
+                reloadAll();
+            }
         }
 
         private void salesmanToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Setup wizard, companies, salespeople and legal info
+            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            AddSalesmanForm form = new AddSalesmanForm();
+            form.ShowDialog(this);
+            if (form.Successful)
+            {
+                db.AddSalesman(form.getInfo());
+                reloadAll();
+            }
         }
 
         private void companyToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Setup wizard, companies, salespeople and legal info
+            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            ModifyCompanyForm form = new ModifyCompanyForm(db.GetAllCompanies());
+            form.ShowDialog(this);
+            if (form.Successful)
+            {
+                // Not retroactive: the old version is kept for the forms that name it.
+                db.ModifyCompany(form.getInfo(), !form.Retroactive);
+                reloadAll();
+            }
         }
 
         private void legalInfoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Setup wizard, companies, salespeople and legal info
+            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            ModifyCompanyLegalForm form = new ModifyCompanyLegalForm(db.GetAllCompanies());
+            form.ShowDialog(this);
+            if (form.Success)
+            {
+                db.SetCompanyLegal(form.getInfo(), form.SelectedCompany.Id, !form.Retroactive);
+                db.ClearUnusedLegal();
+                reloadAll();
+            }
         }
 
         private void salespersonToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Setup wizard, companies, salespeople and legal info
+            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            ModifySalesmanForm form = new ModifySalesmanForm(db.GetAllSalesmen());
+            form.ShowDialog(this);
+            if (form.Successful)
+            {
+                db.ModifySalesman(form.getInfo(), !form.Retroactive);
+                reloadAll();
+            }
         }
 
         private void mergeSalespersonToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Setup wizard, companies, salespeople and legal info
+            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            MergeSalesmanForm form = new MergeSalesmanForm(db.GetAllSalesmen());
+            form.ShowDialog(this);
+            if (form.Successful)
+            {
+                db.MergeSalesman(form.SelectedIds, form.getInfo());
+                reloadAll();
+            }
         }
         #endregion
 
