@@ -1,6 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
+using OrderMonkey.Database;
 using OrderMonkey.Database.Structures;
+using OrderMonkey.Forms.SetupWizard;
+using OrderMonkey.Util;
 
 namespace OrderMonkey.Forms
 {
@@ -27,6 +32,35 @@ namespace OrderMonkey.Forms
         public MainForm()
         {
             InitializeComponent();
+
+            mRestartApp = false;
+            mRunWizard = false;
+            mWizardSucceeded = false;
+            mCompanies = new Dictionary<int, CompanyInfo>();
+            mLogos = new Dictionary<int, Image>();
+            mSalesmen = new Dictionary<int, SalesmanInfo>();
+            mDefaultLogo = Resource1.ordermonkey.ToBitmap();
+            mCurrBillingId = -1;
+            mCurrShippingId = -1;
+            mSearchingForBilling = false;
+            mSearchingForShipping = false;
+            mCurrentFormID = -1;
+            mCurrentMode = FORM_MODE.NEW;
+            mCompanyListVisible = false;
+
+            // the grids tell the window what they do and when their totals change
+            mOrderTable.StatusLabel = mStatusTxt;
+            mOrderTable.TotalsChangedEvent = mOrderTable_TotalsChanged;
+            mOrderTable.CopyExpensesEvent = mOrderTable_CopyExpenses;
+            mExpensesTable.StatusLabel = mStatusTxt;
+            mExpensesTable.TotalsChangedEvent = mExpensesTable_TotalsChanged;
+            mTradeTable.StatusLabel = mStatusTxt;
+            mTradeTable.TotalsChangedEvent = mTradeTable_TotalsChanged;
+
+            // the status combo lists FORM_STATUS in its order (FormInfo.setStatus)
+            mStatusCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+            mStatusCombo.Items.AddRange(Enum.GetNames(typeof(FormInfo.FORM_STATUS)));
+            mTypeCombo.DropDownStyle = ComboBoxStyle.DropDownList;
         }
         #endregion
 
@@ -46,6 +80,15 @@ namespace OrderMonkey.Forms
         {
             get { return mRestartApp; }
         }
+
+        /// <summary>
+        /// Whether the form the window shows has changes that are not saved
+        /// </summary>
+        public override bool Modified
+        {
+            get { return mModified; }
+            set { mModified = value; }
+        }
         #endregion
 
         /// <summary>
@@ -53,7 +96,20 @@ namespace OrderMonkey.Forms
         /// </summary>
         public void initAll(bool firstRun)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            mRunWizard = firstRun;
+            if (mRunWizard)
+            {
+                using (SetupWizardForm wizard = new SetupWizardForm())
+                {
+                    mWizardSucceeded = wizard.ShowDialog() == DialogResult.OK;
+                }
+                if (!mWizardSucceeded)
+                    return;
+            }
+
+            setupCustomerFields();
+            reloadAll();
+            newForm();
         }
         #region Shared by the menus
         /// <summary>
@@ -61,7 +117,47 @@ namespace OrderMonkey.Forms
         /// </summary>
         private FormInfo getFormInfo()
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            FormInfo info = new FormInfo();
+            info.Id = mCurrentFormID;
+            MatchingResult type = mTypeCombo.SelectedItem as MatchingResult;
+            info.FormType = type == null ? -1 : type.mId;
+            info.Date = mCurrentDate.Value;
+            info.ExpireDate = mValidDate.Value;
+            info.ReferenceNum = mReferenceTxt.Text;
+            info.PONumber = mPONumberTxt.Text;
+            info.CompanyId = mCurrentCompany == null ? -1 : mCurrentCompany.Id;
+            info.SalesmanId = mCurrentSalesman == null ? -1 : mCurrentSalesman.Id;
+            info.BillingId = mCurrBillingId;
+            info.ShippingId = mCurrShippingId;
+            info.setStatus(mStatusCombo.SelectedIndex);
+
+            info.SalesTax = getDecimal(mSalesTaxTxt, 0);
+            if (mFinanceRadio.Checked)
+                info.PaymentMethod = FormInfo.PAYMENT_METHODS.Financing;
+            else if (mOnAccountRadio.Checked)
+                info.PaymentMethod = FormInfo.PAYMENT_METHODS.OnAccount;
+            else
+                info.PaymentMethod = FormInfo.PAYMENT_METHODS.Cash;
+            info.FinanceRate = getDecimal(mFinanceRateTxt, 0);
+            info.FinanceTerm = (int)mFinanceDurationNumeric.Value;
+            info.FinanceComments = mFinanceCommentsTxt.Text;
+            info.DownPayment = getDecimal(mDownPaymentTxt, 0);
+            info.Insurance = mInsuranceChk.Checked ? getDecimal(mInsurancetxt, 0) : FormInfo.NO_INSURANCE;
+            info.DiscountPercent = getDecimal(mDiscountPercentTxt, 0);
+            info.DiscountComments = mDiscountCommentsTxt.Text;
+            info.FET = getDecimal(mFETTxt, FormInfo.NO_FET);
+            info.FET_Taxable = getDecimal(mFET_TaxableTxt, FormInfo.NO_FET);
+            info.PaidRental = getDecimal(mRentalPaidTxt, FormInfo.NO_PAID_RENTAL);
+            info.OutstandingTradeBalance = mTradeTable.getOutstanding();
+            info.Comments = mCommentsTxt.Text;
+            info.POComments = mPOCommentsTxt.Text;
+            info.Notes = mNotesTxt.Text;
+            info.QtyAffectsFreightPrep = mExpensesTable.QtyAffectsFreightPrep;
+
+            info.SalesItems = mOrderTable.getItems(true);
+            info.Expenses = mExpensesTable.getItems(true);
+            info.Trades = mTradeTable.getItems(true);
+            return info;
         }
 
         /// <summary>
@@ -69,7 +165,47 @@ namespace OrderMonkey.Forms
         /// </summary>
         private bool saveForm()
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
+            if (mCurrentCompany == null || mCurrentSalesman == null)
+            {
+                MessageBox.Show("Please choose a company and a salesperson.", "Save Form");
+                return false;
+            }
+            if (!mOrderTable.isValid() || !mExpensesTable.isValid() || !mTradeTable.isValid())
+            {
+                MessageBox.Show("Please correct the rows marked with a problem.", "Save Form");
+                return false;
+            }
+
+            setStatus("Saving...");
+            int billingId = saveCustomer(getBillingInfo(), mCreateNewBillChk.Checked, mBillingAddr1Txt);
+            if (billingId == -1)
+                return false;
+            int shippingId = saveCustomer(getShippingInfo(), mCreateNewShipChk.Checked, mShippingAddr1Txt);
+            if (shippingId == -1)
+                return false;
+
+            FormInfo info = getFormInfo();
+            info.BillingId = billingId;
+            info.ShippingId = shippingId;
+            if (info.Id == -1)
+            {
+                info.SetId = db.GetLatestFieldSet();
+                info.ReferenceNum = db.getNewFormReferenceId(mCurrentSalesman.Prefix);
+                info = db.saveNewForm(info);
+            }
+            else
+            {
+                info.SetId = db.getForm(info.Id).SetId;
+                info = db.ModifyForm(info);
+            }
+            db.saveItems(info.SalesItems, info);
+            db.saveExpenses(info.Expenses, info);
+            db.saveTrades(info.Trades, info);
+
+            loadForm(info.Id);
+            setStatus("Saved " + info.ReferenceNum);
+            return true;
         }
 
         /// <summary>
@@ -77,7 +213,14 @@ namespace OrderMonkey.Forms
         /// </summary>
         private bool checkSaveChanges()
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            if (!Modified)
+                return true;
+
+            DialogResult result = MessageBox.Show("The current form has unsaved changes. Save them?",
+                "Save Changes", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            if (result == DialogResult.Yes)
+                return saveForm();
+            return result == DialogResult.No;
         }
 
         /// <summary>
@@ -86,215 +229,963 @@ namespace OrderMonkey.Forms
         /// </summary>
         private void reloadAll()
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
+            string value;
+            int id;
+
+            mCompanies.Clear();
+            mLogos.Clear();
+            mCompanyListBox.Items.Clear();
+            foreach (CompanyInfo company in db.GetAllCompanies())
+            {
+                mCompanies[company.Id] = company;
+                CompanyInfo logo = db.GetCompanyLogo(company.Id);
+                Image image = (logo == null || logo.LogoBin == null) ? null : ImageUtil.GetImage(logo);
+                if (image != null)
+                    mLogos[company.Id] = image;
+                mCompanyListBox.Items.Add(new MatchingResult(company.Id, company.Name));
+            }
+
+            mSalesmen.Clear();
+            mSalesmanListBox.Items.Clear();
+            foreach (SalesmanInfo salesman in db.GetAllSalesmen())
+            {
+                mSalesmen[salesman.Id] = salesman;
+                mSalesmanListBox.Items.Add(salesman);
+            }
+
+            mDefaultCompany = null;
+            if (db.GetDefaultValue("DefaultCompany", out value, out id) && mCompanies.ContainsKey(id))
+                mDefaultCompany = mCompanies[id];
+            else if (mCompanies.Count > 0)
+                mDefaultCompany = new List<CompanyInfo>(mCompanies.Values)[0];
+            mDefaultSalesman = null;
+            if (db.GetDefaultValue("DefaultSalesman", out value, out id) && mSalesmen.ContainsKey(id))
+                mDefaultSalesman = mSalesmen[id];
+            else if (mSalesmen.Count > 0)
+                mDefaultSalesman = new List<SalesmanInfo>(mSalesmen.Values)[0];
+
+            // the form keeps its company and salesperson when they are still there
+            if (mCurrentCompany != null && mCompanies.ContainsKey(mCurrentCompany.Id))
+                showCompany(mCompanies[mCurrentCompany.Id]);
+            else if (mCurrentMode == FORM_MODE.NEW)
+                showCompany(mDefaultCompany);
+            if (mCurrentSalesman != null && mSalesmen.ContainsKey(mCurrentSalesman.Id))
+                showSalesman(mSalesmen[mCurrentSalesman.Id]);
+            else if (mCurrentMode == FORM_MODE.NEW)
+                showSalesman(mDefaultSalesman);
+
+            // the form types, keeping the one chosen
+            string typeName = mTypeCombo.SelectedItem == null ? FORM_TYPE_QUOTE : ((MatchingResult)mTypeCombo.SelectedItem).mName;
+            bool modified = Modified;
+            mTypeCombo.Items.Clear();
+            List<MatchingResult> types = db.GetAllFormTypes();
+            foreach (string name in new string[] { FORM_TYPE_QUOTE, FORM_TYPE_ORDER, FORM_TYPE_INVOICE })
+            {
+                MatchingResult type = types.Find(t => t.mName == name);
+                if (type != null)
+                    mTypeCombo.Items.Add(type);
+            }
+            selectType(typeName);
+
+            // new custom columns empty the grid: the form keeps its items
+            List<SalesItemInfo> items = mOrderTable.getItems(true);
+            mOrderTable.reloadCustomFields();
+            mOrderTable.setItems(items);
+            Modified = modified;
+            showConnectionStatus();
         }
         #endregion
 
         #region Main Window
+        /// <summary>
+        /// Sets up the billing and shipping fields: their lengths and the customer columns they
+        /// suggest from
+        /// </summary>
+        private void setupCustomerFields()
+        {
+            setupCustomerField(mBillingIDTxt, mShippingIDTxt, "customer_id", CustomerInfo.CUSTOMER_ID_LENGTH);
+            setupCustomerField(mBillingContactTxt, mShippingContactTxt, "sales_contact", 100);
+            setupCustomerField(mBillingCompanyNameTxt, mShippingCompanyNameTxt, "company_name", 100);
+            setupCustomerField(mBillingAddr1Txt, mShippingAddr1Txt, "address1", 100);
+            setupCustomerField(mBillingAddr2Txt, mShippingAddr2Txt, "address2", 100);
+            setupCustomerField(mBillingCityTxt, mShippingCityTxt, "city", 50);
+            setupCustomerField(mBillingStateTxt, mShippingStateTxt, "state", 2);
+            setupCustomerField(mBillingZipTxt, mShippingZipTxt, "zip", 10);
+            setupCustomerField(mBillingCountyTxt, mShippingCountyTxt, "county", CustomerInfo.COUNTY_LENGTH);
+            setupCustomerField(mBillingPhoneTxt, mShippingPhoneTxt, "phone", 14);
+            setupCustomerField(mBillingFaxTxt, mShippingFaxTxt, "fax1", 14);
+            setupCustomerField(mBillingEmailTxt, mShippingEmailTxt, "email", 75);
+            mBillingStateTxt.CharacterCasing = CharacterCasing.Upper;
+            mShippingStateTxt.CharacterCasing = CharacterCasing.Upper;
+        }
+
+        private void setupCustomerField(Controls.AutoCompleteControl billing, Controls.AutoCompleteControl shipping, string column, int length)
+        {
+            foreach (Controls.AutoCompleteControl field in new Controls.AutoCompleteControl[] { billing, shipping })
+            {
+                field.SourceTable = "customers";
+                field.SourceColumn = column;
+                field.MaxLength = length;
+                field.IgnoreOutdated = true;
+                field.DistinctResults = false;
+                field.DisableAutoComplete = false;
+                field.BackColor = SystemColors.Window;
+                field.ResultSelectedEvent = field == billing ? (Controls.AutoCompleteControl.ResultSelectedCallback)billingChosen : shippingChosen;
+            }
+        }
+
+        #region Form state
+        /// <summary>
+        /// Empties the window for a new form with the default company and salesperson
+        /// </summary>
+        private void newForm()
+        {
+            mCurrentFormID = -1;
+            mCurrentMode = FORM_MODE.NEW;
+            showCompany(mDefaultCompany);
+            showSalesman(mDefaultSalesman);
+            selectType(FORM_TYPE_QUOTE);
+            mStatusCombo.SelectedIndex = 0;
+            mReferenceTxt.Text = "";
+            mPONumberTxt.Text = "";
+            mCurrentDate.Value = DateTime.Now;
+            mValidDate.Value = DateTime.Now.AddDays(FormInfo.DEFAULT_EXPIRE_LENGTH);
+
+            showCustomer(null, true);
+            showCustomer(null, false);
+            mCreateNewBillChk.Checked = false;
+            mCreateNewShipChk.Checked = false;
+            mDiscountPercentTxt.Text = "";
+            mDiscountCommentsTxt.Text = "";
+
+            mCashRadio.Checked = true;
+            mFinanceRateTxt.Text = "";
+            mFinanceDurationNumeric.Value = 12;
+            mFinanceCommentsTxt.Text = "";
+            mDownPaymentTxt.Text = "";
+            mInsuranceChk.Checked = false;
+            mInsurancetxt.Text = "";
+            mSalesTaxTxt.Text = mCurrentCompany == null ? "" : mCurrentCompany.SalesTax.ToString();
+            mFETTxt.Text = "";
+            mFET_TaxableTxt.Text = "";
+            mRentalPaidTxt.Text = "";
+            mPOCommentsTxt.Text = "";
+            mCommentsTxt.Text = "";
+            mNotesTxt.Text = "";
+
+            mOrderTable.clear();
+            mExpensesTable.clear();
+            mExpensesTable.QtyAffectsFreightPrep = true;
+            mTradeTable.clear();
+
+            setEditable(true);
+            updateTotals();
+            Modified = false;
+            setStatus("New form");
+        }
+
+        /// <summary>
+        /// Shows a stored form, read-only until Edit
+        /// </summary>
+        private void loadForm(int id)
+        {
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
+            FormInfo info = db.getForm(id);
+
+            mCurrentFormID = info.Id;
+            mCurrentMode = FORM_MODE.SAVED;
+            // a form keeps the company and salesperson it was saved with, even outdated ones
+            showCompany(mCompanies.ContainsKey(info.CompanyId) ? mCompanies[info.CompanyId] : db.GetCompany(info.CompanyId));
+            showSalesman(mSalesmen.ContainsKey(info.SalesmanId) ? mSalesmen[info.SalesmanId] : db.GetSalesman(info.SalesmanId));
+            selectType(db.GetFormType(info.FormType));
+            mStatusCombo.SelectedIndex = (int)info.Status;
+            mReferenceTxt.Text = info.ReferenceNum;
+            mPONumberTxt.Text = info.PONumber;
+            mCurrentDate.Value = info.Date;
+            mValidDate.Value = info.ExpireDate;
+
+            showCustomer(info.BillingId == -1 ? null : db.GetCustomer(info.BillingId), true);
+            showCustomer(info.ShippingId == -1 ? null : db.GetCustomer(info.ShippingId), false);
+            mCreateNewBillChk.Checked = false;
+            mCreateNewShipChk.Checked = false;
+            // the form's own discount, not the customer's stored one
+            mDiscountPercentTxt.Text = info.DiscountPercent.ToString();
+            mDiscountCommentsTxt.Text = info.DiscountComments;
+
+            mFinanceRadio.Checked = info.PaymentMethod == FormInfo.PAYMENT_METHODS.Financing;
+            mOnAccountRadio.Checked = info.PaymentMethod == FormInfo.PAYMENT_METHODS.OnAccount;
+            mCashRadio.Checked = info.PaymentMethod == FormInfo.PAYMENT_METHODS.Cash;
+            mFinanceRateTxt.Text = info.FinanceRate.ToString();
+            mFinanceDurationNumeric.Value = Math.Max(mFinanceDurationNumeric.Minimum, Math.Min(mFinanceDurationNumeric.Maximum, info.FinanceTerm));
+            mFinanceCommentsTxt.Text = info.FinanceComments;
+            mDownPaymentTxt.Text = info.DownPayment.ToString();
+            mInsuranceChk.Checked = info.Insurance != FormInfo.NO_INSURANCE;
+            mInsurancetxt.Text = mInsuranceChk.Checked ? info.Insurance.ToString() : "";
+            mSalesTaxTxt.Text = info.SalesTax.ToString();
+            mFETTxt.Text = info.FET == FormInfo.NO_FET ? "" : info.FET.ToString();
+            mFET_TaxableTxt.Text = info.FET_Taxable == FormInfo.NO_FET ? "" : info.FET_Taxable.ToString();
+            mRentalPaidTxt.Text = info.PaidRental == FormInfo.NO_PAID_RENTAL ? "" : info.PaidRental.ToString();
+            mPOCommentsTxt.Text = info.POComments;
+            mCommentsTxt.Text = info.Comments;
+            mNotesTxt.Text = info.Notes;
+
+            mOrderTable.clear();
+            mOrderTable.setItems(db.getSalesItems(id));
+            mExpensesTable.clear();
+            mExpensesTable.QtyAffectsFreightPrep = info.QtyAffectsFreightPrep;
+            mExpensesTable.setItems(db.getExpenses(id));
+            mTradeTable.clear();
+            mTradeTable.setItems(db.getTrades(id));
+            mTradeTable.setOutstanding(info.OutstandingTradeBalance);
+
+            setEditable(false);
+            updateTotals();
+            Modified = false;
+            setStatus("Opened " + info.ReferenceNum);
+        }
+
+        /// <summary>
+        /// A saved form is read-only until Edit; new and edited forms take input
+        /// </summary>
+        private void setEditable(bool editable)
+        {
+            foreach (Control control in new Control[] { mTypeCombo, mStatusCombo, mPONumberTxt, mCurrentDate,
+                mValidDate, mChangeCompanyBtn, mChangeSalesmanBtn, mBillingGrpBox, mShippingGrpBox,
+                mDiscountPercentTxt, mDiscountCommentsTxt, mPaymentGroup, mPOCommentsTxt, mCommentsTxt,
+                mOrderTable, mExpensesTable, mTradeTable, mNotesTxt, mSaveFormBtn })
+            {
+                control.Enabled = editable;
+            }
+            saveFormToolStripMenuItem.Enabled = editable;
+            mEditFormBtn.Visible = mCurrentMode == FORM_MODE.SAVED;
+            showConvert();
+        }
+
+        /// <summary>
+        /// Convert shows for a stored quote (to an order) or order (to an invoice)
+        /// </summary>
+        private void showConvert()
+        {
+            string next = getNextType();
+            mConvertBtn.Visible = mCurrentMode != FORM_MODE.NEW && next != null;
+            if (next != null)
+                mConvertBtn.Text = next == FORM_TYPE_ORDER ? "Convert to Order" : "Convert to Invoice";
+        }
+
+        /// <summary>
+        /// The type a form of the chosen type converts to, or null
+        /// </summary>
+        private string getNextType()
+        {
+            MatchingResult type = mTypeCombo.SelectedItem as MatchingResult;
+            if (type == null)
+                return null;
+            if (type.mName == FORM_TYPE_QUOTE)
+                return FORM_TYPE_ORDER;
+            if (type.mName == FORM_TYPE_ORDER)
+                return FORM_TYPE_INVOICE;
+            return null;
+        }
+
+        private void selectType(string name)
+        {
+            foreach (MatchingResult type in mTypeCombo.Items)
+            {
+                if (type.mName == name)
+                    mTypeCombo.SelectedItem = type;
+            }
+        }
+
+        private void setStatus(string status)
+        {
+            mStatusTxt.Text = status;
+        }
+
+        private void showConnectionStatus()
+        {
+            mConnectionStatus.Text = DatabaseManager.Instance.Offline ? "Offline" : "Online";
+        }
+        #endregion
+
+        #region Company and salesperson
+        private void showCompany(CompanyInfo company)
+        {
+            mCurrentCompany = company;
+            mCompanyInfoBox.Text = company == null ? "" : company.ToString();
+            mCompanyLogo.Image = (company != null && mLogos.ContainsKey(company.Id)) ? mLogos[company.Id] : mDefaultLogo;
+        }
+
+        private void showSalesman(SalesmanInfo salesman)
+        {
+            mCurrentSalesman = salesman;
+            if (salesman == null)
+            {
+                mSalesmanNameTxt.Text = "";
+                return;
+            }
+            string text = salesman.Name;
+            if (!String.IsNullOrEmpty(salesman.Phone)) text += "\r\n" + salesman.Phone;
+            if (!String.IsNullOrEmpty(salesman.Email)) text += "\r\n" + salesman.Email;
+            mSalesmanNameTxt.Text = text;
+        }
+
+        /// <summary>
+        /// Takes the company picked in the list and closes it
+        /// </summary>
+        private void pickCompany()
+        {
+            if (!mCompanyListVisible)
+                return;
+            mCompanyListVisible = false;
+            mCompanyListBox.Visible = false;
+            MatchingResult picked = mCompanyListBox.SelectedItem as MatchingResult;
+            if (picked != null && (mCurrentCompany == null || picked.mId != mCurrentCompany.Id))
+            {
+                showCompany(mCompanies[picked.mId]);
+                mSalesTaxTxt.Text = mCurrentCompany.SalesTax.ToString();
+                Modified = true;
+            }
+            else
+            {
+                showCompany(mCurrentCompany);
+            }
+        }
+
+        /// <summary>
+        /// Takes the salesperson picked in the list and closes it
+        /// </summary>
+        private void pickSalesman()
+        {
+            if (!mSalesmanListBox.Visible)
+                return;
+            mSalesmanListBox.Visible = false;
+            SalesmanInfo picked = mSalesmanListBox.SelectedItem as SalesmanInfo;
+            if (picked != null && (mCurrentSalesman == null || picked.Id != mCurrentSalesman.Id))
+            {
+                showSalesman(picked);
+                Modified = true;
+            }
+            else
+            {
+                showSalesman(mCurrentSalesman);
+            }
+        }
+        #endregion
+
+        #region Customers
+        private CustomerInfo getBillingInfo()
+        {
+            return getCustomerInfo(mCurrBillingId, mBillingIDTxt, mBillingContactTxt, mBillingCompanyNameTxt,
+                mBillingAddr1Txt, mBillingAddr2Txt, mBillingCityTxt, mBillingStateTxt, mBillingZipTxt,
+                mBillingCountyTxt, mBillingPhoneTxt, mBillingFaxTxt, mBillingEmailTxt);
+        }
+
+        private CustomerInfo getShippingInfo()
+        {
+            return getCustomerInfo(mCurrShippingId, mShippingIDTxt, mShippingContactTxt, mShippingCompanyNameTxt,
+                mShippingAddr1Txt, mShippingAddr2Txt, mShippingCityTxt, mShippingStateTxt, mShippingZipTxt,
+                mShippingCountyTxt, mShippingPhoneTxt, mShippingFaxTxt, mShippingEmailTxt);
+        }
+
+        private static CustomerInfo getCustomerInfo(int id, params TextBox[] fields)
+        {
+            CustomerInfo info = new CustomerInfo();
+            info.Id = id;
+            info.CustomerID = fields[0].Text.Trim();
+            info.SalesContact = fields[1].Text;
+            info.CompanyName = fields[2].Text;
+            info.Address1 = fields[3].Text;
+            info.Address2 = fields[4].Text;
+            info.City = fields[5].Text;
+            info.State = fields[6].Text;
+            info.Zip = fields[7].Text;
+            info.County = fields[8].Text;
+            info.Phone = fields[9].Text;
+            info.Fax1 = fields[10].Text;
+            info.Email = fields[11].Text;
+            return info;
+        }
+
+        /// <summary>
+        /// Shows a customer (null empties the fields) in the billing or shipping fields
+        /// </summary>
+        private void showCustomer(CustomerInfo info, bool billing)
+        {
+            if (info == null)
+                info = new CustomerInfo();
+            TextBox[] fields = billing
+                ? new TextBox[] { mBillingIDTxt, mBillingContactTxt, mBillingCompanyNameTxt, mBillingAddr1Txt,
+                    mBillingAddr2Txt, mBillingCityTxt, mBillingStateTxt, mBillingZipTxt, mBillingCountyTxt,
+                    mBillingPhoneTxt, mBillingFaxTxt, mBillingEmailTxt }
+                : new TextBox[] { mShippingIDTxt, mShippingContactTxt, mShippingCompanyNameTxt, mShippingAddr1Txt,
+                    mShippingAddr2Txt, mShippingCityTxt, mShippingStateTxt, mShippingZipTxt, mShippingCountyTxt,
+                    mShippingPhoneTxt, mShippingFaxTxt, mShippingEmailTxt };
+            string[] values = { info.CustomerID, info.SalesContact, info.CompanyName, info.Address1, info.Address2,
+                info.City, info.State, info.Zip, info.County, info.Phone, info.Fax1, info.Email };
+            for (int i = 0; i < fields.Length; i++)
+                fields[i].Text = values[i];
+            if (billing)
+                mCurrBillingId = info.Id;
+            else
+                mCurrShippingId = info.Id;
+        }
+
+        /// <summary>
+        /// Shows a stored customer chosen for billing, with the customer's stored discount
+        /// </summary>
+        private void chooseBilling(CustomerInfo info)
+        {
+            showCustomer(info, true);
+            decimal discount;
+            string comments;
+            DatabaseManager.Instance.DBInstance.GetCustomerDiscount(info.Id, out discount, out comments);
+            mDiscountPercentTxt.Text = discount == 0 ? "" : discount.ToString();
+            mDiscountCommentsTxt.Text = comments;
+            Modified = true;
+        }
+
+        private void chooseShipping(CustomerInfo info)
+        {
+            showCustomer(info, false);
+            Modified = true;
+        }
+
+        /// <summary>
+        /// Looks up the customer ID left in an ID field; an unknown ID offers to create the
+        /// customer. Returns the customer, or null.
+        /// </summary>
+        private CustomerInfo lookUpCustomerID(string customerID, int currentId)
+        {
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
+            if (currentId != -1)
+            {
+                CustomerInfo current = db.GetCustomer(currentId);
+                if (current != null && current.CustomerID == customerID)
+                    return null;
+            }
+            CustomerInfo info = db.GetCustomer(customerID);
+            if (info != null)
+                return info;
+
+            if (MessageBox.Show("Customer ID " + customerID + " does not exist. Create a new customer?", "Customer",
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                return null;
+            using (CreateCustomerForm create = new CreateCustomerForm(customerID))
+            {
+                create.ShowDialog(this);
+                if (!create.Completed)
+                    return null;
+                info = create.CustomerInfo;
+            }
+            info.Id = db.AddCustomer(info);
+            setStatus("Customer " + customerID + " created");
+            return info;
+        }
+
+        /// <summary>
+        /// Stores the customer a form shows, as saving needs it: a new customer (or "create new")
+        /// is added, a changed stored one updated when the user agrees. Returns its id, -1 when
+        /// saving must stop.
+        /// </summary>
+        private int saveCustomer(CustomerInfo info, bool createNew, TextBox addr1)
+        {
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
+            if (info.isEmpty() && (info.Id == -1 || createNew))
+                return db.AddCustomer().Id;
+
+            if (info.Id == -1 || createNew)
+            {
+                // a new customer needs an address, as CreateCustomerForm asks
+                if (String.IsNullOrEmpty(info.Address1))
+                {
+                    MessageBox.Show("Please enter an address.");
+                    mTabs.SelectedTab = mCustomerTab;
+                    addr1.Select();
+                    return -1;
+                }
+                return db.AddCustomer(info);
+            }
+
+            CustomerInfo stored = db.GetCustomer(info.Id);
+            if (stored != null && !stored.EqualsIgnoreIDs(info))
+            {
+                string answer = Context.Instance.GetStringValue("UpdateCustomer", "");
+                bool update;
+                if (answer == YesNoAlwaysDialog.YES_NO_RESPONSE.ALWAYS.ToString())
+                    update = true;
+                else if (answer == YesNoAlwaysDialog.YES_NO_RESPONSE.NEVER.ToString())
+                    update = false;
+                else
+                {
+                    using (YesNoAlwaysDialog dialog = new YesNoAlwaysDialog("The customer " + stored.CustomerID + " " +
+                        stored.CompanyName + " differs from the one stored. Update the stored customer?", "Update Customer"))
+                    {
+                        dialog.ShowDialog(this);
+                        update = dialog.Response == YesNoAlwaysDialog.YES_NO_RESPONSE.YES ||
+                                 dialog.Response == YesNoAlwaysDialog.YES_NO_RESPONSE.ALWAYS;
+                        if (dialog.Response == YesNoAlwaysDialog.YES_NO_RESPONSE.ALWAYS ||
+                            dialog.Response == YesNoAlwaysDialog.YES_NO_RESPONSE.NEVER)
+                            Context.Instance.AddValue("UpdateCustomer", dialog.Response.ToString());
+                    }
+                }
+                if (update)
+                {
+                    // forms saved before keep the customer as it was; info gets the new record's id
+                    info.CustomerID = stored.CustomerID;
+                    db.ModifyCustomer(info, true);
+                }
+            }
+            return info.Id;
+        }
+        #endregion
+
+        #region Totals
+        /// <summary>
+        /// Shows the totals FormInfo computes for the form the window shows
+        /// </summary>
+        private void updateTotals()
+        {
+            FormInfo info = getFormInfo();
+            decimal extra = info.getTotalExpenseExtra();
+            decimal unit = info.getTotalExpenseUnit();
+            decimal allow = info.getTotalTradeAllow();
+            decimal book = info.getTotalTradeBook();
+            decimal overAllow = allow - book;
+            decimal sale = info.getTotalSale();
+            decimal actual = info.getActualSale();
+            decimal profit = info.getTotalProfit();
+            decimal down = info.DownPayment;
+
+            mTotalExtrasTxt.Text = NumberUtil.GetRoundedString(extra);
+            mTotalUnitTxt.Text = NumberUtil.GetRoundedString(unit);
+            mTotalCostsTxt.Text = NumberUtil.GetRoundedString(extra + unit);
+            mTotalAllowanceTxt.Text = NumberUtil.GetRoundedString(allow);
+            mTotalBookTxt.Text = NumberUtil.GetRoundedString(book);
+            mTotalOverAllowTxt.Text = NumberUtil.GetRoundedString(overAllow);
+            mTotalRentalRecap.Text = NumberUtil.GetRoundedString(info.PaidRental > 0 ? info.PaidRental : 0);
+            mTotalSaleTxt.Text = NumberUtil.GetRoundedString(sale);
+            mSalePriceLbl2.Text = "(with " + info.DiscountPercent + "% discount)";
+            mSalePriceLbl2.Visible = info.DiscountPercent > 0;
+            mTotalTaxableTxt.Text = NumberUtil.GetRoundedString(info.getTotalTaxable());
+            mTotalLessOverAllow.Text = NumberUtil.GetRoundedString(sale - overAllow);
+            mTotalActualSaleTxt.Text = NumberUtil.GetRoundedString(actual);
+            mTotalProfitTxt.Text = NumberUtil.GetRoundedString(profit);
+            mProfitPercentLabel.Text = (sale == 0 ? "0" : NumberUtil.GetRoundedString(profit * 100 / sale)) + "% of Profit";
+            mTotalTaxTxt.Text = NumberUtil.GetRoundedString(info.getSalesTaxes());
+            mTotalDownTxt.Text = NumberUtil.GetRoundedString(down);
+            // an insured form owes the insurance besides the sale
+            decimal insurance = info.Insurance == FormInfo.NO_INSURANCE ? 0 : info.Insurance;
+            mTotalDueTxt.Text = NumberUtil.GetRoundedString(actual + insurance - down);
+        }
+
+        private static decimal getDecimal(TextBox box, decimal def)
+        {
+            decimal value;
+            return decimal.TryParse(box.Text, out value) ? value : def;
+        }
+
+        private void mOrderTable_TotalsChanged(Controls.OrderTable source, decimal saleTotal, decimal taxableTotal)
+        {
+            updateTotals();
+            Modified = true;
+        }
+
+        private void mExpensesTable_TotalsChanged(Controls.ExpensesTable source, decimal unitTotal, decimal extraTotal)
+        {
+            updateTotals();
+            Modified = true;
+        }
+
+        private void mTradeTable_TotalsChanged(Controls.TradeInTable source, decimal allowTotal, decimal bookTotal, decimal askTotal)
+        {
+            updateTotals();
+            Modified = true;
+        }
+
+        /// <summary>
+        /// Adds the sale items handed over to the expenses
+        /// </summary>
+        private void mOrderTable_CopyExpenses(Controls.OrderTable source, List<SalesItemInfo> items)
+        {
+            mExpensesTable.addItems(items);
+            mTabs.SelectedTab = mExpensesTab;
+            setStatus(items.Count + " item(s) copied to expenses");
+        }
+        #endregion
+
+        #region Handlers
         private void newToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            if (checkSaveChanges())
+                newForm();
         }
 
         private void saveFormToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            saveForm();
         }
 
         private void openSearchToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            if (!checkSaveChanges())
+                return;
+            List<MatchingResult> types = new List<MatchingResult>();
+            foreach (MatchingResult type in mTypeCombo.Items)
+                types.Add(type);
+            using (OpenSearchForm search = new OpenSearchForm(types, new List<SalesmanInfo>(mSalesmen.Values)))
+            {
+                if (search.ShowDialog(this) == DialogResult.OK && search.SelectedFormId != -1)
+                    loadForm(search.SelectedFormId);
+            }
         }
 
         private void preferencesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            using (PreferencesForm preferences = new PreferencesForm(new List<CompanyInfo>(mCompanies.Values),
+                new List<SalesmanInfo>(mSalesmen.Values), mDefaultCompany, mDefaultSalesman))
+            {
+                if (preferences.ShowDialog(this) == DialogResult.OK)
+                {
+                    reloadAll();
+                    setStatus("Preferences saved");
+                }
+            }
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            if (checkSaveChanges())
+                Close();
         }
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            using (AboutForm about = new AboutForm())
+            {
+                about.ShowDialog(this);
+            }
         }
 
         private void MainForm_Shown(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            resizeControls();
+            showConnectionStatus();
         }
 
         private void MainForm_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            // a click beside the open lists closes them with what they hold
+            pickCompany();
+            pickSalesman();
         }
 
         private void MainForm_Resize(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            // maximizing and restoring end without ResizeEnd
+            if (WindowState != FormWindowState.Minimized)
+                resizeControls();
         }
 
         private void MainForm_ResizeEnd(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            resizeControls();
         }
 
         private void panel1_Resize(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            resizeControls();
+        }
+
+        /// <summary>
+        /// The tabs and totals take the room the window gives beyond its designed size
+        /// </summary>
+        private void resizeControls()
+        {
+            // designed sizes: tabs 676x403 at (12, 192), totals 245 wide beside them, Save under
+            // the totals level with the tabs' bottom
+            int width = Math.Max(676, panel1.ClientSize.Width - mTabs.Left - mTotalsGroup.Width - 7);
+            int height = Math.Max(403, panel1.ClientSize.Height - mTabs.Top - 6);
+            mTabs.Size = new Size(width, height);
+            foreach (Control table in new Control[] { mOrderTable, mExpensesTable, mTradeTable })
+                table.Size = new Size(width - 8, height - 29 - table.Top);
+            mTotalsGroup.Left = mTabs.Right;
+            mSaveFormBtn.Location = new Point(mTotalsGroup.Right - mSaveFormBtn.Width, mTabs.Bottom - mSaveFormBtn.Height);
         }
 
         private void mCompanyListBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            // the info box follows the highlighted company until one is picked
+            MatchingResult highlighted = mCompanyListBox.SelectedItem as MatchingResult;
+            if (mCompanyListVisible && highlighted != null)
+                mCompanyInfoBox.Text = mCompanies[highlighted.mId].ToString();
         }
 
         private void mCompanyListBox_Leave(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            pickCompany();
         }
 
         private void mCompanyListBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            if (e.KeyChar == (char)Keys.Enter)
+            {
+                e.Handled = true;
+                pickCompany();
+            }
         }
 
         private void mChangeCompanyBtn_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            if (mCompanyListVisible)
+            {
+                pickCompany();
+                return;
+            }
+            mCompanyListVisible = true;
+            foreach (MatchingResult company in mCompanyListBox.Items)
+            {
+                if (mCurrentCompany != null && company.mId == mCurrentCompany.Id)
+                    mCompanyListBox.SelectedItem = company;
+            }
+            mCompanyListBox.Visible = true;
+            mCompanyListBox.BringToFront();
+            mCompanyListBox.Focus();
         }
 
         private void mSalesmanListBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            // the salesperson box follows the highlighted salesperson until one is picked
+            SalesmanInfo highlighted = mSalesmanListBox.SelectedItem as SalesmanInfo;
+            if (mSalesmanListBox.Visible && highlighted != null)
+                mSalesmanNameTxt.Text = highlighted.Name;
         }
 
         private void mSalesmanListBox_Leave(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            pickSalesman();
         }
 
         private void mSalesmanListBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            if (e.KeyChar == (char)Keys.Enter)
+            {
+                e.Handled = true;
+                pickSalesman();
+            }
         }
 
         private void mChangeSalesmanBtn_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            if (mSalesmanListBox.Visible)
+            {
+                pickSalesman();
+                return;
+            }
+            foreach (SalesmanInfo salesman in mSalesmanListBox.Items)
+            {
+                if (mCurrentSalesman != null && salesman.Id == mCurrentSalesman.Id)
+                    mSalesmanListBox.SelectedItem = salesman;
+            }
+            mSalesmanListBox.Visible = true;
+            mSalesmanListBox.BringToFront();
+            mSalesmanListBox.Focus();
         }
 
         private void Generic_ValueChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            Modified = true;
         }
 
         private void mTypeCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            MatchingResult type = mTypeCombo.SelectedItem as MatchingResult;
+            bool quote = type != null && type.mName == FORM_TYPE_QUOTE;
+            mValidLbl.Visible = quote;
+            mValidDate.Visible = quote;
+            showConvert();
+            Modified = true;
         }
 
         private void mConvertBtn_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            string next = getNextType();
+            if (next == null || mCurrentFormID == -1)
+                return;
+            if (!checkSaveChanges())
+                return;
+            string from = mReferenceTxt.Text;
+
+            // the same form as a new one of the next type, with a new reference number
+            mCurrentFormID = -1;
+            mCurrentMode = FORM_MODE.NEW;
+            selectType(next);
+            mStatusCombo.SelectedIndex = 0;
+            mReferenceTxt.Text = "";
+            mCurrentDate.Value = DateTime.Now;
+            mCreateNewBillChk.Checked = false;
+            mCreateNewShipChk.Checked = false;
+            if (saveForm())
+                setStatus(from + " converted to " + mReferenceTxt.Text);
         }
 
         private void mEditFormBtn_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            mCurrentMode = FORM_MODE.EDITING;
+            setEditable(true);
+            setStatus("Editing " + mReferenceTxt.Text);
+        }
+
+        private void billingChosen(Controls.AutoCompleteControl source, int customerId)
+        {
+            CustomerInfo info = DatabaseManager.Instance.DBInstance.GetCustomer(customerId);
+            if (info != null)
+                chooseBilling(info);
+        }
+
+        private void shippingChosen(Controls.AutoCompleteControl source, int customerId)
+        {
+            CustomerInfo info = DatabaseManager.Instance.DBInstance.GetCustomer(customerId);
+            if (info != null)
+                chooseShipping(info);
         }
 
         private void mBillingTxt_Leave(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            Modified |= !getBillingInfo().EqualsIgnoreIDs(mCurrBillingId == -1 ? new CustomerInfo() : DatabaseManager.Instance.DBInstance.GetCustomer(mCurrBillingId));
         }
 
         private void mShippingTxt_Leave(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            Modified |= !getShippingInfo().EqualsIgnoreIDs(mCurrShippingId == -1 ? new CustomerInfo() : DatabaseManager.Instance.DBInstance.GetCustomer(mCurrShippingId));
         }
 
         private void mBillingIDTxt_Leave(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            string customerID = mBillingIDTxt.Text.Trim();
+            if (mSearchingForBilling || customerID.Length == 0)
+                return;
+            mSearchingForBilling = true;
+            CustomerInfo info = lookUpCustomerID(customerID, mCurrBillingId);
+            if (info != null)
+                chooseBilling(info);
+            mSearchingForBilling = false;
         }
 
         private void mShippingIDTxt_Leave(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            string customerID = mShippingIDTxt.Text.Trim();
+            if (mSearchingForShipping || customerID.Length == 0)
+                return;
+            mSearchingForShipping = true;
+            CustomerInfo info = lookUpCustomerID(customerID, mCurrShippingId);
+            if (info != null)
+                chooseShipping(info);
+            mSearchingForShipping = false;
         }
 
         private void mCopyToShippingBtn_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            showCustomer(getBillingInfo(), false);
+            mCreateNewShipChk.Checked = mCreateNewBillChk.Checked;
+            Modified = true;
         }
 
         private void mCopyToBillingBtn_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            showCustomer(getShippingInfo(), true);
+            mCreateNewBillChk.Checked = mCreateNewShipChk.Checked;
+            Modified = true;
         }
 
         private void mBillingClearBtn_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            showCustomer(null, true);
+            mCreateNewBillChk.Checked = false;
+            Modified = true;
         }
 
         private void mShippingClearBtn_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            showCustomer(null, false);
+            mCreateNewShipChk.Checked = false;
+            Modified = true;
         }
 
         private void mFinanceRadio_CheckedChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            // rate and term only for financing
+            mFinanceRateTxt.Enabled = mFinanceRadio.Checked;
+            mFinanceDurationNumeric.Enabled = mFinanceRadio.Checked;
+            Modified = true;
         }
 
         private void mFETTxt_TextChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            updateTotals();
+            Modified = true;
         }
 
         private void mFETTxt_Leave(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            showNumber(mFETTxt);
         }
 
         private void mRentalPaidTxt_TextChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            updateTotals();
+            Modified = true;
         }
 
         private void mRentalPaidTxt_Leave(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            showNumber(mRentalPaidTxt);
         }
 
         private void TotalInputChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            updateTotals();
+            Modified = true;
         }
 
         private void mDownPaymentTxt_Leave(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            showNumber(mDownPaymentTxt);
         }
 
         private void mFinanceRateTxt_Leave(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            showNumber(mFinanceRateTxt);
+        }
+
+        /// <summary>
+        /// A number field left with text that is no number is marked until it changes
+        /// </summary>
+        private void showNumber(Controls.OrderMonkeyTextBox box)
+        {
+            decimal value;
+            if (box.Text.Length > 0 && !decimal.TryParse(box.Text, out value))
+            {
+                box.BackColor = Color.LightPink;
+                setStatus("Please enter a number");
+            }
         }
 
         private void mInsuranceChk_CheckedChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            // the amount only when insured
+            mInsurancetxt.Enabled = mInsuranceChk.Checked;
+            mInsurancetxt.Visible = mInsuranceChk.Checked;
+            updateTotals();
+            Modified = true;
         }
 
         private void mDiscountPercentTxt_TextChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Main window: order entry, save, open search, edit, convert, preferences, about, exit
+            updateTotals();
+            Modified = true;
         }
+        #endregion
         #endregion
 
         #region Documents
