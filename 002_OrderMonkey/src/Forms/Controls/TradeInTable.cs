@@ -624,7 +624,8 @@ namespace OrderMonkey.Forms.Controls
             if (items.Count > 0)
             {
                 TradeItemInfo blankInfo = DatabaseManager.Instance.DBInstance.getBlankTrade();
-                mTradeInTable.RowCount = items.Count;
+                // the count includes the grid's empty new row, so each item gets a row of its own
+                mTradeInTable.RowCount = items.Count + 1;
                 for (Int32 row = 0; row < items.Count; row++)
                 {
                     // only use filled in rows
