@@ -902,13 +902,15 @@ namespace OrderMonkey.Forms
         /// </summary>
         private void resizeControls()
         {
-            // designed sizes: tabs 676x403 at (12, 192), totals 245 wide beside them, Save under
-            // the totals level with the tabs' bottom
-            int width = Math.Max(676, panel1.ClientSize.Width - mTabs.Left - mTotalsGroup.Width - 7);
-            int height = Math.Max(403, panel1.ClientSize.Height - mTabs.Top - 6);
+            // never smaller than designed: as wide as the room left of the form information, as
+            // tall as the totals with Save under them; the status bar lies over the panel's bottom
+            int bottom = Math.Min(panel1.ClientSize.Height, mStatusBar.Top - panel1.Top);
+            int width = Math.Max(mInfoGroup.Left - mTabs.Left, panel1.ClientSize.Width - mTabs.Left - mTotalsGroup.Width - 7);
+            int height = Math.Max(mTotalsGroup.Height + mSaveFormBtn.Height + 6, bottom - mTabs.Top - 6);
             mTabs.Size = new Size(width, height);
+            Rectangle page = mTabs.DisplayRectangle;
             foreach (Control table in new Control[] { mOrderTable, mExpensesTable, mTradeTable })
-                table.Size = new Size(width - 8, height - 29 - table.Top);
+                table.Size = new Size(page.Width - table.Left, page.Height - table.Top);
             mTotalsGroup.Left = mTabs.Right;
             mSaveFormBtn.Location = new Point(mTotalsGroup.Right - mSaveFormBtn.Width, mTabs.Bottom - mSaveFormBtn.Height);
         }
