@@ -1,8 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using OrderMonkey.Database.Structures;
+using OrderMonkey.Forms;
+using OrderMonkey.Forms.Controls;
 using OrderMonkey.Util;
 using Xunit;
 using DOCUMENT_TYPE = OrderMonkey.Util.OrderMonkeyFormExporter.DOCUMENT_TYPE;
@@ -99,7 +105,7 @@ namespace OrderMonkey.Tests
         [InlineData(DOCUMENT_TYPE.Order, new[] { "Order JD1001", "Discount 10% (Fleet)", "Trade Allowance", "-$700.00", "Paid Rental", "Taxable", "$1050.00", "$1575.00" }, new[] { "Valid until", "Terms and Conditions" })]
         [InlineData(DOCUMENT_TYPE.Invoice, new[] { "Invoice JD1001", "$2250.00", "$1575.00", "Thank you for your business" }, new[] { "Valid until", "Terms and Conditions" })]
         [InlineData(DOCUMENT_TYPE.Worksheet, new[] { "Worksheet JD1001", "Tractor cost", "$600.00", "Total Unit Costs", "$1200.00", "Total Extras", "$60.00", "Total Costs", "$1260.00", "Trade Book", "Profit Margin", "$990.00", "44.00%", "Call before delivery" }, new[] { "Trades are taken as is", "Terms and Conditions" })]
-        [InlineData(DOCUMENT_TYPE.Deal, new[] { "Deal JD1001", "Over Allowance", "$100.00", "Down Payment", "-$200.00", "Rental Recap", "Insurance: $120.00", "Balance Due", "$1375.00", "Financing, 4.5% for 36 months" }, new[] { "Tractor cost", "Terms and Conditions" })]
+        [InlineData(DOCUMENT_TYPE.Deal, new[] { "Deal JD1001", "Over Allowance", "$100.00", "Down Payment", "-$200.00", "Rental Recap", "Insurance", "$120.00", "Balance Due", "$1495.00", "Financing, 4.5% for 36 months" }, new[] { "Tractor cost", "Terms and Conditions" })]
         public void EachDocumentHoldsItsTitleCustomersItemsAndTotals(DOCUMENT_TYPE type, string[] expected, string[] absent)
         {
             string file;
@@ -137,6 +143,130 @@ namespace OrderMonkey.Tests
             // no legal information: the quote alone
             text = Export(DOCUMENT_TYPE.Quote, null, out file);
             Assert.Equal(orderPages, Pages(file));
+        }
+    }
+
+    /// <summary>
+    /// The File menu's documents, run from the main window on a form with items, a trade and
+    /// legal text
+    /// </summary>
+    [Collection("Database")]
+    public class DocumentMenuTests : DatabaseFixture
+    {
+        private const BindingFlags PRIVATE = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        private static T Get<T>(MainForm form, string field)
+        {
+            return (T)typeof(MainForm).GetField(field, PRIVATE).GetValue(form);
+        }
+
+        /// <summary>
+        /// Clicks the menu item: its handler gets the item as sender
+        /// </summary>
+        private static void Click(MainForm form, string item, string handler)
+        {
+            typeof(MainForm).GetMethod(handler, PRIVATE).Invoke(form, new object[] { Get<object>(form, item), EventArgs.Empty });
+        }
+
+        private static string Stub(string name)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs", "pdf")))
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            return Path.Combine(dir, "stubs", "pdf", name);
+        }
+
+        /// <summary>
+        /// Waits for a file the stand-ins write (they run as their own processes)
+        /// </summary>
+        private static string[] WaitForFiles(string dir, string pattern)
+        {
+            for (int i = 0; i < 100 && (!Directory.Exists(dir) || Directory.GetFiles(dir, pattern).Length == 0); i++)
+                Thread.Sleep(100);
+            Thread.Sleep(200);
+            return Directory.GetFiles(dir, pattern);
+        }
+
+        [Fact]
+        public void MenuItemsEmailPreviewPrintAndExportTheSavedForm()
+        {
+            CompanyInfo company = DocumentTests.KnownCompany();
+            company.Id = DB.AddCompany(company);
+            DB.SetCompanyLegal(DocumentTests.KnownLegal(), company.Id, false);
+            SalesmanInfo salesman = new SalesmanInfo { Name = "Bob Seller", Prefix = "D" };
+            DB.SetDefaultValue("DefaultCompany", "", company.Id);
+            DB.SetDefaultValue("DefaultSalesman", "", DB.AddSalesman(salesman));
+            DB.SetDefaultValue("StartingReferenceNumber", "", 500);
+
+            string dir = Path.Combine(Path.GetTempPath(), "documents-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("MAPI_OUTBOX", Path.Combine(dir, "outbox"));
+            Environment.SetEnvironmentVariable("PDF_VIEWER_LOG", Path.Combine(dir, "viewer", "log"));
+            Environment.SetEnvironmentVariable("PRINT_SPOOL", Path.Combine(dir, "spool"));
+            Context.Instance.AddValue(PdfViewer.VIEWER_KEY, Stub("xdg-open"));
+            Context.Instance.AddValue(PdfViewer.PRINT_KEY, Stub("lp"));
+            string exported = Path.Combine(dir, "deal.pdf");
+
+            Gui.Run(() =>
+            {
+                MainForm form = new MainForm();
+                form.initAll(false);
+
+                // a form without items is refused
+                Click(form, "mPreviewQuoteToolStripMenuItem", "mPreviewToolStripMenuItem_Click");
+                Assert.Equal("", Get<Control>(form, "mReferenceTxt").Text);
+
+                Get<Control>(form, "mBillingContactTxt").Text = "Ann Green";
+                Get<Control>(form, "mBillingAddr1Txt").Text = "5 Elm Street";
+                Get<Control>(form, "mBillingEmailTxt").Text = "ann@example.com";
+                Get<OrderTable>(form, "mOrderTable").setItems(DocumentTests.KnownForm().SalesItems);
+                Get<TradeInTable>(form, "mTradeTable").setItems(DocumentTests.KnownForm().Trades);
+
+                // Email saves the new form first, then mails the quote to the billing email
+                Click(form, "mEmailQuoteToolStripMenuItem", "emailAsAttachmentToolStripMenuItem_Click");
+                Assert.Equal("D500", Get<Control>(form, "mReferenceTxt").Text);
+                Assert.False(form.Modified);
+
+                Click(form, "mPreviewWorksheetToolStripMenuItem", "mPreviewToolStripMenuItem_Click");
+                Click(form, "mPrintInvoiceToolStripMenuItem", "mPrintToolStripMenuItem_Click");
+                Click(form, "mExportDealToolStripMenuItem", "mExportToolStripMenuItem_Click");
+            }, dialog =>
+            {
+                // the save dialog (Mono's own): the file name, then Save
+                if (!dialog.Text.StartsWith("Export Deal"))
+                    return false;
+                foreach (Control control in dialog.Controls)
+                {
+                    if (control is ComboBox && control.Text.EndsWith(".pdf"))
+                        control.Text = exported;
+                }
+                foreach (Control control in dialog.Controls)
+                {
+                    if (control is Button && control.Text == "Save")
+                        ((Button)control).PerformClick();
+                }
+                return true;
+            });
+            Assert.Equal(2, Gui.Dialogs.Count);
+            Assert.Contains("This form has no items.", Gui.Dialogs[0]);
+
+            string[] messages = Directory.GetFiles(Path.Combine(dir, "outbox"));
+            Assert.Single(messages);
+            string message = File.ReadAllText(messages[0]);
+            Assert.Contains("Subject: Quote D500\n", message);
+            Assert.Contains("To: ann@example.com\n", message);
+            string attachment = message.Substring(message.IndexOf("Attachment: ") + 12).Split('\n')[0];
+            Assert.EndsWith("Quote D500.pdf", attachment);
+            string text = DocumentTests.Poppler("pdftotext", attachment);
+            foreach (string line in new[] { "Quote D500", "Acme Equipment", "Ann Green", "5 Elm Street", "Tractor X100", "Trades are taken as is", "2015 Deere 5055E loader", "Terms and Conditions of Sale", "Limited Warranty" })
+                Assert.Contains(line, text);
+
+            WaitForFiles(Path.Combine(dir, "viewer"), "log");
+            Assert.Contains("shown " + Path.Combine(Path.GetTempPath(), "Worksheet D500.pdf") + " (1 pages)", File.ReadAllText(Path.Combine(dir, "viewer", "log")));
+            string[] printed = WaitForFiles(Path.Combine(dir, "spool"), "*");
+            Assert.Single(printed);
+            Assert.Contains("Invoice D500", DocumentTests.Poppler("pdftotext", printed[0]));
+            Assert.Contains("Balance Due", DocumentTests.Poppler("pdftotext", exported));
         }
     }
 }

@@ -421,17 +421,25 @@ namespace OrderMonkey.Util
             {
                 AddTotal(totals, "Rental Recap", -form.PaidRental);
             }
-            AddTotal(totals, "Tax", form.getSalesTaxes() + form.getFET());
+            AddTotal(totals, "Tax", form.getSalesTaxes());
+            if (form.getFET() != 0)
+            {
+                AddTotal(totals, "FET", form.getFET());
+            }
             AddTotal(totals, "Total", form.getActualSale());
+            // an insured form owes the insurance besides the sale, as the window's Total Due
+            decimal insurance = form.Insurance == FormInfo.NO_INSURANCE ? 0 : form.Insurance;
+            if (insurance != 0)
+            {
+                AddTotal(totals, "Insurance", insurance);
+            }
             if (form.DownPayment > 0)
             {
                 AddTotal(totals, "Down Payment", -form.DownPayment);
             }
-            AddTotal(totals, "Balance Due", form.getActualSale() - Math.Max(form.DownPayment, 0)).Format.Font.Bold = true;
+            AddTotal(totals, "Balance Due", form.getActualSale() + insurance - form.DownPayment).Format.Font.Bold = true;
 
             PrintPayment(section, form);
-
-            AddParagraph(section, "Insurance: " + (form.Insurance == FormInfo.NO_INSURANCE ? "None" : GetMoney(form.Insurance)));
 
             Paragraph paragraph = AddParagraph(section, "Customer Signature: ______________________________   Date: ____________");
             paragraph.Format.SpaceBefore = "0.5in";
