@@ -467,10 +467,7 @@ namespace OrderMonkey.Forms
         /// </summary>
         private void showConvert()
         {
-            string next = getNextType();
-            mConvertBtn.Visible = mCurrentMode != FORM_MODE.NEW && next != null;
-            if (next != null)
-                mConvertBtn.Text = next == FORM_TYPE_ORDER ? "Convert to Order" : "Convert to Invoice";
+            mConvertBtn.Visible = mCurrentMode != FORM_MODE.NEW && getNextType() != null;
         }
 
         /// <summary>
@@ -1016,7 +1013,6 @@ namespace OrderMonkey.Forms
                 return;
             if (!checkSaveChanges())
                 return;
-            string from = mReferenceTxt.Text;
 
             // the same form as a new one of the next type, with a new reference number
             mCurrentFormID = -1;
@@ -1028,7 +1024,7 @@ namespace OrderMonkey.Forms
             mCreateNewBillChk.Checked = false;
             mCreateNewShipChk.Checked = false;
             if (saveForm())
-                setStatus(from + " converted to " + mReferenceTxt.Text);
+                setStatus("Converted to " + mReferenceTxt.Text);
         }
 
         private void mEditFormBtn_Click(object sender, EventArgs e)
