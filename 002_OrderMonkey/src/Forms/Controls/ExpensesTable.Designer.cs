@@ -116,8 +116,7 @@ namespace OrderMonkey.Forms.Controls
             this.mExpensesTable.Name = "mExpensesTable";
             this.mExpensesTable.Size = new System.Drawing.Size(668, 258);
             this.mExpensesTable.TabIndex = 84;
-            this.mExpensesTable.CellValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.mExpensesTable_CellValidated);
-            this.mExpensesTable.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.mExpensesTable_CellValidating);
+            this.mExpensesTable.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.mExpensesTable_CellEndEdit);
             this.mExpensesTable.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.mExpensesTable_RowsRemoved);
             // 
             // mDescriptionColumn

@@ -21,7 +21,6 @@ namespace OrderMonkey.Forms.Controls
 
         private ToolStripStatusLabel mStatusLbl;                    // a label to use for status
         private TotalsChangedCallback mCallback;                    // our callback
-        private Dictionary<Int32, Object> mSavedCells;              // a list of old cells to see if the data changed
         private decimal mLastUnit;                                  // the sum of the unit prices
         private decimal mLastExtra;                                 // the sum of extra, freight and prep
 
@@ -31,7 +30,6 @@ namespace OrderMonkey.Forms.Controls
         public ExpensesTable()
         {
             InitializeComponent();
-            mSavedCells = new Dictionary<int, object>();
             mStatusLbl = null;
             mCallback = null;
 
@@ -55,11 +53,10 @@ namespace OrderMonkey.Forms.Controls
         /// Bad input is cleared rather than rejected. Quantity must parse as int in 0..1,000,000;
         /// the prices as decimal in -999,999,999..999,999,999. Empty text is left alone.
         /// </summary>
-        private bool ValidateCell(Int32 row, Int32 column)
+        private void ValidateCell(Int32 row, Int32 column)
         {
             DataGridViewColumn col = mExpensesTable.Columns[column];
-            object formatted = mExpensesTable[column, row].FormattedValue;
-            String strVal = (formatted == null) ? "" : formatted.ToString();
+            String strVal = GetCellText(row, col);
             if (!String.IsNullOrEmpty(strVal) && col != mDescriptionColumn)
             {
                 bool fail;
@@ -76,16 +73,6 @@ namespace OrderMonkey.Forms.Controls
                 if (fail)
                     mExpensesTable[column, row].Value = "";
             }
-
-            return true;
-        }
-
-        /// <summary>
-        /// e.Cancel is never set, so the user can always leave the cell.
-        /// </summary>
-        private void mExpensesTable_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
-        {
-            ValidateCell(e.RowIndex, e.ColumnIndex);
         }
 
         /// <summary>
@@ -109,31 +96,41 @@ namespace OrderMonkey.Forms.Controls
         }
 
         /// <summary>
-        /// Cells no longer in edit mode return here, so selecting a cell without editing it neither
-        /// reformats nor recalculates. A new description fills an otherwise empty row from the
-        /// last expense of that description.
+        /// Raised once an edited cell is left (on Mono CellValidated comes before the value is
+        /// stored), so selecting a cell without editing it neither reformats nor recalculates.
         /// </summary>
-        private void mExpensesTable_CellValidated(object sender, DataGridViewCellEventArgs e)
+        private void mExpensesTable_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            if (!mExpensesTable[e.ColumnIndex, e.RowIndex].IsInEditMode) return;
-            Object newVal = mExpensesTable[e.ColumnIndex, e.RowIndex].Value;
-            String newTxt = (newVal == null) ? "" : newVal.ToString();
+            // Mono stores the value of the new row's cell only after this event, so the work is
+            // done once the event is over
+            if (mExpensesTable.IsHandleCreated)
+                mExpensesTable.BeginInvoke(new Action<Int32, Int32>(FinishEdit), e.RowIndex, e.ColumnIndex);
+            else
+                FinishEdit(e.RowIndex, e.ColumnIndex);
+        }
 
+        /// <summary>
+        /// Blanks bad input, rounds money and updates the totals after a cell was edited. A new
+        /// description fills an otherwise empty row from the last expense of that description.
+        /// </summary>
+        private void FinishEdit(Int32 row, Int32 column)
+        {
+            if (row >= mExpensesTable.RowCount || column >= mExpensesTable.ColumnCount)
+                return;
+            ValidateCell(row, column);
+            String newTxt = GetCellText(row, mExpensesTable.Columns[column]);
             if (!String.IsNullOrEmpty(newTxt))
             {
-                DataGridViewColumn col = mExpensesTable.Columns[e.ColumnIndex];
+                DataGridViewColumn col = mExpensesTable.Columns[column];
                 decimal val;
                 if (col == mDescriptionColumn)
-                    FillFromPrevious(e.RowIndex);
+                    FillFromPrevious(row);
                 else if (col != mQuantityColumn && decimal.TryParse(newTxt, out val))
-                    mExpensesTable[e.ColumnIndex, e.RowIndex].Value = NumberUtil.GetRoundedString(val);
+                    mExpensesTable[column, row].Value = NumberUtil.GetRoundedString(val);
                 setStatus("");
             }
 
-            mSavedCells[e.ColumnIndex] = newVal;
-
-            if (DoUseRow(e.RowIndex))
-                CalculateTotals();
+            CalculateTotals();
         }
 
         /// <summary>

@@ -100,8 +100,7 @@ namespace OrderMonkey.Forms.Controls
             this.mSalesTable.Name = "mSalesTable";
             this.mSalesTable.Size = new System.Drawing.Size(668, 330);
             this.mSalesTable.TabIndex = 84;
-            this.mSalesTable.CellValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.mSalesTable_CellValidated);
-            this.mSalesTable.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.mSalesTable_CellValidating);
+            this.mSalesTable.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.mSalesTable_CellEndEdit);
             this.mSalesTable.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.mSalesTable_CellValueChanged);
             this.mSalesTable.CurrentCellDirtyStateChanged += new System.EventHandler(this.mSalesTable_CurrentCellDirtyStateChanged);
             this.mSalesTable.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.mSalesTable_DataError);

@@ -27,13 +27,12 @@ namespace OrderMonkey.Forms.Controls
         /// <summary>
         /// The table and column the description suggestions come from.
         /// </summary>
-        public const string SALES_ITEMS_TABLE = "salesitems";
+        public const string SALES_ITEMS_TABLE = "sales_items";
         public const string DESCRIPTION_COLUMN = "description";
 
         private ToolStripStatusLabel mStatusLbl;                    // a label to use for status
         private TotalsChangedCallback mCallback;                    // our callback
         private CopyExpensesCallback mCopyCallback;                 // called by the copy button
-        private Dictionary<Int32, Object> mSavedCells;              // a list of old cells to see if the data changed
         private decimal mLastSale;                                  // the sum of price * quantity
         private decimal mLastTaxable;                               // the same sum over taxable rows
         private bool mLoading;                                      // true while setItems fills the grid
@@ -46,7 +45,6 @@ namespace OrderMonkey.Forms.Controls
         public OrderTable()
         {
             InitializeComponent();
-            mSavedCells = new Dictionary<int, object>();
             mStatusLbl = null;
             mCallback = null;
             mCopyCallback = null;
@@ -129,15 +127,14 @@ namespace OrderMonkey.Forms.Controls
         }
 
         /// <summary>
-        /// Text is checked, not parsed into the cell: bad input is cleared rather than rejected.
+        /// The stored text is checked once the cell is left: bad input is cleared, not rejected.
         /// Quantity and integer fields must parse as int in 0..1,000,000; price and decimal fields
         /// as decimal in -999,999,999..999,999,999. Empty text is left alone.
         /// </summary>
-        private bool ValidateCell(Int32 row, Int32 column)
+        private void ValidateCell(Int32 row, Int32 column)
         {
             DataGridViewColumn col = mSalesTable.Columns[column];
-            object formatted = mSalesTable[column, row].FormattedValue;
-            String strVal = (formatted == null) ? "" : formatted.ToString();
+            String strVal = GetCellText(row, col);
             if (!String.IsNullOrEmpty(strVal))
             {
                 bool fail = false;
@@ -154,8 +151,6 @@ namespace OrderMonkey.Forms.Controls
                 if (fail)
                     mSalesTable[column, row].Value = "";
             }
-
-            return true;
         }
 
         // whether the column is a custom field of the given type
@@ -163,14 +158,6 @@ namespace OrderMonkey.Forms.Controls
         {
             ItemFieldComplexInfo field = col.Tag as ItemFieldComplexInfo;
             return field != null && field.TypeInfo.TypeName == type;
-        }
-
-        /// <summary>
-        /// e.Cancel is never set, so the user can always leave the cell.
-        /// </summary>
-        private void mSalesTable_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
-        {
-            ValidateCell(e.RowIndex, e.ColumnIndex);
         }
 
         /// <summary>
@@ -192,27 +179,37 @@ namespace OrderMonkey.Forms.Controls
         }
 
         /// <summary>
-        /// Cells no longer in edit mode return here, so selecting a cell without editing it neither
-        /// reformats nor recalculates.
+        /// Raised once an edited cell is left (on Mono CellValidated comes before the value is
+        /// stored), so selecting a cell without editing it neither reformats nor recalculates.
         /// </summary>
-        private void mSalesTable_CellValidated(object sender, DataGridViewCellEventArgs e)
+        private void mSalesTable_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            if (!mSalesTable[e.ColumnIndex, e.RowIndex].IsInEditMode) return;
-            Object newVal = mSalesTable[e.ColumnIndex, e.RowIndex].Value;
-            String newTxt = (newVal == null) ? "" : newVal.ToString();
+            // Mono stores the value of the new row's cell only after this event, so the work is
+            // done once the event is over
+            if (mSalesTable.IsHandleCreated)
+                mSalesTable.BeginInvoke(new Action<Int32, Int32>(FinishEdit), e.RowIndex, e.ColumnIndex);
+            else
+                FinishEdit(e.RowIndex, e.ColumnIndex);
+        }
 
+        /// <summary>
+        /// Blanks bad input, rounds money and updates the totals after a cell was edited.
+        /// </summary>
+        private void FinishEdit(Int32 row, Int32 column)
+        {
+            if (row >= mSalesTable.RowCount || column >= mSalesTable.ColumnCount)
+                return;
+            ValidateCell(row, column);
+            String newTxt = GetCellText(row, mSalesTable.Columns[column]);
             if (!String.IsNullOrEmpty(newTxt))
             {
                 decimal val;
-                if (mSalesTable.Columns[e.ColumnIndex] == mPriceColumn && decimal.TryParse(newTxt, out val))
-                    mSalesTable[e.ColumnIndex, e.RowIndex].Value = NumberUtil.GetRoundedString(val);
+                if (mSalesTable.Columns[column] == mPriceColumn && decimal.TryParse(newTxt, out val))
+                    mSalesTable[column, row].Value = NumberUtil.GetRoundedString(val);
                 setStatus("");
             }
 
-            mSavedCells[e.ColumnIndex] = newVal;
-
-            if (DoUseRow(e.RowIndex))
-                CalculateTotals();
+            CalculateTotals();
         }
 
         /// <summary>
@@ -354,8 +351,8 @@ namespace OrderMonkey.Forms.Controls
         }
 
         /// <summary>
-        /// Writes a sales item's price, taxable and custom fields into a row; a list value may be
-        /// the option's text or its id.
+        /// Writes a sales item's price, taxable and custom fields into a row; a list value is the
+        /// option's text.
         /// </summary>
         private void WriteRow(Int32 row, SalesItemInfo item)
         {
@@ -383,18 +380,9 @@ namespace OrderMonkey.Forms.Controls
                 }
                 else if (type == ItemFieldTypeInfo.TYPE_LIST)
                 {
-                    DataGridViewComboBoxColumn listCol = (DataGridViewComboBoxColumn)col;
+                    // an option no longer offered is left blank
                     string text = value.ToString();
-                    if (!listCol.Items.Contains(text))
-                    {
-                        text = "";
-                        foreach (ItemFieldOptionInfo option in DatabaseManager.Instance.DBInstance.getFieldOptions(field.FieldInfo.ID))
-                        {
-                            if (option.ID.ToString() == value.ToString())
-                                text = option.Text;
-                        }
-                    }
-                    mSalesTable[col.Index, row].Value = text;
+                    mSalesTable[col.Index, row].Value = ((DataGridViewComboBoxColumn)col).Items.Contains(text) ? text : "";
                 }
                 else
                 {
