@@ -351,8 +351,11 @@ namespace OrderMonkey.Forms
             form.ShowDialog(this);
             if (form.Successful)
             {
-                // Not retroactive: the old version is kept for the forms that name it.
-                db.ModifyCompany(form.getInfo(), !form.Retroactive);
+                // Not retroactive: the old version is kept for the forms that name it, and info
+                // gets the new version's id. ModifyCompany leaves the logo, so it is set after.
+                CompanyInfo info = form.getInfo();
+                db.ModifyCompany(info, !form.Retroactive);
+                db.SetCompanyLogo(info, info.Id);
                 reloadAll();
             }
         }
