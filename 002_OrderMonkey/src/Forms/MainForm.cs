@@ -1213,7 +1213,7 @@ namespace OrderMonkey.Forms
         #region Companies and Salespeople
         private void companyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             AddCompanyForm form = new AddCompanyForm();
             form.ShowDialog(this);
             if (form.Successful)
@@ -1225,7 +1225,7 @@ namespace OrderMonkey.Forms
 
         private void salesmanToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             AddSalesmanForm form = new AddSalesmanForm();
             form.ShowDialog(this);
             if (form.Successful)
@@ -1237,7 +1237,7 @@ namespace OrderMonkey.Forms
 
         private void companyToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             ModifyCompanyForm form = new ModifyCompanyForm(db.GetAllCompanies());
             form.ShowDialog(this);
             if (form.Successful)
@@ -1253,7 +1253,7 @@ namespace OrderMonkey.Forms
 
         private void legalInfoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             ModifyCompanyLegalForm form = new ModifyCompanyLegalForm(db.GetAllCompanies());
             form.ShowDialog(this);
             if (form.Success)
@@ -1266,7 +1266,7 @@ namespace OrderMonkey.Forms
 
         private void salespersonToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             ModifySalesmanForm form = new ModifySalesmanForm(db.GetAllSalesmen());
             form.ShowDialog(this);
             if (form.Successful)
@@ -1278,7 +1278,7 @@ namespace OrderMonkey.Forms
 
         private void mergeSalespersonToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             MergeSalesmanForm form = new MergeSalesmanForm(db.GetAllSalesmen());
             form.ShowDialog(this);
             if (form.Successful)
