@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
@@ -198,5 +199,188 @@ namespace OrderMonkey.Tests
             Assert.False(main.WizardCompleted);
             Assert.Contains(Gui.Dialogs, d => d.Contains("Are you sure you want to cancel?"));
         }
-    }
+    
+        /// <summary>
+        /// A window on the database as it is, and the menu item clicked on it with answer
+        /// driving the dialogs it opens
+        /// </summary>
+        private static MainForm ClickMenu(string item, Func<Form, bool> answer)
+        {
+            MainForm main = null;
+            Gui.Run(() =>
+            {
+                main = new MainForm();
+                main.initAll(false);
+                main.Show();
+                Get<ToolStripMenuItem>(main, item).PerformClick();
+            }, answer);
+            return main;
+        }
+
+        private static void Pick(ListBox list, string text)
+        {
+            list.SelectedIndex = list.FindStringExact(text);
+            Assert.True(list.SelectedIndex >= 0, text + " is not listed");
+        }
+
+        private static string[] Listed(ListBox list)
+        {
+            string[] texts = new string[list.Items.Count];
+            for (int i = 0; i < texts.Length; i++)
+                texts[i] = list.GetItemText(list.Items[i]);
+            return texts;
+        }
+
+        private int SaveForm(int companyId, int salesmanId)
+        {
+            FormInfo form = new FormInfo() { CompanyId = companyId, SalesmanId = salesmanId };
+            form.FormType = DB.GetAllFormTypes()[0].mId;
+            return DB.saveNewForm(form).Id;
+        }
+
+        [Fact]
+        public void AddMenuItemsPutTheNewCompanyAndSalespersonInTheLists()
+        {
+            ClickMenu("companyToolStripMenuItem", form =>
+            {
+                SetupWizardTests.Type(Get<SetupCompany>(form, "mSetupCompany1"), "mNameTxt", "Second Co");
+                SetupWizardTests.Click(form, "mNextBtn");
+                SetupWizardTests.Click(form, "mNextBtn");
+                SetupWizardTests.Click(form, "mNextBtn");
+                return true;
+            });
+            MainForm main = ClickMenu("salesmanToolStripMenuItem", form =>
+            {
+                SetupWizardTests.Type(Get<SetupSalesman>(form, "mSetupSalesman"), "mSalesNameTxt", "Bob Roe");
+                SetupWizardTests.Click(form, "mNextBtn");
+                return true;
+            });
+
+            Assert.Contains("Second Co", Listed(Get<ListBox>(main, "mCompanyListBox")));
+            Assert.Contains("Bob Roe", Listed(Get<ListBox>(main, "mSalesmanListBox")));
+        }
+
+        [Fact]
+        public void ModifyCompanyKeepsOldFormsUnlessRetroactive()
+        {
+            int oldId = DB.AddCompany(new CompanyInfo() { Name = "Old Co", Address1 = "1 Old Rd" });
+            int firstForm = SaveForm(oldId, -1);
+            Func<string, DialogResult, Func<Form, bool>> modify = (address, retroactive) => form =>
+            {
+                if (!(form is ModifyCompanyForm))
+                {
+                    form.DialogResult = retroactive;
+                    return true;
+                }
+                Pick(Get<ListBox>(Get<SelectCompany>(form, "mSelectCompany"), "mCompanyListBox"), "Old Co");
+                SetupWizardTests.Click(form, "mNextBtn");
+                SetupWizardTests.Type(Get<SetupCompany>(form, "mSetupCompany1"), "mAddress1Txt", address);
+                SetupWizardTests.Click(form, "mNextBtn");
+                SetupWizardTests.Click(form, "mNextBtn");
+                Later(form, () => SetupWizardTests.Click(form, "mNextBtn"));
+                return true;
+            };
+
+            ClickMenu("basicInfoToolStripMenuItem", modify("2 New Rd", DialogResult.No));
+            int secondForm = SaveForm(DB.GetAllCompanies().Find(c => c.Name == "Old Co").Id, -1);
+            MainForm main = ClickMenu("basicInfoToolStripMenuItem", modify("3 Third Rd", DialogResult.Yes));
+
+            Assert.Equal("1 Old Rd", DB.GetCompany(DB.getForm(firstForm).CompanyId).Address1);
+            Assert.Equal("3 Third Rd", DB.GetCompany(DB.getForm(secondForm).CompanyId).Address1);
+            Assert.Equal(1, Listed(Get<ListBox>(main, "mCompanyListBox")).Count(n => n == "Old Co"));
+        }
+
+        [Fact]
+        public void LegalInfoOfBothKindsIsStoredAndReadBack()
+        {
+            int companyId = DB.AddCompany(new CompanyInfo() { Name = "Legal Co" });
+            string pdf = Path.GetTempFileName();
+            File.WriteAllText(pdf, "%PDF-1.4 appendix");
+            CompanyLegalInfo shown = null;
+            // Each run picks the company, reads back what its pages show, then stores the kind asked
+            Func<bool, Func<Form, bool>> legal = simpleText => form =>
+            {
+                if (!(form is ModifyCompanyLegalForm))
+                    return false;
+                ModifyCompanyLegalForm wizard = (ModifyCompanyLegalForm)form;
+                Pick(Get<ListBox>(Get<SelectCompany>(form, "mSelectCompany"), "mCompanyListBox"), "Legal Co");
+                SetupWizardTests.Click(form, "mNextBtn");
+                shown = wizard.getInfo();
+                Get<LegalTypeControl>(form, "mLegalTypeControl").SimpleText = simpleText;
+                SetupWizardTests.Click(form, "mNextBtn");
+                SetupWizardTests.Type(Get<TradeInTextControl>(form, "mTradeInTextControl"), "mTradeInTxt", "Trades as is");
+                SetupWizardTests.Click(form, "mNextBtn");
+                if (simpleText)
+                {
+                    SetupWizardTests.Type(Get<SimpleTextControl>(form, "mSimpleTextControl"), "mPage1Txt", "Terms page one");
+                    SetupWizardTests.Type(Get<SimpleTextControl>(form, "mSimpleTextControl"), "mPage2Txt", "Terms page two");
+                }
+                else
+                    SetupWizardTests.Type(Get<PDFInputControl>(form, "mPdfInputControl"), "mPathTxt", pdf);
+                SetupWizardTests.Click(form, "mNextBtn");
+                SetupWizardTests.Click(form, "mNextBtn");
+                return true;
+            };
+
+            ClickMenu("legalInfoToolStripMenuItem", legal(true));
+            ClickMenu("legalInfoToolStripMenuItem", legal(false));
+            Assert.False(shown.UsePDF);
+            Assert.Equal("Trades as is", shown.TradeInText);
+            Assert.Equal("Terms page one", CompanyLegalInfo.GetString(shown.Page1Text));
+            Assert.Equal("Terms page two", CompanyLegalInfo.GetString(shown.Page2Text));
+
+            ClickMenu("legalInfoToolStripMenuItem", legal(true));
+            Assert.True(shown.UsePDF);
+            Assert.Equal(File.ReadAllBytes(pdf), shown.PDFAppendix);
+        }
+
+        [Fact]
+        public void MergingSalespeopleLeavesOneHoldingBothTheirForms()
+        {
+            int first = DB.AddSalesman(new SalesmanInfo() { Name = "Cy Merge", Prefix = "CM" });
+            int second = DB.AddSalesman(new SalesmanInfo() { Name = "Di Merge", Prefix = "DM" });
+            int firstForm = SaveForm(-1, first);
+            int secondForm = SaveForm(-1, second);
+            bool enabledWithOne = true;
+
+            MainForm main = ClickMenu("mergeSalespersonToolStripMenuItem", form =>
+            {
+                CheckedListBox list = Get<CheckedListBox>(form, "mSalesmenList");
+                list.SetItemChecked(list.FindStringExact("Cy Merge"), true);
+                enabledWithOne = Get<Button>(form, "mOkBtn").Enabled;
+                list.SetItemChecked(list.FindStringExact("Di Merge"), true);
+                SetupWizardTests.Type(Get<SetupSalesman>(form, "mSetupSalesman"), "mSalesNameTxt", "Cy Di Merged");
+                SetupWizardTests.Click(form, "mOkBtn");
+                return true;
+            });
+
+            Assert.False(enabledWithOne);
+            int merged = DB.getForm(firstForm).SalesmanId;
+            Assert.Equal(merged, DB.getForm(secondForm).SalesmanId);
+            Assert.Equal("Cy Di Merged", DB.GetSalesman(merged).Name);
+            string[] listed = Listed(Get<ListBox>(main, "mSalesmanListBox"));
+            Assert.Contains("Cy Di Merged", listed);
+            Assert.DoesNotContain("Di Merge", listed);
+        }
+
+        [Fact]
+        public void ModifySalespersonRetroactiveChangesTheRecordInPlace()
+        {
+            int id = DB.AddSalesman(new SalesmanInfo() { Name = "Ed Change", Prefix = "EC" });
+
+            MainForm main = ClickMenu("salespersonToolStripMenuItem", form =>
+            {
+                if (!(form is ModifySalesmanForm))
+                    return AnswerYes(form, "previous forms");
+                Pick(Get<ListBox>(Get<SelectSalesman>(form, "mSelectSalesman"), "mSalesmanListBox"), "Ed Change");
+                SetupWizardTests.Click(form, "mNextBtn");
+                SetupWizardTests.Type(Get<SetupSalesman>(form, "mSetupSalesman"), "mSalesNameTxt", "Ed Changed");
+                Later(form, () => SetupWizardTests.Click(form, "mNextBtn"));
+                return true;
+            });
+
+            Assert.Equal("Ed Changed", DB.GetSalesman(id).Name);
+            Assert.Contains("Ed Changed", Listed(Get<ListBox>(main, "mSalesmanListBox")));
+        }
+}
 }
