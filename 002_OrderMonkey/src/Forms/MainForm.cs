@@ -1211,7 +1211,7 @@ namespace OrderMonkey.Forms
         #region Companies and Salespeople
         private void companyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             AddCompanyForm form = new AddCompanyForm();
             form.ShowDialog(this);
             if (form.Successful)
@@ -1223,7 +1223,7 @@ namespace OrderMonkey.Forms
 
         private void salesmanToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             AddSalesmanForm form = new AddSalesmanForm();
             form.ShowDialog(this);
             if (form.Successful)
@@ -1235,20 +1235,23 @@ namespace OrderMonkey.Forms
 
         private void companyToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             ModifyCompanyForm form = new ModifyCompanyForm(db.GetAllCompanies());
             form.ShowDialog(this);
             if (form.Successful)
             {
-                // Not retroactive: the old version is kept for the forms that name it.
-                db.ModifyCompany(form.getInfo(), !form.Retroactive);
+                // Not retroactive: the old version is kept for the forms that name it, and info
+                // gets the new version's id. ModifyCompany leaves the logo, so it is set after.
+                CompanyInfo info = form.getInfo();
+                db.ModifyCompany(info, !form.Retroactive);
+                db.SetCompanyLogo(info, info.Id);
                 reloadAll();
             }
         }
 
         private void legalInfoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             ModifyCompanyLegalForm form = new ModifyCompanyLegalForm(db.GetAllCompanies());
             form.ShowDialog(this);
             if (form.Success)
@@ -1261,7 +1264,7 @@ namespace OrderMonkey.Forms
 
         private void salespersonToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             ModifySalesmanForm form = new ModifySalesmanForm(db.GetAllSalesmen());
             form.ShowDialog(this);
             if (form.Successful)
@@ -1273,7 +1276,7 @@ namespace OrderMonkey.Forms
 
         private void mergeSalespersonToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             MergeSalesmanForm form = new MergeSalesmanForm(db.GetAllSalesmen());
             form.ShowDialog(this);
             if (form.Successful)
