@@ -467,10 +467,7 @@ namespace OrderMonkey.Forms
         /// </summary>
         private void showConvert()
         {
-            string next = getNextType();
-            mConvertBtn.Visible = mCurrentMode != FORM_MODE.NEW && next != null;
-            if (next != null)
-                mConvertBtn.Text = next == FORM_TYPE_ORDER ? "Convert to Order" : "Convert to Invoice";
+            mConvertBtn.Visible = mCurrentMode != FORM_MODE.NEW && getNextType() != null;
         }
 
         /// <summary>
@@ -1016,7 +1013,6 @@ namespace OrderMonkey.Forms
                 return;
             if (!checkSaveChanges())
                 return;
-            string from = mReferenceTxt.Text;
 
             // the same form as a new one of the next type, with a new reference number
             mCurrentFormID = -1;
@@ -1028,7 +1024,7 @@ namespace OrderMonkey.Forms
             mCreateNewBillChk.Checked = false;
             mCreateNewShipChk.Checked = false;
             if (saveForm())
-                setStatus(from + " converted to " + mReferenceTxt.Text);
+                setStatus("Converted to " + mReferenceTxt.Text);
         }
 
         private void mEditFormBtn_Click(object sender, EventArgs e)
@@ -1333,7 +1329,7 @@ namespace OrderMonkey.Forms
         #region Companies and Salespeople
         private void companyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             AddCompanyForm form = new AddCompanyForm();
             form.ShowDialog(this);
             if (form.Successful)
@@ -1345,7 +1341,7 @@ namespace OrderMonkey.Forms
 
         private void salesmanToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             AddSalesmanForm form = new AddSalesmanForm();
             form.ShowDialog(this);
             if (form.Successful)
@@ -1357,20 +1353,23 @@ namespace OrderMonkey.Forms
 
         private void companyToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             ModifyCompanyForm form = new ModifyCompanyForm(db.GetAllCompanies());
             form.ShowDialog(this);
             if (form.Successful)
             {
-                // Not retroactive: the old version is kept for the forms that name it.
-                db.ModifyCompany(form.getInfo(), !form.Retroactive);
+                // Not retroactive: the old version is kept for the forms that name it, and info
+                // gets the new version's id. ModifyCompany leaves the logo, so it is set after.
+                CompanyInfo info = form.getInfo();
+                db.ModifyCompany(info, !form.Retroactive);
+                db.SetCompanyLogo(info, info.Id);
                 reloadAll();
             }
         }
 
         private void legalInfoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             ModifyCompanyLegalForm form = new ModifyCompanyLegalForm(db.GetAllCompanies());
             form.ShowDialog(this);
             if (form.Success)
@@ -1383,7 +1382,7 @@ namespace OrderMonkey.Forms
 
         private void salespersonToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             ModifySalesmanForm form = new ModifySalesmanForm(db.GetAllSalesmen());
             form.ShowDialog(this);
             if (form.Successful)
@@ -1395,7 +1394,7 @@ namespace OrderMonkey.Forms
 
         private void mergeSalespersonToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             MergeSalesmanForm form = new MergeSalesmanForm(db.GetAllSalesmen());
             form.ShowDialog(this);
             if (form.Successful)
