@@ -408,7 +408,11 @@ namespace OrderMonkey.Forms
         #region Server
         private void settingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Server menu and working offline
+            // The new settings apply from the next Restore Connection or start.
+            using (ServerSettingsForm form = new ServerSettingsForm())
+            {
+                form.ShowDialog(this);
+            }
         }
 
         private void restoreConnectionToolStripMenuItem_Click(object sender, EventArgs e)
