@@ -1354,17 +1354,89 @@ namespace OrderMonkey.Forms
 
         private void restoreConnectionToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Server menu and working offline
+            if (!checkSaveChanges())
+                return;
+            string error;
+            if (!DatabaseManager.Instance.RestoreConnection(out error))
+            {
+                MessageBox.Show("Could not connect to the server: " + error + "\nYou are still working offline.",
+                    "Restore Connection", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            continueOnDatabase();
         }
 
         private void downloadSalesItemsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Server menu and working offline
+            Cursor = Cursors.WaitCursor;
+            try
+            {
+                int count = DatabaseManager.Instance.DownloadSalesItems();
+                MessageBox.Show(count + " sales item(s) downloaded to the local database.", "Download Sales Items");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Download failed: " + ex.Message, "Download Sales Items");
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
         }
 
         private void mGoOfflineToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Server menu and working offline
+            if (!checkSaveChanges())
+                return;
+            try
+            {
+                DatabaseManager.Instance.GoOffline();
+            }
+            catch (OrderMonkeyException ex)
+            {
+                MessageBox.Show(ex.Message, "Go Offline");
+                return;
+            }
+            continueOnDatabase();
+        }
+
+        /// <summary>
+        /// After a switch of the database: one without a company (new, or filled only by Download
+        /// Sales Items) gets the setup wizard as a first run does; the window reloads its lists
+        /// and starts a new form
+        /// </summary>
+        private void continueOnDatabase()
+        {
+            if (DatabaseManager.Instance.DBInstance.GetAllCompanies().Count == 0)
+            {
+                using (SetupWizardForm wizard = new SetupWizardForm())
+                {
+                    wizard.ShowDialog(this);
+                }
+            }
+            reloadAll();
+            newForm();
+            showServerMenu();
+        }
+
+        /// <summary>
+        /// Go Offline and Download Sales Items work online, Restore Connection offline
+        /// </summary>
+        private void showServerMenu()
+        {
+            bool offline = DatabaseManager.Instance.Offline;
+            mGoOfflineToolStripMenuItem.Enabled = !offline;
+            mDownloadSalesItemsToolStripMenuItem.Enabled = !offline;
+            mRestoreConnectionToolStripMenuItem.Enabled = offline;
+        }
+
+        /// <summary>
+        /// The Server menu starts as the database Program opened allows
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            showServerMenu();
+            base.OnLoad(e);
         }
         #endregion
     }
