@@ -396,12 +396,19 @@ namespace OrderMonkey.Forms
         #region Reports
         private void newToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Reports: Reports > New and Reports > Open
+            ReportForm reportForm = new ReportForm(null);
+            reportForm.ShowDialog(this);
         }
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Reports: Reports > New and Reports > Open
+            OpenReportForm openForm = new OpenReportForm(OrderMonkey.Database.DatabaseManager.Instance.DBInstance.GetAllReports());
+            if (openForm.ShowDialog(this) != DialogResult.OK)
+                return;
+
+            ReportInfo info = OrderMonkey.Database.DatabaseManager.Instance.DBInstance.GetReport(openForm.SelectedReport.ID);
+            ReportForm reportForm = new ReportForm(info);
+            reportForm.ShowDialog(this);
         }
         #endregion
 

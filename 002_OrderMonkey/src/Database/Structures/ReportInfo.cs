@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using OrderMonkey.Util;
 
 namespace OrderMonkey.Database.Structures
 {
@@ -76,7 +77,40 @@ namespace OrderMonkey.Database.Structures
         /// </summary>
         public static string GetResultString(FormInfo form, ReportField field)
         {
-            throw new NotImplementedException(); // Reports: Reports > New and Reports > Open
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
+            switch (field.PropertyName)
+            {
+                case "REFERENCE_NUMBER":
+                    return form.ReferenceNum;
+                case "FORM_DATE":
+                    return form.Date.ToShortDateString();
+                case "FORM_TYPE":
+                    return db.GetFormType(form.FormType);
+                case "FORM_STATUS":
+                    return form.Status.ToString();
+                case "CUSTOMER_NAME":
+                    // The billing customer: its company name, or the contact when it has none
+                    CustomerInfo customer = db.GetCustomer(form.BillingId);
+                    if (customer == null)
+                        return "";
+                    return customer.CompanyName.Length > 0 ? customer.CompanyName : customer.SalesContact;
+                case "SALESMAN_NAME":
+                    SalesmanInfo salesman = db.GetSalesman(form.SalesmanId);
+                    return salesman == null ? "" : salesman.Name;
+                case "TOTAL_SALE":
+                    return "$" + NumberUtil.GetRoundedString(form.getTotalSale());
+                case "ACTUAL_SALE":
+                    return "$" + NumberUtil.GetRoundedString(form.getActualSale());
+                case "FORM_PROFIT":
+                    return "$" + NumberUtil.GetRoundedString(form.getTotalProfit());
+                case "ITEM_DESCRIPTION":
+                    List<string> descriptions = new List<string>();
+                    foreach (SalesItemInfo item in form.SalesItems)
+                        descriptions.Add(item.Description);
+                    return String.Join(", ", descriptions);
+                default:
+                    return "";
+            }
         }
 
         /// <summary>
