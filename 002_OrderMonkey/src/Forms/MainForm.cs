@@ -1457,11 +1457,11 @@ namespace OrderMonkey.Forms
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OpenReportForm openForm = new OpenReportForm(OrderMonkey.Database.DatabaseManager.Instance.DBInstance.GetAllReports());
+            OpenReportForm openForm = new OpenReportForm(DatabaseManager.Instance.DBInstance.GetAllReports());
             if (openForm.ShowDialog(this) != DialogResult.OK)
                 return;
 
-            ReportInfo info = OrderMonkey.Database.DatabaseManager.Instance.DBInstance.GetReport(openForm.SelectedReport.ID);
+            ReportInfo info = DatabaseManager.Instance.DBInstance.GetReport(openForm.SelectedReport.ID);
             ReportForm reportForm = new ReportForm(info);
             reportForm.ShowDialog(this);
         }

@@ -236,11 +236,15 @@ namespace OrderMonkey.Forms
             foreach (FormInfo form in forms)
                 salesItems[form.Id] = db.getSalesItems(form.Id);
 
-            SaveFileDialog dialog = new SaveFileDialog();
-            dialog.Filter = "PDF Files (*.pdf)|*.pdf";
-            dialog.FileName = (info.Name.Length > 0 ? info.Name : "Report") + ".pdf";
-            if (dialog.ShowDialog(this) != DialogResult.OK)
-                return;
+            string filename;
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Filter = "PDF Files (*.pdf)|*.pdf";
+                dialog.FileName = (info.Name.Length > 0 ? info.Name : "Report") + ".pdf";
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                filename = dialog.FileName;
+            }
 
             CompanyInfo company = mCompanyCombo.SelectedItem as CompanyInfo;
             if (company == null)
@@ -250,13 +254,13 @@ namespace OrderMonkey.Forms
                 salesman = new SalesmanInfo();
 
             string error;
-            if (!OrderMonkeyReportExporter.SavePDF(dialog.FileName, info, forms, salesItems, company, salesman, out error))
+            if (!OrderMonkeyReportExporter.SavePDF(filename, info, forms, salesItems, company, salesman, out error))
             {
                 MessageBox.Show(error, "Report Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
-            PdfViewer.Show(dialog.FileName);
+            PdfViewer.Show(filename);
         }
         #endregion
     }
