@@ -128,6 +128,9 @@ namespace OrderMonkey.Tests
                 Assert.Contains(line, text);
             foreach (string line in new[] { "AN102", "Rake", "B100", "Disc", "AN099", "Spreader" })
                 Assert.DoesNotContain(line, text);
+            // the viewer runs on its own: wait for its line
+            for (int i = 0; i < 100 && !(File.Exists(mViewerLog) && File.ReadAllText(mViewerLog).EndsWith("\n")); i++)
+                System.Threading.Thread.Sleep(100);
             Assert.Equal("shown " + file + " (1 pages)", File.ReadAllText(mViewerLog).Trim());
         }
 
