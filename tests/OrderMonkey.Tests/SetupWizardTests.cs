@@ -81,7 +81,25 @@ namespace OrderMonkey.Tests
                 wizard.Close();
             });
         }
-    }
+    
+        [Fact]
+        public void PdfPageIsCompleteOnceAFileIsNamedAndStaysOnAnUnreadableOne()
+        {
+            bool proceeded = true;
+            PDFInputControl page = null;
+            Gui.Run(() =>
+            {
+                page = new PDFInputControl();
+                Assert.False(page.Complete);
+                Type(page, "mPathTxt", "/no/such/appendix.pdf");
+                Assert.True(page.Complete);
+                proceeded = page.canProceed();
+            });
+
+            Assert.False(proceeded);
+            Assert.Contains(Gui.Dialogs, d => d.Contains("could not be read"));
+        }
+}
 
     /// <summary>
     /// The setup wizard and the Add and Modify menu items against the database (issue 7)
