@@ -177,7 +177,7 @@ namespace OrderMonkey.Forms.SetupWizard
             mBottomTxt.Multiline = true;
             mBottomTxt.Name = "mBottomTxt";
             mBottomTxt.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            mBottomTxt.Size = new System.Drawing.Size(400, 120);
+            mBottomTxt.Size = new System.Drawing.Size(400, 100);
             mBottomTxt.TabIndex = 13;
             // 
             // SetupCompany2
