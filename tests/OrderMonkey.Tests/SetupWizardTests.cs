@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
-using System.Linq;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using OrderMonkey.Database.Structures;
