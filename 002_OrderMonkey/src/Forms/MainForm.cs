@@ -768,7 +768,8 @@ namespace OrderMonkey.Forms
             mTotalLessOverAllow.Text = NumberUtil.GetRoundedString(sale - overAllow);
             mTotalActualSaleTxt.Text = NumberUtil.GetRoundedString(actual);
             mTotalProfitTxt.Text = NumberUtil.GetRoundedString(profit);
-            mProfitPercentLabel.Text = (sale == 0 ? "0" : NumberUtil.GetRoundedString(profit * 100 / sale)) + "% of Profit";
+            // the percent the profit is of the sale, short enough for the room beside the profit
+            mProfitPercentLabel.Text = (sale == 0 ? 0 : Math.Round(profit * 100 / sale, 1)) + "%";
             mTotalTaxTxt.Text = NumberUtil.GetRoundedString(info.getSalesTaxes());
             mTotalDownTxt.Text = NumberUtil.GetRoundedString(down);
             // an insured form owes the insurance besides the sale
@@ -866,6 +867,12 @@ namespace OrderMonkey.Forms
 
         private void MainForm_Shown(object sender, EventArgs e)
         {
+            // Mono rebuilds a grid's empty new row when the grid's handle is made, on the first
+            // showing of its tab, and the trade grid then loses its totals: make the handles now
+            foreach (Control grid in new Control[] { mOrderTable.Table, mExpensesTable.Table, mTradeTable.Table })
+            {
+                IntPtr handle = grid.Handle;
+            }
             resizeControls();
             showConnectionStatus();
         }
@@ -905,9 +912,8 @@ namespace OrderMonkey.Forms
             int width = Math.Max(mInfoGroup.Left - mTabs.Left, panel1.ClientSize.Width - mTabs.Left - mTotalsGroup.Width - 7);
             int height = Math.Max(mTotalsGroup.Height + mSaveFormBtn.Height + 6, bottom - mTabs.Top - 6);
             mTabs.Size = new Size(width, height);
-            Rectangle page = mTabs.DisplayRectangle;
             foreach (Control table in new Control[] { mOrderTable, mExpensesTable, mTradeTable })
-                table.Size = new Size(page.Width - table.Left, page.Height - table.Top);
+                table.Size = new Size(table.Parent.ClientSize.Width - table.Left, table.Parent.ClientSize.Height - table.Top);
             mTotalsGroup.Left = mTabs.Right;
             mSaveFormBtn.Location = new Point(mTotalsGroup.Right - mSaveFormBtn.Width, mTabs.Bottom - mSaveFormBtn.Height);
         }
