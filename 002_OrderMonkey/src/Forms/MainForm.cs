@@ -467,10 +467,7 @@ namespace OrderMonkey.Forms
         /// </summary>
         private void showConvert()
         {
-            string next = getNextType();
-            mConvertBtn.Visible = mCurrentMode != FORM_MODE.NEW && next != null;
-            if (next != null)
-                mConvertBtn.Text = next == FORM_TYPE_ORDER ? "Convert to Order" : "Convert to Invoice";
+            mConvertBtn.Visible = mCurrentMode != FORM_MODE.NEW && getNextType() != null;
         }
 
         /// <summary>
@@ -771,7 +768,8 @@ namespace OrderMonkey.Forms
             mTotalLessOverAllow.Text = NumberUtil.GetRoundedString(sale - overAllow);
             mTotalActualSaleTxt.Text = NumberUtil.GetRoundedString(actual);
             mTotalProfitTxt.Text = NumberUtil.GetRoundedString(profit);
-            mProfitPercentLabel.Text = (sale == 0 ? "0" : NumberUtil.GetRoundedString(profit * 100 / sale)) + "% of Profit";
+            // the percent the profit is of the sale, short enough for the room beside the profit
+            mProfitPercentLabel.Text = (sale == 0 ? 0 : Math.Round(profit * 100 / sale, 1)) + "%";
             mTotalTaxTxt.Text = NumberUtil.GetRoundedString(info.getSalesTaxes());
             mTotalDownTxt.Text = NumberUtil.GetRoundedString(down);
             // an insured form owes the insurance besides the sale
@@ -869,6 +867,12 @@ namespace OrderMonkey.Forms
 
         private void MainForm_Shown(object sender, EventArgs e)
         {
+            // Mono rebuilds a grid's empty new row when the grid's handle is made, on the first
+            // showing of its tab, and the trade grid then loses its totals: make the handles now
+            foreach (Control grid in new Control[] { mOrderTable.Table, mExpensesTable.Table, mTradeTable.Table })
+            {
+                IntPtr handle = grid.Handle;
+            }
             resizeControls();
             showConnectionStatus();
         }
@@ -902,13 +906,14 @@ namespace OrderMonkey.Forms
         /// </summary>
         private void resizeControls()
         {
-            // designed sizes: tabs 676x403 at (12, 192), totals 245 wide beside them, Save under
-            // the totals level with the tabs' bottom
-            int width = Math.Max(676, panel1.ClientSize.Width - mTabs.Left - mTotalsGroup.Width - 7);
-            int height = Math.Max(403, panel1.ClientSize.Height - mTabs.Top - 6);
+            // never smaller than designed: as wide as the room left of the form information, as
+            // tall as the totals with Save under them; the status bar lies over the panel's bottom
+            int bottom = Math.Min(panel1.ClientSize.Height, mStatusBar.Top - panel1.Top);
+            int width = Math.Max(mInfoGroup.Left - mTabs.Left, panel1.ClientSize.Width - mTabs.Left - mTotalsGroup.Width - 7);
+            int height = Math.Max(mTotalsGroup.Height + mSaveFormBtn.Height + 6, bottom - mTabs.Top - 6);
             mTabs.Size = new Size(width, height);
             foreach (Control table in new Control[] { mOrderTable, mExpensesTable, mTradeTable })
-                table.Size = new Size(width - 8, height - 29 - table.Top);
+                table.Size = new Size(table.Parent.ClientSize.Width - table.Left, table.Parent.ClientSize.Height - table.Top);
             mTotalsGroup.Left = mTabs.Right;
             mSaveFormBtn.Location = new Point(mTotalsGroup.Right - mSaveFormBtn.Width, mTabs.Bottom - mSaveFormBtn.Height);
         }
@@ -1014,7 +1019,6 @@ namespace OrderMonkey.Forms
                 return;
             if (!checkSaveChanges())
                 return;
-            string from = mReferenceTxt.Text;
 
             // the same form as a new one of the next type, with a new reference number
             mCurrentFormID = -1;
@@ -1026,7 +1030,7 @@ namespace OrderMonkey.Forms
             mCreateNewBillChk.Checked = false;
             mCreateNewShipChk.Checked = false;
             if (saveForm())
-                setStatus(from + " converted to " + mReferenceTxt.Text);
+                setStatus("Converted to " + mReferenceTxt.Text);
         }
 
         private void mEditFormBtn_Click(object sender, EventArgs e)
