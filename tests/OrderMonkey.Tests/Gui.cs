@@ -13,10 +13,9 @@ namespace OrderMonkey.Tests
     public static class Gui
     {
         /// <summary>
-        /// The text of every dialog answered by the last Run of this thread: caption and message
+        /// The text of every dialog answered by the last Run: caption and message
         /// </summary>
-        [ThreadStatic]
-        public static List<string> Dialogs;
+        public static List<string> Dialogs = new List<string>();
 
         /// <summary>
         /// Runs action; each modal dialog it opens is recorded and handed to answer (which may
@@ -24,20 +23,10 @@ namespace OrderMonkey.Tests
         /// </summary>
         public static void Run(Action action, Func<Form, bool> answer = null)
         {
-            // The answerer sees the open forms of every thread, so test classes running in
-            // parallel take turns here.
-            lock (mTurn)
-                RunAlone(action, answer);
-        }
-
-        private static readonly object mTurn = new object();
-
-        private static void RunAlone(Action action, Func<Form, bool> answer)
-        {
             Exception error = null;
-            List<string> dialogs = Dialogs = new List<string>();
             Thread thread = new Thread(() =>
             {
+                Dialogs = new List<string>();
                 HashSet<Form> seen = new HashSet<Form>();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
                 timer.Interval = 100;
@@ -48,7 +37,7 @@ namespace OrderMonkey.Tests
                         if (!form.Modal || !form.Visible || seen.Contains(form))
                             continue;
                         seen.Add(form);
-                        dialogs.Add(form.Text + ": " + GetMessage(form));
+                        Dialogs.Add(form.Text + ": " + GetMessage(form));
                         if (answer == null || !answer(form))
                             form.Close();
                     }
