@@ -111,14 +111,6 @@ namespace OrderMonkey.Forms.Controls
                 return true;
             return base.ProcessCmdKey(ref msg, keyData);
         }
-
-        public override bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey)
-        {
-            if (mSuggestions.Visible &&
-                (keyData == Keys.Up || keyData == Keys.Down || keyData == Keys.Enter || keyData == Keys.Escape))
-                return true;
-            return base.EditingControlWantsInputKey(keyData, dataGridViewWantsInputKey);
-        }
         #endregion
 
         #region PrivateEvents

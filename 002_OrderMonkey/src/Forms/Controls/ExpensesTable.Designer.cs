@@ -46,7 +46,7 @@ namespace OrderMonkey.Forms.Controls
             // 
             // mTotalUnitTxt
             // 
-            this.mTotalUnitTxt.Location = new System.Drawing.Point(360, 272);
+            this.mTotalUnitTxt.Location = new System.Drawing.Point(360, 283);
             this.mTotalUnitTxt.Name = "mTotalUnitTxt";
             this.mTotalUnitTxt.ReadOnly = true;
             this.mTotalUnitTxt.Size = new System.Drawing.Size(80, 20);
@@ -55,7 +55,7 @@ namespace OrderMonkey.Forms.Controls
             // mTotalsLbl
             // 
             this.mTotalsLbl.AutoSize = true;
-            this.mTotalsLbl.Location = new System.Drawing.Point(323, 275);
+            this.mTotalsLbl.Location = new System.Drawing.Point(323, 287);
             this.mTotalsLbl.Name = "mTotalsLbl";
             this.mTotalsLbl.Size = new System.Drawing.Size(31, 13);
             this.mTotalsLbl.TabIndex = 85;
@@ -63,7 +63,7 @@ namespace OrderMonkey.Forms.Controls
             // 
             // mTotalExtraTxt
             // 
-            this.mTotalExtraTxt.Location = new System.Drawing.Point(450, 272);
+            this.mTotalExtraTxt.Location = new System.Drawing.Point(445, 283);
             this.mTotalExtraTxt.Name = "mTotalExtraTxt";
             this.mTotalExtraTxt.ReadOnly = true;
             this.mTotalExtraTxt.Size = new System.Drawing.Size(80, 20);
@@ -71,7 +71,7 @@ namespace OrderMonkey.Forms.Controls
             // 
             // mInsertEmptyBtn
             // 
-            this.mInsertEmptyBtn.Location = new System.Drawing.Point(4, 270);
+            this.mInsertEmptyBtn.Location = new System.Drawing.Point(4, 308);
             this.mInsertEmptyBtn.Name = "mInsertEmptyBtn";
             this.mInsertEmptyBtn.Size = new System.Drawing.Size(99, 23);
             this.mInsertEmptyBtn.TabIndex = 88;
@@ -81,7 +81,7 @@ namespace OrderMonkey.Forms.Controls
             // 
             // mDeleteBtn
             // 
-            this.mDeleteBtn.Location = new System.Drawing.Point(109, 270);
+            this.mDeleteBtn.Location = new System.Drawing.Point(109, 308);
             this.mDeleteBtn.Name = "mDeleteBtn";
             this.mDeleteBtn.Size = new System.Drawing.Size(91, 23);
             this.mDeleteBtn.TabIndex = 89;
@@ -94,7 +94,7 @@ namespace OrderMonkey.Forms.Controls
             this.mQtyAffectsFreightPrepChk.AutoSize = true;
             this.mQtyAffectsFreightPrepChk.Checked = true;
             this.mQtyAffectsFreightPrepChk.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.mQtyAffectsFreightPrepChk.Location = new System.Drawing.Point(4, 302);
+            this.mQtyAffectsFreightPrepChk.Location = new System.Drawing.Point(210, 311);
             this.mQtyAffectsFreightPrepChk.Name = "mQtyAffectsFreightPrepChk";
             this.mQtyAffectsFreightPrepChk.Size = new System.Drawing.Size(206, 17);
             this.mQtyAffectsFreightPrepChk.TabIndex = 90;
@@ -114,7 +114,7 @@ namespace OrderMonkey.Forms.Controls
             this.mPrepColumn});
             this.mExpensesTable.Location = new System.Drawing.Point(0, 4);
             this.mExpensesTable.Name = "mExpensesTable";
-            this.mExpensesTable.Size = new System.Drawing.Size(668, 258);
+            this.mExpensesTable.Size = new System.Drawing.Size(668, 274);
             this.mExpensesTable.TabIndex = 84;
             this.mExpensesTable.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.mExpensesTable_CellEndEdit);
             this.mExpensesTable.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.mExpensesTable_RowsRemoved);

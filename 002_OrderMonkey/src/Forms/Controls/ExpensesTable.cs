@@ -424,7 +424,8 @@ namespace OrderMonkey.Forms.Controls
             Int32 height = this.Height;
 
             mExpensesTable.Width = width;
-            mExpensesTable.Height = height - mTotalUnitTxt.Height * 2 - mQtyAffectsFreightPrepChk.Height;
+            // a row for the totals under the table, then a row for the buttons and the check box
+            mExpensesTable.Height = height - mTotalUnitTxt.Height - mInsertEmptyBtn.Height - 15;
 
             // Quantity keeps its width. Every other column takes its saved width if one exists,
             // or an equal share of what remains.
@@ -446,14 +447,15 @@ namespace OrderMonkey.Forms.Controls
             // the totals sit under the unit price and extra columns, as far as the table shows them
             Int32 xLoc = mExpensesTable.RowHeadersWidth + mDescriptionColumn.Width + mQuantityColumn.Width;
             xLoc = Math.Min(xLoc, mExpensesTable.Width - mTotalUnitTxt.Width - mTotalExtraTxt.Width);
-            Int32 yLoc = mExpensesTable.Location.Y + mExpensesTable.Height + 10;
+            Int32 yLoc = mExpensesTable.Location.Y + mExpensesTable.Height + 5;
             mTotalUnitTxt.Location = new Point(xLoc, yLoc);
             mTotalExtraTxt.Location = new Point(xLoc + mUnitPriceColumn.Width, yLoc);
             mTotalsLbl.Location = new Point(xLoc - mTotalsLbl.Width, yLoc + 4);
 
+            yLoc += mTotalUnitTxt.Height + 5;
             mInsertEmptyBtn.Location = new Point(mInsertEmptyBtn.Location.X, yLoc);
             mDeleteBtn.Location = new Point(mDeleteBtn.Location.X, yLoc);
-            mQtyAffectsFreightPrepChk.Location = new Point(mQtyAffectsFreightPrepChk.Location.X, yLoc + mInsertEmptyBtn.Height + 5);
+            mQtyAffectsFreightPrepChk.Location = new Point(mDeleteBtn.Right + 10, yLoc + 3);
 
             mExpensesTable.ColumnWidthChanged += mExpensesTable_ColumnWidthChanged;    // start listening to columns changing
         }

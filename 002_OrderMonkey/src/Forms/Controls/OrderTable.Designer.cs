@@ -43,7 +43,7 @@ namespace OrderMonkey.Forms.Controls
             // 
             // mTotalSaleTxt
             // 
-            this.mTotalSaleTxt.Location = new System.Drawing.Point(400, 344);
+            this.mTotalSaleTxt.Location = new System.Drawing.Point(230, 325);
             this.mTotalSaleTxt.Name = "mTotalSaleTxt";
             this.mTotalSaleTxt.ReadOnly = true;
             this.mTotalSaleTxt.Size = new System.Drawing.Size(80, 20);
@@ -52,7 +52,7 @@ namespace OrderMonkey.Forms.Controls
             // mTotalsLbl
             // 
             this.mTotalsLbl.AutoSize = true;
-            this.mTotalsLbl.Location = new System.Drawing.Point(363, 347);
+            this.mTotalsLbl.Location = new System.Drawing.Point(199, 329);
             this.mTotalsLbl.Name = "mTotalsLbl";
             this.mTotalsLbl.Size = new System.Drawing.Size(31, 13);
             this.mTotalsLbl.TabIndex = 85;
@@ -60,7 +60,7 @@ namespace OrderMonkey.Forms.Controls
             // 
             // mInsertEmptyBtn
             // 
-            this.mInsertEmptyBtn.Location = new System.Drawing.Point(4, 342);
+            this.mInsertEmptyBtn.Location = new System.Drawing.Point(4, 350);
             this.mInsertEmptyBtn.Name = "mInsertEmptyBtn";
             this.mInsertEmptyBtn.Size = new System.Drawing.Size(99, 23);
             this.mInsertEmptyBtn.TabIndex = 88;
@@ -70,7 +70,7 @@ namespace OrderMonkey.Forms.Controls
             // 
             // mDeleteBtn
             // 
-            this.mDeleteBtn.Location = new System.Drawing.Point(109, 342);
+            this.mDeleteBtn.Location = new System.Drawing.Point(109, 350);
             this.mDeleteBtn.Name = "mDeleteBtn";
             this.mDeleteBtn.Size = new System.Drawing.Size(91, 23);
             this.mDeleteBtn.TabIndex = 89;
@@ -80,7 +80,7 @@ namespace OrderMonkey.Forms.Controls
             // 
             // mCopyExpensesBtn
             // 
-            this.mCopyExpensesBtn.Location = new System.Drawing.Point(206, 342);
+            this.mCopyExpensesBtn.Location = new System.Drawing.Point(206, 350);
             this.mCopyExpensesBtn.Name = "mCopyExpensesBtn";
             this.mCopyExpensesBtn.Size = new System.Drawing.Size(105, 23);
             this.mCopyExpensesBtn.TabIndex = 90;
@@ -98,7 +98,7 @@ namespace OrderMonkey.Forms.Controls
             this.mTaxableColumn});
             this.mSalesTable.Location = new System.Drawing.Point(0, 4);
             this.mSalesTable.Name = "mSalesTable";
-            this.mSalesTable.Size = new System.Drawing.Size(668, 330);
+            this.mSalesTable.Size = new System.Drawing.Size(668, 316);
             this.mSalesTable.TabIndex = 84;
             this.mSalesTable.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.mSalesTable_CellEndEdit);
             this.mSalesTable.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.mSalesTable_CellValueChanged);

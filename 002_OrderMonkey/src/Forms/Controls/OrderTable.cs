@@ -574,7 +574,8 @@ namespace OrderMonkey.Forms.Controls
             Int32 height = this.Height;
 
             mSalesTable.Width = width;
-            mSalesTable.Height = height - mTotalSaleTxt.Height * 2;
+            // a row for the total under the table, then a row for the buttons
+            mSalesTable.Height = height - mTotalSaleTxt.Height - mInsertEmptyBtn.Height - 15;
 
             List<DataGridViewColumn> cols = new List<DataGridViewColumn>();             // resize these columns
             Int32 missingWidthCounter = 0;                                              // width that won't be changed
@@ -615,9 +616,11 @@ namespace OrderMonkey.Forms.Controls
                 xLoc += mSalesTable.Columns[i].Width;
             }
             xLoc = Math.Min(xLoc, mSalesTable.Width - mTotalSaleTxt.Width);
-            Int32 yLoc = mSalesTable.Location.Y + mSalesTable.Height + 10;
+            Int32 yLoc = mSalesTable.Location.Y + mSalesTable.Height + 5;
             mTotalSaleTxt.Location = new Point(xLoc, yLoc);
             mTotalsLbl.Location = new Point(xLoc - mTotalsLbl.Width, yLoc + 4);
+
+            yLoc += mTotalSaleTxt.Height + 5;
 
             mInsertEmptyBtn.Location = new Point(mInsertEmptyBtn.Location.X, yLoc);
             mDeleteBtn.Location = new Point(mDeleteBtn.Location.X, yLoc);
