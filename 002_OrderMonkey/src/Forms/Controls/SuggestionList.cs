@@ -35,7 +35,7 @@ namespace OrderMonkey.Forms.Controls
         public SuggestionList(TextBox owner)
         {
             mOwner = owner;
-            mList = new ListBox();
+            mList = new SuggestionListBox();
             mList.Visible = false;
             mList.TabStop = false;
             mList.IntegralHeight = true;
@@ -167,20 +167,12 @@ namespace OrderMonkey.Forms.Controls
         {
             int index = mList.IndexFromPoint(e.Location);
             if (index >= 0)
-            {
                 Choose(index);
-                mOwner.Focus();
-            }
         }
 
-        /// <summary>
-        /// Clicking the list takes the focus from the field, so the list closes only when the
-        /// focus went elsewhere.
-        /// </summary>
         private void mOwner_Leave(object sender, EventArgs e)
         {
-            if (!mList.Focused)
-                Hide();
+            Hide();
         }
 
         private void mOwner_VisibleChanged(object sender, EventArgs e)
@@ -196,5 +188,16 @@ namespace OrderMonkey.Forms.Controls
             mList.Dispose();
         }
         #endregion
+
+        /// <summary>
+        /// A list that takes no focus when clicked, so the field keeps it (and a grid its edit)
+        /// </summary>
+        private class SuggestionListBox : ListBox
+        {
+            public SuggestionListBox()
+            {
+                SetStyle(ControlStyles.Selectable, false);
+            }
+        }
     }
 }
