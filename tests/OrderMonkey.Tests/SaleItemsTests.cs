@@ -214,6 +214,29 @@ namespace OrderMonkey.Tests
         }
 
         [Fact]
+        public void TradeGridOnMonoSeesEditedValuesAsOnDotNet()
+        {
+            List<decimal> totals = new List<decimal>();
+            List<object> shown = new List<object>();
+            Gui.Run(() =>
+            {
+                TradeInTable table = new TradeInTable();
+                Host(table);
+                table.TotalsChangedEvent = (source, allow, book, ask) => totals.Add(allow);
+                DataGridView grid = table.Table;
+                Type(grid, "mTradeInDescriptionColumn", 0, "Baler");
+                foreach (string text in new[] { "250.5", "abc" })
+                {
+                    Type(grid, "mTradeInAllowColumn", 0, text);
+                    shown.Add(grid["mTradeInAllowColumn", 0].Value);
+                }
+            });
+
+            Assert.Equal(new object[] { "250.50", "" }, shown);
+            Assert.Equal(new[] { 250.5m, 0m }, totals);
+        }
+
+        [Fact]
         public void BillingFieldSuggestsStoredCustomersAndTellsItsOwnerTheChosenOne()
         {
             int id = DB.AddCustomer(new CustomerInfo { CompanyName = "Acme Farms" });

@@ -161,6 +161,10 @@ namespace OrderMonkey.Forms.Controls
         {
             return mLastUnit;
         }
+
+        /// <summary>
+        /// As getTotalUnit, for extra, freight and prep.
+        /// </summary>
         public decimal getTotalExtra()
         {
             return mLastExtra;
@@ -205,7 +209,9 @@ namespace OrderMonkey.Forms.Controls
             return true;
         }
 
-        // empty all the fields back to normal
+        /// <summary>
+        /// Empties the table and its totals; quantity affects freight and prep again.
+        /// </summary>
         public void clear()
         {
             mExpensesTable.Rows.Clear();
@@ -245,7 +251,11 @@ namespace OrderMonkey.Forms.Controls
             return info;
         }
 
-        // get the items from the store
+        /// <summary>
+        /// The filled-in rows as expenses, in order; each empty row before the last filled one is
+        /// the blank expense (getBlankExpense), so the rows keep their places. Bad input is
+        /// blanked as it is typed, so ignoreProblems changes nothing here.
+        /// </summary>
         public List<ExpenseItemInfo> getItems(Boolean ignoreProblems)
         {
             List<ExpenseItemInfo> result = new List<ExpenseItemInfo>();
@@ -268,7 +278,10 @@ namespace OrderMonkey.Forms.Controls
             return result;
         }
 
-        // set the items in the store
+        /// <summary>
+        /// Fills the table with the expenses, the blank expense as an empty row, and updates the
+        /// totals.
+        /// </summary>
         public void setItems(List<ExpenseItemInfo> items)
         {
             mExpensesTable.Rows.Clear();

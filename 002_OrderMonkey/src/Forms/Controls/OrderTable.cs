@@ -244,6 +244,10 @@ namespace OrderMonkey.Forms.Controls
         {
             return mLastSale;
         }
+
+        /// <summary>
+        /// As getTotalSale, over the taxable rows.
+        /// </summary>
         public decimal getTotalTaxable()
         {
             return mLastTaxable;
@@ -288,7 +292,9 @@ namespace OrderMonkey.Forms.Controls
             return true;
         }
 
-        // empty all the fields back to normal
+        /// <summary>
+        /// Empties the table and its total.
+        /// </summary>
         public void clear()
         {
             mSalesTable.Rows.Clear();
@@ -391,7 +397,11 @@ namespace OrderMonkey.Forms.Controls
             }
         }
 
-        // get the items from the store
+        /// <summary>
+        /// The filled-in rows as sales items, in order; each empty row before the last filled one
+        /// is the blank item (getBlankItem), so the rows keep their places. Bad input is blanked
+        /// as it is typed, so ignoreProblems changes nothing here.
+        /// </summary>
         public List<SalesItemInfo> getItems(Boolean ignoreProblems)
         {
             List<SalesItemInfo> result = new List<SalesItemInfo>();
@@ -414,7 +424,9 @@ namespace OrderMonkey.Forms.Controls
             return result;
         }
 
-        // set the items in the store
+        /// <summary>
+        /// Fills the table with the items, the blank item as an empty row, and updates the total.
+        /// </summary>
         public void setItems(List<SalesItemInfo> items)
         {
             mLoading = true;
@@ -556,7 +568,8 @@ namespace OrderMonkey.Forms.Controls
             CalculateTotals();
         }
 
-        // custom text fields only suggest values; nothing else is filled
+        // custom text fields only suggest values; the callback is there because ComboBoxCell
+        // connects its editor only for cells that have one
         private void CustomField_Highlight(int id, int rowIndex)
         {
         }
