@@ -47,14 +47,6 @@ namespace OrderMonkey.Forms.Controls
         }
 
         /// <summary>
-        /// Whether the list is open.
-        /// </summary>
-        public bool Visible
-        {
-            get { return mList.Visible; }
-        }
-
-        /// <summary>
         /// True while a chosen value is written to the field, so its TextChanged asks for no new
         /// suggestions.
         /// </summary>
