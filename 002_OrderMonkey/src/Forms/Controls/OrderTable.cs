@@ -244,6 +244,10 @@ namespace OrderMonkey.Forms.Controls
         {
             return mLastSale;
         }
+
+        /// <summary>
+        /// As getTotalSale, over the taxable rows.
+        /// </summary>
         public decimal getTotalTaxable()
         {
             return mLastTaxable;
@@ -288,7 +292,9 @@ namespace OrderMonkey.Forms.Controls
             return true;
         }
 
-        // empty all the fields back to normal
+        /// <summary>
+        /// Empties the table and its total.
+        /// </summary>
         public void clear()
         {
             mSalesTable.Rows.Clear();
@@ -391,7 +397,11 @@ namespace OrderMonkey.Forms.Controls
             }
         }
 
-        // get the items from the store
+        /// <summary>
+        /// The filled-in rows as sales items, in order; each empty row before the last filled one
+        /// is the blank item (getBlankItem), so the rows keep their places. Bad input is blanked
+        /// as it is typed, so ignoreProblems changes nothing here.
+        /// </summary>
         public List<SalesItemInfo> getItems(Boolean ignoreProblems)
         {
             List<SalesItemInfo> result = new List<SalesItemInfo>();
@@ -414,7 +424,9 @@ namespace OrderMonkey.Forms.Controls
             return result;
         }
 
-        // set the items in the store
+        /// <summary>
+        /// Fills the table with the items, the blank item as an empty row, and updates the total.
+        /// </summary>
         public void setItems(List<SalesItemInfo> items)
         {
             mLoading = true;
@@ -556,7 +568,8 @@ namespace OrderMonkey.Forms.Controls
             CalculateTotals();
         }
 
-        // custom text fields only suggest values; nothing else is filled
+        // custom text fields only suggest values; the callback is there because ComboBoxCell
+        // connects its editor only for cells that have one
         private void CustomField_Highlight(int id, int rowIndex)
         {
         }
@@ -574,7 +587,8 @@ namespace OrderMonkey.Forms.Controls
             Int32 height = this.Height;
 
             mSalesTable.Width = width;
-            mSalesTable.Height = height - mTotalSaleTxt.Height * 2;
+            // a row for the total under the table, then a row for the buttons
+            mSalesTable.Height = height - mTotalSaleTxt.Height - mInsertEmptyBtn.Height - 15;
 
             List<DataGridViewColumn> cols = new List<DataGridViewColumn>();             // resize these columns
             Int32 missingWidthCounter = 0;                                              // width that won't be changed
@@ -615,9 +629,11 @@ namespace OrderMonkey.Forms.Controls
                 xLoc += mSalesTable.Columns[i].Width;
             }
             xLoc = Math.Min(xLoc, mSalesTable.Width - mTotalSaleTxt.Width);
-            Int32 yLoc = mSalesTable.Location.Y + mSalesTable.Height + 10;
+            Int32 yLoc = mSalesTable.Location.Y + mSalesTable.Height + 5;
             mTotalSaleTxt.Location = new Point(xLoc, yLoc);
             mTotalsLbl.Location = new Point(xLoc - mTotalsLbl.Width, yLoc + 4);
+
+            yLoc += mTotalSaleTxt.Height + 5;
 
             mInsertEmptyBtn.Location = new Point(mInsertEmptyBtn.Location.X, yLoc);
             mDeleteBtn.Location = new Point(mDeleteBtn.Location.X, yLoc);
