@@ -835,7 +835,9 @@ namespace OrderMonkey.Forms
                         mCustomersToInsert = new List<CustomerInfo>();
                         mCustomersToUpdate = new List<CustomerInfo>();
                         //cache all the current customers, so we don't apply our queries to the DB
-                        DatabaseManager.Instance.DBInstance.getAllCustomers();
+                        List<CustomerInfo> storedCustomers = DatabaseManager.Instance.DBInstance.getAllCustomers();
+                        // YES_TO_ALL or NO_TO_ALL once given answers every later question.
+                        MessageBoxPersistent.Persistent_Result answer = MessageBoxPersistent.Persistent_Result.NO;
                         for (; startRow < mReader.NumRows; startRow++)
                         {
                             var newCustomer = new CustomerInfo();
@@ -902,7 +904,26 @@ namespace OrderMonkey.Forms
                                     email = email.Substring(0, index);
                                 newCustomer.Email = CustomerInfo.truncateEmail(email);
                             }
-                            mCustomersToInsert.Add(newCustomer);
+                            // A customer whose ID is stored already is updated (when the user
+                            // agrees) or counted as unchanged, never inserted a second time.
+                            CustomerInfo stored = storedCustomers.Find(c => newCustomer.CustomerID != "" && c.CustomerID == newCustomer.CustomerID);
+                            if (stored == null)
+                                mCustomersToInsert.Add(newCustomer);
+                            else if (stored.EqualsIgnoreIDs(newCustomer))
+                                mNumUnchanged++;
+                            else
+                            {
+                                if (answer != MessageBoxPersistent.Persistent_Result.YES_TO_ALL &&
+                                    answer != MessageBoxPersistent.Persistent_Result.NO_TO_ALL)
+                                    answer = MessageBoxPersistent.ShowDialog("Customer " + stored.CustomerID +
+                                        " is already stored with other details.  Do you want to update it?", "Update customer", this);
+                                newCustomer.Id = stored.Id;
+                                if (answer == MessageBoxPersistent.Persistent_Result.YES ||
+                                    answer == MessageBoxPersistent.Persistent_Result.YES_TO_ALL)
+                                    mCustomersToUpdate.Add(newCustomer);
+                                else
+                                    mNumIgnored++;
+                            }
                         }
                         // AddCustomers runs off the UI thread, so its progress callbacks must go
                         // through Invoke (see createdStep).
@@ -927,26 +948,28 @@ namespace OrderMonkey.Forms
         {
             try
             {
+                // The updates run first, since CreatedComplete ends the import. This runs off the
+                // UI thread, so controls are reached through Invoke.
+                for (int i = 0; i < mCustomersToUpdate.Count; i++)
+                {
+                    DatabaseManager.Instance.DBInstance.ModifyCustomer(mCustomersToUpdate[i], true);
+                    mNumModified++;
+                    this.Invoke(new MethodInvoker(delegate() { mProgressBar.PerformStep(); }));
+                }
                 // The form is passed as the callback state object. CreatedStep and CreatedComplete
                 // use it to find this instance.
                 DatabaseManager.Instance.DBInstance.AddCustomers(mCustomersToInsert, false,
                                         new DatabaseAccessor.StepComplete(CreatedStep),
                                         new DatabaseAccessor.AllComplete(CreatedComplete), this);
-                for (int i = 0; i < mCustomersToUpdate.Count; i++)
-                {
-                    DatabaseManager.Instance.DBInstance.ModifyCustomer(mCustomersToUpdate[i], true);
-                    mProgressBar.PerformStep();
-                }
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Error occured: " + ex.Message + ".  Some items may not have been imported");
+                this.Invoke(new MethodInvoker(delegate()
+                {
+                    MessageBox.Show("Error occured: " + ex.Message + ".  Some items may not have been imported");
+                }));
+                createdComplete();
             }
-            // Show a dialog stating how many were created
-            MessageBox.Show(mNumCreated + " customers created.", "Result summary",
-            MessageBoxButtons.OK);
-            //Close out
-            this.Close();
         }
 		/// <summary>
 		/// A cell holding a ColumnHeading counts as empty only if its Name is empty. Names default
@@ -1036,8 +1059,8 @@ namespace OrderMonkey.Forms
 			}
 		}
 		/// <summary>
-		/// mFinished is set before Close because ImportCustomerForm_FormClosing cancels any close
-		/// while it is false.
+		/// Shows the summary and closes the form. mFinished is set before Close because
+		/// ImportCustomerForm_FormClosing cancels any close while it is false.
 		/// </summary>
 		private void createdComplete()
 		{
@@ -1046,6 +1069,10 @@ namespace OrderMonkey.Forms
                 {
                     mFinished = true;
                     this.Cursor = mOldCursor;
+                    // Show a dialog stating how many were created
+                    MessageBox.Show(mNumCreated + " customers created, " + mNumModified + " updated, " +
+                        mNumUnchanged + " unchanged, " + mNumIgnored + " not updated.", "Result summary",
+                        MessageBoxButtons.OK);
                     this.Close();
                 }));
 		}

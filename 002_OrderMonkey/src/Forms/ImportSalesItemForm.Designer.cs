@@ -99,6 +99,7 @@ namespace OrderMonkey.Forms
             this.mPathTxt.Name = "mPathTxt";
             this.mPathTxt.Size = new System.Drawing.Size(237, 20);
             this.mPathTxt.TabIndex = 1;
+            this.mPathTxt.TextChanged += new System.EventHandler(this.mPathTxt_TextChanged);
             // 
             // label1
             // 

@@ -304,6 +304,8 @@ namespace OrderMonkey.Forms
                                                                MessageBoxButtons.YesNo,
                                                                MessageBoxIcon.Question,
                                                                MessageBoxDefaultButton.Button2);
+                    if (clearResult == DialogResult.Yes)
+                        DatabaseManager.Instance.DBInstance.clearSalesItems();
 
                     // This is set before the import starts so the form cannot close mid-import.
                     // createdFinished or the catch in doImport sets it back.
@@ -472,6 +474,9 @@ namespace OrderMonkey.Forms
                         if (existsID != -1)
                         {
                             modifyTheseMembers.Add(existsID);
+                            // Counted here, since createdFinished may show the summary before
+                            // addSalesItems returns.
+                            ++mNumUnchanged;
                         }
                         else
                         {
@@ -492,8 +497,6 @@ namespace OrderMonkey.Forms
                 foreach (int existMemberId in modifyTheseMembers)
                 {
                     DatabaseManager.Instance.DBInstance.setSalesItemOutdated(existMemberId, false);
-                    // This counts existing items for the summary shown by createdFinished.
-                    ++mNumUnchanged;
                 }
             }
             catch (Exception ex)

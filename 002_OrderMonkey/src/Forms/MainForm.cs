@@ -352,44 +352,155 @@ namespace OrderMonkey.Forms
         #endregion
 
         #region Customers, Sales Items and Database
+        /// <summary>
+        /// Where the database server's Windows installer records the folder holding its client
+        /// programs (bin\mysqldump, bin\mysql), read with RegistryHelper
+        /// </summary>
+        private const string DB_SERVER_REGISTRY_KEY = @"SOFTWARE\MariaDB Corporation Ab\MariaDB 10.11 (x64)";
+        private const string DB_SERVER_REGISTRY_VALUE = "INSTALLDIR";
+
         private void customersToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Customers, sales items and the Database menu
+            ImportCustomerForm form = new ImportCustomerForm();
+            form.ShowDialog(this);
+            reloadAll();
         }
 
         private void salesItemsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Customers, sales items and the Database menu
+            ImportSalesItemForm form = new ImportSalesItemForm();
+            form.ShowDialog(this);
+            reloadAll();
         }
 
         private void backupToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Customers, sales items and the Database menu
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Filter = "Backup Files|*.sql|All Files|*.*";
+            dialog.Title = "Backup database";
+            dialog.FileName = "ordermonkey-backup.sql";
+            if (dialog.ShowDialog(this) != DialogResult.OK)
+                return;
+            if (runDatabaseProgram("mysqldump", "--result-file=\"" + dialog.FileName + "\"", null))
+                MessageBox.Show("The database was backed up to " + dialog.FileName + ".", "Backup");
         }
 
         private void restoreToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Customers, sales items and the Database menu
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "Backup Files|*.sql|All Files|*.*";
+            dialog.Title = "Restore database";
+            if (dialog.ShowDialog(this) != DialogResult.OK)
+                return;
+            DialogResult result = MessageBox.Show("Restoring replaces the data of the database with the backup's.  Do you want to continue?",
+                                                  "Restore", MessageBoxButtons.YesNo, MessageBoxIcon.Warning,
+                                                  MessageBoxDefaultButton.Button2);
+            if (result != DialogResult.Yes)
+                return;
+            if (runDatabaseProgram("mysql", "", dialog.FileName))
+            {
+                reloadAll();
+                MessageBox.Show("The database was restored from " + dialog.FileName + ".", "Restore");
+            }
         }
 
         private void modifySalesItemsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Customers, sales items and the Database menu
+            ModifySalesItemFieldsForm form = new ModifySalesItemFieldsForm();
+            if (form.ShowDialog(this) == DialogResult.OK)
+                reloadAll();
         }
 
         private void clearSalesItemsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Customers, sales items and the Database menu
+            DialogResult result = MessageBox.Show("Do you want to remove all sales items?", "Clear Sales Items",
+                                                  MessageBoxButtons.YesNo, MessageBoxIcon.Warning,
+                                                  MessageBoxDefaultButton.Button2);
+            if (result != DialogResult.Yes)
+                return;
+            OrderMonkey.Database.DatabaseManager.Instance.DBInstance.clearSalesItems();
+            reloadAll();
         }
 
         private void clearCustomersToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Customers, sales items and the Database menu
+            DialogResult result = MessageBox.Show("Do you want to remove all customers?", "Clear Customers",
+                                                  MessageBoxButtons.YesNo, MessageBoxIcon.Warning,
+                                                  MessageBoxDefaultButton.Button2);
+            if (result != DialogResult.Yes)
+                return;
+            OrderMonkey.Database.DatabaseManager.Instance.DBInstance.clearCustomers();
+            reloadAll();
         }
 
         private void clearDatabaseToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Customers, sales items and the Database menu
+            DialogResult result = MessageBox.Show("Do you want to delete the local database?  OrderMonkey restarts afterwards.",
+                                                  "Clear Local Database", MessageBoxButtons.YesNo, MessageBoxIcon.Warning,
+                                                  MessageBoxDefaultButton.Button2);
+            if (result != DialogResult.Yes)
+                return;
+            OrderMonkey.Database.DatabaseManager.Instance.DBInstance.DeleteDB();
+            mRestartApp = true;
+            Close();
+        }
+
+        /// <summary>
+        /// Runs one of the database server's client programs on the database in use, with the
+        /// connection settings of that database, feeding it inputFile when one is given; shows
+        /// what went wrong and returns false when it fails
+        /// </summary>
+        private bool runDatabaseProgram(string program, string arguments, string inputFile)
+        {
+            string folder = OrderMonkey.Util.RegistryHelper.GetRegKey64(OrderMonkey.Util.RegistryHelper.HKEY_LOCAL_MACHINE,
+                                                                         DB_SERVER_REGISTRY_KEY, DB_SERVER_REGISTRY_VALUE);
+            if (String.IsNullOrEmpty(folder))
+            {
+                MessageBox.Show("The database server's programs were not found.", "Error");
+                return false;
+            }
+            // The settings of the database in use
+            string prefix = "Server";
+            string host = Context.Instance.GetStringValue(prefix + "Host", "localhost");
+            int port = Context.Instance.GetIntValue(prefix + "Port", 3306);
+            string user = Context.Instance.GetStringValue(prefix + "User", "ordermonkey");
+            string password = Context.Instance.GetStringValue(prefix + "Password", "ordermonkey");
+            string database = Context.Instance.GetStringValue(prefix + "Database", "ordermonkey");
+            System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo(
+                System.IO.Path.Combine(folder, "bin", program),
+                "--protocol=TCP --host=\"" + host + "\" --port=" + port + " --user=\"" + user + "\" --password=\"" +
+                password + "\" " + arguments + " \"" + database + "\"");
+            info.UseShellExecute = false;
+            info.CreateNoWindow = true;
+            info.RedirectStandardError = true;
+            info.RedirectStandardInput = inputFile != null;
+            try
+            {
+                using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(info))
+                {
+                    if (inputFile != null)
+                    {
+                        using (System.IO.FileStream input = System.IO.File.OpenRead(inputFile))
+                        {
+                            input.CopyTo(process.StandardInput.BaseStream);
+                        }
+                        process.StandardInput.Close();
+                    }
+                    string errors = process.StandardError.ReadToEnd();
+                    process.WaitForExit();
+                    if (process.ExitCode != 0)
+                    {
+                        MessageBox.Show(program + " failed: " + errors, "Error");
+                        return false;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(program + " failed: " + ex.Message, "Error");
+                return false;
+            }
+            return true;
         }
         #endregion
 
