@@ -440,7 +440,11 @@ namespace OrderMonkey.Forms
                                                   MessageBoxDefaultButton.Button2);
             if (result != DialogResult.Yes)
                 return;
-            OrderMonkey.Database.DatabaseManager.Instance.DBInstance.DeleteDB();
+            // The local database is the one in use when working offline; otherwise it is opened
+            // here only to be deleted.
+            OrderMonkey.Database.DatabaseAccessor local = OrderMonkey.Database.DatabaseManager.Instance.Offline ?
+                OrderMonkey.Database.DatabaseManager.Instance.DBInstance : OrderMonkey.Database.DatabaseManager.OpenLocalDatabase();
+            local.DeleteDB();
             mRestartApp = true;
             Close();
         }
@@ -459,13 +463,14 @@ namespace OrderMonkey.Forms
                 MessageBox.Show("The database server's programs were not found.", "Error");
                 return false;
             }
-            // The settings of the database in use
-            string prefix = "Server";
+            // The connection settings of the database in use (see DatabaseManager)
+            bool offline = OrderMonkey.Database.DatabaseManager.Instance.Offline;
+            string prefix = offline ? "Local" : "Server";
             string host = Context.Instance.GetStringValue(prefix + "Host", "localhost");
             int port = Context.Instance.GetIntValue(prefix + "Port", 3306);
             string user = Context.Instance.GetStringValue(prefix + "User", "ordermonkey");
             string password = Context.Instance.GetStringValue(prefix + "Password", "ordermonkey");
-            string database = Context.Instance.GetStringValue(prefix + "Database", "ordermonkey");
+            string database = Context.Instance.GetStringValue(prefix + "Database", offline ? "ordermonkey_local" : "ordermonkey");
             System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo(
                 System.IO.Path.Combine(folder, "bin", program),
                 "--protocol=TCP --host=\"" + host + "\" --port=" + port + " --user=\"" + user + "\" --password=\"" +
