@@ -17,11 +17,13 @@ namespace OrderMonkey.Tests
 
             Assert.Equal(new[] { "Customer ID", "Name", "Price" }, reader.GetColumnNames());
             Assert.Equal(3, reader.NumColumns);
-            Assert.Equal(2, reader.NumRows);
-            Assert.Equal("Smith, John", reader.GetCell(0, 1));
-            Assert.Equal("$1,234.50", reader.GetCell(0, 2));
-            Assert.Equal("Say \"hi\"\nthere", reader.GetCell(1, 1));
-            Assert.Equal("", reader.GetCell(1, 2));
+            // row 0 is the line of column names
+            Assert.Equal(3, reader.NumRows);
+            Assert.Equal("Name", reader.GetCell(0, 1));
+            Assert.Equal("Smith, John", reader.GetCell(1, 1));
+            Assert.Equal("$1,234.50", reader.GetCell(1, 2));
+            Assert.Equal("Say \"hi\"\nthere", reader.GetCell(2, 1));
+            Assert.Equal("", reader.GetCell(2, 2));
         }
 
         [Fact]

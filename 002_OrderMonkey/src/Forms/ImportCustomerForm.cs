@@ -1068,6 +1068,8 @@ namespace OrderMonkey.Forms
                 delegate()
                 {
                     mFinished = true;
+                    // Mono ignores Close on a disabled form.
+                    this.Enabled = true;
                     this.Cursor = mOldCursor;
                     // Show a dialog stating how many were created
                     MessageBox.Show(mNumCreated + " customers created, " + mNumModified + " updated, " +

@@ -506,6 +506,8 @@ namespace OrderMonkey.Forms
                 MessageBox.Show("Error occured on row " + (mNumCreated + mNumUnchanged + 1) + ": " + ex.Message + ".  Some items may not have been imported");
                 // This must be true before Close, or FormClosing cancels the close.
                 mFinished = true;
+                // Mono ignores Close on a disabled form.
+                Enabled = true;
                 Cursor = mOldCursor;
                 Close();
             }
@@ -539,6 +541,8 @@ namespace OrderMonkey.Forms
             Invoke(new MethodInvoker(delegate () { 
                 // This must be set before Close, or FormClosing cancels it.
                 mFinished = true; 
+                // Mono ignores Close on a disabled form.
+                Enabled = true;
                 MessageBox.Show(mNumCreated + " sales items created, " + mNumUnchanged + " already exist.", 
                     "Result summary", MessageBoxButtons.OK);
                 Cursor =  mOldCursor;

@@ -6,7 +6,8 @@ using System.Text;
 namespace OrderMonkey.Util
 {
     /// <summary>
-    /// Reads a comma separated file whose first line names the columns. Fields may be quoted, and
+    /// Reads a comma separated file whose first line names the columns. That line is also row 0,
+    /// which the import forms skip when the file holds column names. Fields may be quoted, and
     /// a quoted field may hold commas, line breaks and doubled quotes.
     /// </summary>
     public class CSVReader
@@ -23,7 +24,6 @@ namespace OrderMonkey.Util
             if (lines.Count == 0 || lines[0].Count == 0 || string.IsNullOrWhiteSpace(string.Join("", lines[0])))
                 throw new IOException("The file holds no column names: " + path);
             mColumnNames = lines[0];
-            lines.RemoveAt(0);
             mRows = lines;
         }
 
