@@ -40,6 +40,7 @@ namespace OrderMonkey.Forms
             this.mOptionsList = new System.Windows.Forms.ListBox();
             this.mOptionTxt = new System.Windows.Forms.TextBox();
             this.mAddOptionBtn = new System.Windows.Forms.Button();
+            this.mChangeOptionBtn = new System.Windows.Forms.Button();
             this.mRemoveOptionBtn = new System.Windows.Forms.Button();
             this.mSaveBtn = new System.Windows.Forms.Button();
             this.mCancelBtn = new System.Windows.Forms.Button();
@@ -136,6 +137,7 @@ namespace OrderMonkey.Forms
             this.mOptionsList.Name = "mOptionsList";
             this.mOptionsList.Size = new System.Drawing.Size(190, 134);
             this.mOptionsList.TabIndex = 9;
+            this.mOptionsList.SelectedIndexChanged += new System.EventHandler(this.mOptionsList_SelectedIndexChanged);
             // 
             // mOptionTxt
             // 
@@ -149,19 +151,29 @@ namespace OrderMonkey.Forms
             // 
             this.mAddOptionBtn.Location = new System.Drawing.Point(262, 262);
             this.mAddOptionBtn.Name = "mAddOptionBtn";
-            this.mAddOptionBtn.Size = new System.Drawing.Size(92, 23);
+            this.mAddOptionBtn.Size = new System.Drawing.Size(60, 23);
             this.mAddOptionBtn.TabIndex = 11;
-            this.mAddOptionBtn.Text = "Add &Option";
+            this.mAddOptionBtn.Text = "A&dd";
             this.mAddOptionBtn.UseVisualStyleBackColor = true;
             this.mAddOptionBtn.Click += new System.EventHandler(this.mAddOptionBtn_Click);
             // 
+            // mChangeOptionBtn
+            // 
+            this.mChangeOptionBtn.Location = new System.Drawing.Point(327, 262);
+            this.mChangeOptionBtn.Name = "mChangeOptionBtn";
+            this.mChangeOptionBtn.Size = new System.Drawing.Size(60, 23);
+            this.mChangeOptionBtn.TabIndex = 12;
+            this.mChangeOptionBtn.Text = "C&hange";
+            this.mChangeOptionBtn.UseVisualStyleBackColor = true;
+            this.mChangeOptionBtn.Click += new System.EventHandler(this.mChangeOptionBtn_Click);
+            // 
             // mRemoveOptionBtn
             // 
-            this.mRemoveOptionBtn.Location = new System.Drawing.Point(360, 262);
+            this.mRemoveOptionBtn.Location = new System.Drawing.Point(392, 262);
             this.mRemoveOptionBtn.Name = "mRemoveOptionBtn";
-            this.mRemoveOptionBtn.Size = new System.Drawing.Size(92, 23);
-            this.mRemoveOptionBtn.TabIndex = 12;
-            this.mRemoveOptionBtn.Text = "Remove O&ption";
+            this.mRemoveOptionBtn.Size = new System.Drawing.Size(60, 23);
+            this.mRemoveOptionBtn.TabIndex = 13;
+            this.mRemoveOptionBtn.Text = "Re&move";
             this.mRemoveOptionBtn.UseVisualStyleBackColor = true;
             this.mRemoveOptionBtn.Click += new System.EventHandler(this.mRemoveOptionBtn_Click);
             // 
@@ -170,7 +182,7 @@ namespace OrderMonkey.Forms
             this.mSaveBtn.Location = new System.Drawing.Point(296, 304);
             this.mSaveBtn.Name = "mSaveBtn";
             this.mSaveBtn.Size = new System.Drawing.Size(75, 23);
-            this.mSaveBtn.TabIndex = 13;
+            this.mSaveBtn.TabIndex = 14;
             this.mSaveBtn.Text = "&Save";
             this.mSaveBtn.UseVisualStyleBackColor = true;
             this.mSaveBtn.Click += new System.EventHandler(this.mSaveBtn_Click);
@@ -181,7 +193,7 @@ namespace OrderMonkey.Forms
             this.mCancelBtn.Location = new System.Drawing.Point(377, 304);
             this.mCancelBtn.Name = "mCancelBtn";
             this.mCancelBtn.Size = new System.Drawing.Size(75, 23);
-            this.mCancelBtn.TabIndex = 14;
+            this.mCancelBtn.TabIndex = 15;
             this.mCancelBtn.Text = "&Cancel";
             this.mCancelBtn.UseVisualStyleBackColor = true;
             // 
@@ -195,6 +207,7 @@ namespace OrderMonkey.Forms
             this.Controls.Add(this.mCancelBtn);
             this.Controls.Add(this.mSaveBtn);
             this.Controls.Add(this.mRemoveOptionBtn);
+            this.Controls.Add(this.mChangeOptionBtn);
             this.Controls.Add(this.mAddOptionBtn);
             this.Controls.Add(this.mOptionTxt);
             this.Controls.Add(this.mOptionsList);
@@ -232,6 +245,7 @@ namespace OrderMonkey.Forms
         private System.Windows.Forms.ListBox mOptionsList;
         private System.Windows.Forms.TextBox mOptionTxt;
         private System.Windows.Forms.Button mAddOptionBtn;
+        private System.Windows.Forms.Button mChangeOptionBtn;
         private System.Windows.Forms.Button mRemoveOptionBtn;
         private System.Windows.Forms.Button mSaveBtn;
         private System.Windows.Forms.Button mCancelBtn;

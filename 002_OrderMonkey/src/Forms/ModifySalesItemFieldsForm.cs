@@ -78,10 +78,13 @@ namespace OrderMonkey.Forms
             mNameTxt.Enabled = field != null;
             mTypeCombo.Enabled = field != null;
             bool isList = field != null && field.TypeInfo.TypeName == ItemFieldTypeInfo.TYPE_LIST;
+            ItemFieldOptionInfo option = mOptionsList.SelectedItem as ItemFieldOptionInfo;
             mOptionsList.Enabled = isList;
             mOptionTxt.Enabled = isList;
             mAddOptionBtn.Enabled = isList;
-            mRemoveOptionBtn.Enabled = isList;
+            mChangeOptionBtn.Enabled = isList && option != null;
+            // A stored option stays, since sales items may hold it; it can be changed.
+            mRemoveOptionBtn.Enabled = isList && option != null && option.ID == -1;
         }
 
         private void mFieldsList_SelectedIndexChanged(object sender, EventArgs e)
@@ -189,6 +192,34 @@ namespace OrderMonkey.Forms
             mOptionsList.Items.Add(option);
             mOptionTxt.Text = "";
             mOptionTxt.Focus();
+        }
+
+        private void mOptionsList_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ItemFieldOptionInfo option = mOptionsList.SelectedItem as ItemFieldOptionInfo;
+            if (option != null)
+            {
+                mOptionTxt.Text = option.Text;
+            }
+            setSensitivities();
+        }
+
+        /// <summary>
+        /// Gives the selected option the text typed for it
+        /// </summary>
+        private void mChangeOptionBtn_Click(object sender, EventArgs e)
+        {
+            ItemFieldComplexInfo field = SelectedField;
+            ItemFieldOptionInfo option = mOptionsList.SelectedItem as ItemFieldOptionInfo;
+            string text = mOptionTxt.Text.Trim();
+            if (field == null || option == null || text.Length == 0 || field.Options.Exists(o => o.Text == text))
+            {
+                return;
+            }
+            option.Text = text;
+            int index = mOptionsList.SelectedIndex;
+            mOptionsList.Items[index] = option;
+            mOptionsList.SelectedIndex = index;
         }
 
         private void mRemoveOptionBtn_Click(object sender, EventArgs e)
