@@ -467,10 +467,7 @@ namespace OrderMonkey.Forms
         /// </summary>
         private void showConvert()
         {
-            string next = getNextType();
-            mConvertBtn.Visible = mCurrentMode != FORM_MODE.NEW && next != null;
-            if (next != null)
-                mConvertBtn.Text = next == FORM_TYPE_ORDER ? "Convert to Order" : "Convert to Invoice";
+            mConvertBtn.Visible = mCurrentMode != FORM_MODE.NEW && getNextType() != null;
         }
 
         /// <summary>
@@ -771,7 +768,8 @@ namespace OrderMonkey.Forms
             mTotalLessOverAllow.Text = NumberUtil.GetRoundedString(sale - overAllow);
             mTotalActualSaleTxt.Text = NumberUtil.GetRoundedString(actual);
             mTotalProfitTxt.Text = NumberUtil.GetRoundedString(profit);
-            mProfitPercentLabel.Text = (sale == 0 ? "0" : NumberUtil.GetRoundedString(profit * 100 / sale)) + "% of Profit";
+            // the percent the profit is of the sale, short enough for the room beside the profit
+            mProfitPercentLabel.Text = (sale == 0 ? 0 : Math.Round(profit * 100 / sale, 1)) + "%";
             mTotalTaxTxt.Text = NumberUtil.GetRoundedString(info.getSalesTaxes());
             mTotalDownTxt.Text = NumberUtil.GetRoundedString(down);
             // an insured form owes the insurance besides the sale
@@ -869,6 +867,12 @@ namespace OrderMonkey.Forms
 
         private void MainForm_Shown(object sender, EventArgs e)
         {
+            // Mono rebuilds a grid's empty new row when the grid's handle is made, on the first
+            // showing of its tab, and the trade grid then loses its totals: make the handles now
+            foreach (Control grid in new Control[] { mOrderTable.Table, mExpensesTable.Table, mTradeTable.Table })
+            {
+                IntPtr handle = grid.Handle;
+            }
             resizeControls();
             showConnectionStatus();
         }
@@ -902,13 +906,14 @@ namespace OrderMonkey.Forms
         /// </summary>
         private void resizeControls()
         {
-            // designed sizes: tabs 676x403 at (12, 192), totals 245 wide beside them, Save under
-            // the totals level with the tabs' bottom
-            int width = Math.Max(676, panel1.ClientSize.Width - mTabs.Left - mTotalsGroup.Width - 7);
-            int height = Math.Max(403, panel1.ClientSize.Height - mTabs.Top - 6);
+            // never smaller than designed: as wide as the room left of the form information, as
+            // tall as the totals with Save under them; the status bar lies over the panel's bottom
+            int bottom = Math.Min(panel1.ClientSize.Height, mStatusBar.Top - panel1.Top);
+            int width = Math.Max(mInfoGroup.Left - mTabs.Left, panel1.ClientSize.Width - mTabs.Left - mTotalsGroup.Width - 7);
+            int height = Math.Max(mTotalsGroup.Height + mSaveFormBtn.Height + 6, bottom - mTabs.Top - 6);
             mTabs.Size = new Size(width, height);
             foreach (Control table in new Control[] { mOrderTable, mExpensesTable, mTradeTable })
-                table.Size = new Size(width - 8, height - 29 - table.Top);
+                table.Size = new Size(table.Parent.ClientSize.Width - table.Left, table.Parent.ClientSize.Height - table.Top);
             mTotalsGroup.Left = mTabs.Right;
             mSaveFormBtn.Location = new Point(mTotalsGroup.Right - mSaveFormBtn.Width, mTabs.Bottom - mSaveFormBtn.Height);
         }
@@ -1014,7 +1019,6 @@ namespace OrderMonkey.Forms
                 return;
             if (!checkSaveChanges())
                 return;
-            string from = mReferenceTxt.Text;
 
             // the same form as a new one of the next type, with a new reference number
             mCurrentFormID = -1;
@@ -1026,7 +1030,7 @@ namespace OrderMonkey.Forms
             mCreateNewBillChk.Checked = false;
             mCreateNewShipChk.Checked = false;
             if (saveForm())
-                setStatus(from + " converted to " + mReferenceTxt.Text);
+                setStatus("Converted to " + mReferenceTxt.Text);
         }
 
         private void mEditFormBtn_Click(object sender, EventArgs e)
@@ -1191,29 +1195,147 @@ namespace OrderMonkey.Forms
         #region Documents
         private void mPreviewToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Documents: Preview, Export to PDF, Print and Email for Worksheet, Order, Quote, Invoice and Deal
+            Util.OrderMonkeyFormExporter.DOCUMENT_TYPE type = getDocumentType(sender);
+            FormInfo form = prepareDocument();
+            string file = form == null ? null : getDocumentTempFile(type, form);
+            if (file != null && writeDocument(type, form, file))
+            {
+                Util.PdfViewer.Show(file);
+            }
         }
 
         private void mExportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Documents: Preview, Export to PDF, Print and Email for Worksheet, Order, Quote, Invoice and Deal
+            Util.OrderMonkeyFormExporter.DOCUMENT_TYPE type = getDocumentType(sender);
+            FormInfo form = prepareDocument();
+            if (form == null)
+            {
+                return;
+            }
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Title = "Export " + type + " to PDF";
+                dialog.Filter = "PDF files (*.pdf)|*.pdf";
+                dialog.FileName = type + " " + form.ReferenceNum + ".pdf";
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    writeDocument(type, form, dialog.FileName);
+                }
+            }
         }
 
         private void mPrintToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Documents: Preview, Export to PDF, Print and Email for Worksheet, Order, Quote, Invoice and Deal
+            Util.OrderMonkeyFormExporter.DOCUMENT_TYPE type = getDocumentType(sender);
+            FormInfo form = prepareDocument();
+            string file = form == null ? null : getDocumentTempFile(type, form);
+            if (file != null && writeDocument(type, form, file))
+            {
+                Util.PdfViewer.Print(file);
+            }
         }
 
         private void emailAsAttachmentToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Documents: Preview, Export to PDF, Print and Email for Worksheet, Order, Quote, Invoice and Deal
+            Util.OrderMonkeyFormExporter.DOCUMENT_TYPE type = getDocumentType(sender);
+            FormInfo form = prepareDocument();
+            string file = form == null ? null : getDocumentTempFile(type, form);
+            if (file == null || !writeDocument(type, form, file))
+            {
+                return;
+            }
+            string subject = type + " " + form.ReferenceNum;
+            CustomerInfo billing = getDocumentCustomer(form.BillingId);
+            if (billing == null || string.IsNullOrEmpty(billing.Email))
+            {
+                CyreTra.Emailer.SendMail(file, subject);
+            }
+            else
+            {
+                CyreTra.Emailer.SendMail(file, subject, billing.Email);
+            }
+        }
+
+        /// <summary>
+        /// The document a Documents menu item writes, told by the item's name (for example
+        /// mPreviewQuoteToolStripMenuItem writes the quote)
+        /// </summary>
+        private Util.OrderMonkeyFormExporter.DOCUMENT_TYPE getDocumentType(object sender)
+        {
+            string name = ((ToolStripItem)sender).Name;
+            foreach (Util.OrderMonkeyFormExporter.DOCUMENT_TYPE type in Enum.GetValues(typeof(Util.OrderMonkeyFormExporter.DOCUMENT_TYPE)))
+            {
+                if (name.Contains(type.ToString()))
+                {
+                    return type;
+                }
+            }
+            throw new ArgumentException("No document for " + name);
+        }
+
+        /// <summary>
+        /// The form the window shows, saved first when it is new or changed; null (after a
+        /// message) when it has no items or was not saved
+        /// </summary>
+        private FormInfo prepareDocument()
+        {
+            if (getFormInfo().SalesItems.Count == 0)
+            {
+                MessageBox.Show("This form has no items. Add sale items before making a document.", "Documents");
+                return null;
+            }
+            if ((mCurrentMode == FORM_MODE.NEW || Modified) && !saveForm())
+            {
+                return null;
+            }
+            return getFormInfo();
+        }
+
+        /// <summary>
+        /// A file in the temporary folder named by the document kind and reference number
+        /// </summary>
+        private string getDocumentTempFile(Util.OrderMonkeyFormExporter.DOCUMENT_TYPE type, FormInfo form)
+        {
+            return System.IO.Path.Combine(System.IO.Path.GetTempPath(), type + " " + form.ReferenceNum + ".pdf");
+        }
+
+        /// <summary>
+        /// The stored customer, or null when the form has none
+        /// </summary>
+        private CustomerInfo getDocumentCustomer(int id)
+        {
+            return id < 0 ? null : Database.DatabaseManager.Instance.DBInstance.GetCustomer(id);
+        }
+
+        /// <summary>
+        /// Writes the document of the saved form, with its company, logo, salesperson, customers
+        /// and legal information from the database; false (after a message) when it failed
+        /// </summary>
+        private bool writeDocument(Util.OrderMonkeyFormExporter.DOCUMENT_TYPE type, FormInfo form, string filename)
+        {
+            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            CompanyInfo company = db.GetCompany(form.CompanyId);
+            CompanyInfo logo = db.GetCompanyLogo(form.CompanyId);
+            if (logo != null && logo.LogoBin != null)
+            {
+                company.LogoBin = logo.LogoBin;
+            }
+            string error;
+            if (!Util.OrderMonkeyFormExporter.SavePDF(filename, type, form, company, db.GetSalesman(form.SalesmanId),
+                                                 getDocumentCustomer(form.BillingId), getDocumentCustomer(form.ShippingId),
+                                                 db.GetCompanyLegal(form.CompanyId), out error))
+            {
+                MessageBox.Show("The " + type + " could not be written: " + error, "Documents");
+                return false;
+            }
+            return true;
         }
         #endregion
 
         #region Companies and Salespeople
         private void companyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             AddCompanyForm form = new AddCompanyForm();
             form.ShowDialog(this);
             if (form.Successful)
@@ -1225,7 +1347,7 @@ namespace OrderMonkey.Forms
 
         private void salesmanToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             AddSalesmanForm form = new AddSalesmanForm();
             form.ShowDialog(this);
             if (form.Successful)
@@ -1237,20 +1359,23 @@ namespace OrderMonkey.Forms
 
         private void companyToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             ModifyCompanyForm form = new ModifyCompanyForm(db.GetAllCompanies());
             form.ShowDialog(this);
             if (form.Successful)
             {
-                // Not retroactive: the old version is kept for the forms that name it.
-                db.ModifyCompany(form.getInfo(), !form.Retroactive);
+                // Not retroactive: the old version is kept for the forms that name it, and info
+                // gets the new version's id. ModifyCompany leaves the logo, so it is set after.
+                CompanyInfo info = form.getInfo();
+                db.ModifyCompany(info, !form.Retroactive);
+                db.SetCompanyLogo(info, info.Id);
                 reloadAll();
             }
         }
 
         private void legalInfoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             ModifyCompanyLegalForm form = new ModifyCompanyLegalForm(db.GetAllCompanies());
             form.ShowDialog(this);
             if (form.Success)
@@ -1263,7 +1388,7 @@ namespace OrderMonkey.Forms
 
         private void salespersonToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             ModifySalesmanForm form = new ModifySalesmanForm(db.GetAllSalesmen());
             form.ShowDialog(this);
             if (form.Successful)
@@ -1275,7 +1400,7 @@ namespace OrderMonkey.Forms
 
         private void mergeSalespersonToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Database.DatabaseAccessor db = Database.DatabaseManager.Instance.DBInstance;
+            DatabaseAccessor db = DatabaseManager.Instance.DBInstance;
             MergeSalesmanForm form = new MergeSalesmanForm(db.GetAllSalesmen());
             form.ShowDialog(this);
             if (form.Successful)
@@ -1447,34 +1572,117 @@ namespace OrderMonkey.Forms
         #region Reports
         private void newToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Reports: Reports > New and Reports > Open
+            ReportForm reportForm = new ReportForm(null);
+            reportForm.ShowDialog(this);
         }
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Reports: Reports > New and Reports > Open
+            OpenReportForm openForm = new OpenReportForm(DatabaseManager.Instance.DBInstance.GetAllReports());
+            if (openForm.ShowDialog(this) != DialogResult.OK)
+                return;
+
+            ReportInfo info = DatabaseManager.Instance.DBInstance.GetReport(openForm.SelectedReport.ID);
+            ReportForm reportForm = new ReportForm(info);
+            reportForm.ShowDialog(this);
         }
         #endregion
 
         #region Server
         private void settingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Server menu and working offline
+            // The new settings apply from the next Restore Connection or start.
+            using (ServerSettingsForm form = new ServerSettingsForm())
+            {
+                form.ShowDialog(this);
+            }
         }
 
         private void restoreConnectionToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Server menu and working offline
+            if (!checkSaveChanges())
+                return;
+            string error;
+            if (!DatabaseManager.Instance.RestoreConnection(out error))
+            {
+                MessageBox.Show("Could not connect to the server: " + error + "\nYou are still working offline.",
+                    "Restore Connection", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            continueOnDatabase();
         }
 
         private void downloadSalesItemsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Server menu and working offline
+            Cursor = Cursors.WaitCursor;
+            try
+            {
+                int count = DatabaseManager.Instance.DownloadSalesItems();
+                MessageBox.Show(count + " sales item(s) downloaded to the local database.", "Download Sales Items");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Download failed: " + ex.Message, "Download Sales Items");
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
         }
 
         private void mGoOfflineToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException(); // Server menu and working offline
+            if (!checkSaveChanges())
+                return;
+            try
+            {
+                DatabaseManager.Instance.GoOffline();
+            }
+            catch (OrderMonkeyException ex)
+            {
+                MessageBox.Show(ex.Message, "Go Offline");
+                return;
+            }
+            continueOnDatabase();
+        }
+
+        /// <summary>
+        /// After a switch of the database: one without a company (new, or filled only by Download
+        /// Sales Items) gets the setup wizard as a first run does; the window reloads its lists
+        /// and starts a new form
+        /// </summary>
+        private void continueOnDatabase()
+        {
+            if (DatabaseManager.Instance.DBInstance.GetAllCompanies().Count == 0)
+            {
+                using (SetupWizardForm wizard = new SetupWizardForm())
+                {
+                    wizard.ShowDialog(this);
+                }
+            }
+            reloadAll();
+            newForm();
+            showServerMenu();
+        }
+
+        /// <summary>
+        /// Go Offline and Download Sales Items work online, Restore Connection offline
+        /// </summary>
+        private void showServerMenu()
+        {
+            bool offline = DatabaseManager.Instance.Offline;
+            mGoOfflineToolStripMenuItem.Enabled = !offline;
+            mDownloadSalesItemsToolStripMenuItem.Enabled = !offline;
+            mRestoreConnectionToolStripMenuItem.Enabled = offline;
+        }
+
+        /// <summary>
+        /// The Server menu starts as the database Program opened allows
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            showServerMenu();
+            base.OnLoad(e);
         }
         #endregion
     }
