@@ -304,6 +304,8 @@ namespace OrderMonkey.Forms
                                                                MessageBoxButtons.YesNo,
                                                                MessageBoxIcon.Question,
                                                                MessageBoxDefaultButton.Button2);
+                    if (clearResult == DialogResult.Yes)
+                        DatabaseManager.Instance.DBInstance.clearSalesItems();
 
                     // This is set before the import starts so the form cannot close mid-import.
                     // createdFinished or the catch in doImport sets it back.
@@ -472,6 +474,9 @@ namespace OrderMonkey.Forms
                         if (existsID != -1)
                         {
                             modifyTheseMembers.Add(existsID);
+                            // Counted here, since createdFinished may show the summary before
+                            // addSalesItems returns.
+                            ++mNumUnchanged;
                         }
                         else
                         {
@@ -492,8 +497,6 @@ namespace OrderMonkey.Forms
                 foreach (int existMemberId in modifyTheseMembers)
                 {
                     DatabaseManager.Instance.DBInstance.setSalesItemOutdated(existMemberId, false);
-                    // This counts existing items for the summary shown by createdFinished.
-                    ++mNumUnchanged;
                 }
             }
             catch (Exception ex)
@@ -503,6 +506,8 @@ namespace OrderMonkey.Forms
                 MessageBox.Show("Error occured on row " + (mNumCreated + mNumUnchanged + 1) + ": " + ex.Message + ".  Some items may not have been imported");
                 // This must be true before Close, or FormClosing cancels the close.
                 mFinished = true;
+                // Mono ignores Close on a disabled form.
+                Enabled = true;
                 Cursor = mOldCursor;
                 Close();
             }
@@ -536,6 +541,8 @@ namespace OrderMonkey.Forms
             Invoke(new MethodInvoker(delegate () { 
                 // This must be set before Close, or FormClosing cancels it.
                 mFinished = true; 
+                // Mono ignores Close on a disabled form.
+                Enabled = true;
                 MessageBox.Show(mNumCreated + " sales items created, " + mNumUnchanged + " already exist.", 
                     "Result summary", MessageBoxButtons.OK);
                 Cursor =  mOldCursor;
