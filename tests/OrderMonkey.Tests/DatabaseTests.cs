@@ -109,6 +109,7 @@ namespace OrderMonkey.Tests
             int bob = DB.AddSalesman(new SalesmanInfo { Name = "Bob" });
             FormInfo match = NewForm(ann, "SR1");
             match.PONumber = "PO-77";
+            match.Comments = "Deliver in spring";
             match.SalesItems.Add(new SalesItemInfo { Description = "Baler", Price = 10, Quantity = 1 });
             match = DB.saveNewForm(match);
             FormInfo other = NewForm(bob, "SR2");
@@ -143,6 +144,7 @@ namespace OrderMonkey.Tests
             Assert.Empty(ids(DB.RunReport(r, true)));
             r = all(); r.ItemDescription = "Baler"; onlyMatch(DB.RunReport(r, false));
             r = all(); r.CompanyId = match.CompanyId; onlyMatch(DB.RunReport(r, false));
+            r = all(); r.Comments = "SPRING"; onlyMatch(DB.RunReport(r, false));
             Assert.Equal(new[] { "IA", "NE" }, DB.GetAllUsedStates());
             Assert.Equal("REFERENCE_NUMBER", all().Fields.Single().PropertyName);
         }

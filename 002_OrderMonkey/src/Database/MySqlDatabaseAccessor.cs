@@ -1663,6 +1663,11 @@ namespace OrderMonkey.Database
             if (reportInfo.CheckStates())
                 where.Add(customerColumn + " IN (SELECT id FROM customers WHERE state IN (" + InList("@state", reportInfo.GetStates(), args) + "))");
             AddItemDescription(reportInfo.ItemDescription, where, args);
+            if (!string.IsNullOrEmpty(reportInfo.Comments))
+            {
+                where.Add("comments LIKE @comments");
+                args.AddRange(new object[] { "@comments", Like(reportInfo.Comments, false) });
+            }
             return FindForms(where, args);
         }
 
