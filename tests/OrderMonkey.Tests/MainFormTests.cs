@@ -265,6 +265,53 @@ namespace OrderMonkey.Tests
         }
 
         [Fact]
+        public void PreferencesSetTheNewFormsSalespersonAboutShowsTheTrialEndAndExitAsksFirst()
+        {
+            SalesmanInfo second = new SalesmanInfo();
+            second.Name = "Al Second";
+            second.Prefix = mPrefix + "B";
+            int secondId = DB.AddSalesman(second);
+            Context.Instance.AddValue("ExpirationDate", new DateTime(2031, 5, 6).Ticks.ToString());
+            MainForm form = null;
+            Gui.Run(() =>
+            {
+                form = Open();
+                form.Show();
+                Call(form, "preferencesToolStripMenuItem_Click");
+                Call(form, "newToolStripMenuItem_Click");
+                Assert.Equal(secondId, Get<SalesmanInfo>(form, "mCurrentSalesman").Id);
+
+                Call(form, "aboutToolStripMenuItem_Click");
+
+                Type(form, "mCommentsTxt", "call back Monday");
+                Call(form, "exitToolStripMenuItem_Click");
+            }, f =>
+            {
+                if (f is PreferencesForm)
+                {
+                    ComboBox salesmen = (ComboBox)typeof(PreferencesForm).GetField("mSalesmanCombo", PRIVATE).GetValue(f);
+                    foreach (object item in salesmen.Items)
+                    {
+                        if (((SalesmanInfo)item).Id == secondId)
+                            salesmen.SelectedItem = item;
+                    }
+                    return Click(f, "OK");
+                }
+                if (f is AboutForm)
+                    return false;
+                // the unsaved-changes question: No closes without saving
+                f.DialogResult = DialogResult.No;
+                return true;
+            });
+            string value;
+            int id;
+            Assert.True(DB.GetDefaultValue("DefaultSalesman", out value, out id));
+            Assert.Equal(secondId, id);
+            Assert.Contains(Gui.Dialogs, d => d.Contains("Trial ends " + new DateTime(2031, 5, 6).ToShortDateString()));
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
         public void CustomerIdsAreLookedUpCreatedAndUpdatesAsked()
         {
             DatabaseAccessor db = DB;

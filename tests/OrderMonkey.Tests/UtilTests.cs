@@ -49,5 +49,20 @@ namespace OrderMonkey.Tests
             Assert.Equal(123456789012L, other.GetLongValue(key, 0));
             Assert.Equal(-1, other.GetIntValue(key, -1));
         }
+
+        [Fact]
+        public void TradeInGridKeepsItsColumnWidthsBetweenRuns()
+        {
+            Gui.Run(() =>
+            {
+                Forms.Controls.TradeInTable table = new Forms.Controls.TradeInTable();
+                table.Width += 10;
+                System.Windows.Forms.DataGridViewColumn make = table.Table.Columns["mTradeInMakeColumn"];
+                make.Width += 37;
+                int width = make.Width;
+                Forms.Controls.TradeInTable next = new Forms.Controls.TradeInTable();
+                Assert.Equal(width, next.Table.Columns["mTradeInMakeColumn"].Width);
+            });
+        }
     }
 }
