@@ -175,6 +175,27 @@ namespace OrderMonkey.Tests
             Assert.Equal(0, Convert.ToInt32(trike[ids["Wheels"]]));
             Assert.False(Convert.ToBoolean(trike[ids["Used"]]));
 
+            // back on the first page, Next maps the file again
+            int page = -1;
+            Gui.Run(() =>
+            {
+                ImportSalesItemForm form = new ImportSalesItemForm();
+                form.Shown += (s, e) =>
+                {
+                    Field<TextBox>(form, "mPathTxt").Text = csv;
+                    Button next = Field<Button>(form, "mNextBtn");
+                    TabControl tabs = Field<TabControl>(form, "mTabControl1");
+                    next.PerformClick();
+                    tabs.SelectedIndex = 0;
+                    next.PerformClick();
+                    page = tabs.SelectedIndex;
+                    form.Close();
+                };
+                form.ShowDialog();
+            }, f => f is ImportSalesItemForm);
+            Assert.Equal(1, page);
+            Assert.Empty(Gui.Dialogs);
+
             // again: all four exist
             Import(() => new ImportSalesItemForm(), csv);
             Assert.Contains(Gui.Dialogs, d => d.Contains("0 sales items created, 4 already exist."));

@@ -197,6 +197,7 @@ namespace OrderMonkey.Forms
                     mItemsTable[mDBColumn.Index, ROW_DESCRIPTION].Value = "Description";
                     mItemsTable[mDBColumn.Index, ROW_PRICE].Value = "Price";
                     mCustomRows.Clear();
+                    mCustomFieldLookup.Clear();
                     int i = 2;
                     foreach (ItemFieldComplexInfo field in mCustomFields)
                     {
