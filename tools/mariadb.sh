@@ -26,6 +26,10 @@ start)
         mariadb-admin --socket="$sock" -u root ping >/dev/null 2>&1 && break
         sleep 1
     done
+    if ! mariadb-admin --socket="$sock" -u root ping >/dev/null 2>&1; then
+        echo "MariaDB did not start (is port $port taken?); see $state/mariadb.log" >&2
+        exit 1
+    fi
     mariadb --socket="$sock" -u root -e "CREATE USER IF NOT EXISTS 'ordermonkey'@'localhost' IDENTIFIED BY 'ordermonkey';
         CREATE USER IF NOT EXISTS 'ordermonkey'@'127.0.0.1' IDENTIFIED BY 'ordermonkey';
         GRANT ALL PRIVILEGES ON *.* TO 'ordermonkey'@'localhost';
