@@ -239,6 +239,53 @@ namespace OrderMonkey.Tests
         }
 
         [Fact]
+        public void AFormOfOutdatedSalespersonAndCompanyRecordsIsFoundWithEveryoneTickedAndShowsTheirLogo()
+        {
+            DatabaseAccessor db = DB;
+            List<string> found = new List<string>();
+            Gui.Run(() =>
+            {
+                MainForm form = Open();
+                CompanyInfo company = Get<CompanyInfo>(form, "mCurrentCompany");
+                using (System.Drawing.Bitmap logo = new System.Drawing.Bitmap(3, 2))
+                using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+                {
+                    logo.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                    db.SetCompanyLogo(new CompanyInfo() { LogoType = "PNG", LogoBin = ms.ToArray() }, company.Id);
+                }
+                FillQuote(form);
+                Call(form, "saveFormToolStripMenuItem_Click");
+                // Modify > Salesperson and Modify > Company > Basic Info, each answered No to
+                // previous forms: the saved form keeps the old records
+                SalesmanInfo salesman = Get<SalesmanInfo>(form, "mCurrentSalesman");
+                salesman.Name = "Jo Sellers";
+                db.ModifySalesman(salesman, true);
+                company.Address1 = "2 New Road";
+                db.ModifyCompany(company, true);
+
+                form = Open();
+                Call(form, "openSearchToolStripMenuItem_Click");
+                Assert.Equal(mPrefix + "100", Text(form, "mReferenceTxt"));
+                Assert.Equal("Jo Seller", Text(form, "mSalesmanNameTxt"));
+                Assert.Contains("1 Mill Road", Text(form, "mCompanyInfoBox"));
+                Assert.Equal(3, Get<PictureBox>(form, "mCompanyLogo").Image.Width);
+            }, f =>
+            {
+                if (!(f is OpenSearchForm))
+                    return false;
+                Click(f, "Search");
+                ListView results = (ListView)typeof(OpenSearchForm).GetField("mResultsList", PRIVATE).GetValue(f);
+                foreach (ListViewItem item in results.Items)
+                {
+                    found.Add(item.Text);
+                    item.Selected = item.Text == mPrefix + "100";
+                }
+                return found.Contains(mPrefix + "100") && Click(f, "Open");
+            });
+            Assert.Contains(mPrefix + "100", found);
+        }
+
+        [Fact]
         public void UnsavedChangesAreAskedAboutBeforeANewForm()
         {
             Gui.Run(() =>

@@ -63,6 +63,16 @@ namespace OrderMonkey.Tests
             ((Button)owner.Controls[button]).PerformClick();
             Application.DoEvents();
         }
+
+        // presses and releases the mouse in the middle of a cell, as a user's click does
+        private static void ClickCell(DataGridView grid, string column, int row)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(DataGridView).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { click });
+            Application.DoEvents();
+        }
         #endregion
 
         [Fact]
@@ -109,6 +119,23 @@ namespace OrderMonkey.Tests
             Assert.Equal(2, totals.Count(t => t[0] == 27.5m));
             Assert.Equal(items.Select(i => i.Description + i.Quantity + i.Price), reloaded.Select(i => i.Description + i.Quantity + i.Price));
             Assert.Equal(blankId, reloaded[1].Id);
+        }
+
+        [Fact]
+        public void TickingTaxableChangesTheTotalsBeforeTheCellIsLeft()
+        {
+            List<decimal[]> totals = new List<decimal[]>();
+            Gui.Run(() =>
+            {
+                OrderTable table = new OrderTable();
+                Host(table);
+                table.TotalsChangedEvent = (source, sale, taxable) => totals.Add(new[] { sale, taxable });
+                table.setItems(new List<SalesItemInfo> { new SalesItemInfo { Description = "Plow", Quantity = 2, Price = 30, Taxable = false },
+                    new SalesItemInfo { Description = "Rake", Quantity = 1, Price = 5, Taxable = false } });
+                ClickCell(table.Table, "mTaxableColumn", 0);
+            });
+
+            Assert.Equal(new[] { 65m, 60m }, totals.Last());
         }
 
         [Fact]

@@ -301,7 +301,7 @@ namespace OrderMonkey.Forms
 
                     // Ask to clear old items.
                     DialogResult clearResult = MessageBox.Show("Do you want to clear your old items?  If you choose no, duplicates may occur.",
-                                                               "Clear customers",
+                                                               "Clear sales items",
                                                                MessageBoxButtons.YesNo,
                                                                MessageBoxIcon.Question,
                                                                MessageBoxDefaultButton.Button2);

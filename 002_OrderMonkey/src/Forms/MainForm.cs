@@ -510,7 +510,10 @@ namespace OrderMonkey.Forms
         {
             mCurrentCompany = company;
             mCompanyInfoBox.Text = company == null ? "" : company.ToString();
-            mCompanyLogo.Image = (company != null && mLogos.ContainsKey(company.Id)) ? mLogos[company.Id] : mDefaultLogo;
+            // a saved form's older company record is not among the current ones: its logo is read here
+            CompanyInfo stored = (company == null || mLogos.ContainsKey(company.Id)) ? null : DatabaseManager.Instance.DBInstance.GetCompanyLogo(company.Id);
+            Image logo = stored == null ? null : ImageUtil.GetImage(stored);
+            mCompanyLogo.Image = (company != null && mLogos.ContainsKey(company.Id)) ? mLogos[company.Id] : (logo ?? mDefaultLogo);
         }
 
         private void showSalesman(SalesmanInfo salesman)
@@ -831,7 +834,7 @@ namespace OrderMonkey.Forms
             List<MatchingResult> types = new List<MatchingResult>();
             foreach (MatchingResult type in mTypeCombo.Items)
                 types.Add(type);
-            using (OpenSearchForm search = new OpenSearchForm(types, new List<SalesmanInfo>(mSalesmen.Values)))
+            using (OpenSearchForm search = new OpenSearchForm(types, DatabaseManager.Instance.DBInstance.GetAllSalesmen(true)))
             {
                 if (search.ShowDialog(this) == DialogResult.OK && search.SelectedFormId != -1)
                     loadForm(search.SelectedFormId);

@@ -103,6 +103,7 @@ namespace OrderMonkey.Forms.Controls
             this.mSalesTable.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.mSalesTable_CellEndEdit);
             this.mSalesTable.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.mSalesTable_CellValueChanged);
             this.mSalesTable.CurrentCellDirtyStateChanged += new System.EventHandler(this.mSalesTable_CurrentCellDirtyStateChanged);
+            this.mSalesTable.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.mSalesTable_CurrentCellDirtyStateChanged);
             this.mSalesTable.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.mSalesTable_DataError);
             this.mSalesTable.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.mSalesTable_RowsRemoved);
             // 

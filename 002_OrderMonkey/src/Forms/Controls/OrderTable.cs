@@ -213,11 +213,12 @@ namespace OrderMonkey.Forms.Controls
         }
 
         /// <summary>
-        /// Check boxes commit at once, so a taxable click counts before the cell is left.
+        /// Check boxes commit at once, so a taxable click counts before the cell is left. Mono
+        /// never makes the current cell dirty, so the click itself (CellContentClick) commits too.
         /// </summary>
         private void mSalesTable_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
-            if (mSalesTable.IsCurrentCellDirty && mSalesTable.CurrentCell is DataGridViewCheckBoxCell)
+            if ((mSalesTable.IsCurrentCellDirty || e is DataGridViewCellEventArgs) && mSalesTable.CurrentCell is DataGridViewCheckBoxCell)
                 mSalesTable.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
