@@ -88,7 +88,7 @@ static int lookup(const char *key, const char *name, char *value, size_t size)
     return found;
 }
 
-uint32_t RegOpenKeyEx(uintptr_t hKey, const char *subKey, uint32_t options, int32_t samDesired, int32_t *phkResult)
+uint32_t RegOpenKeyEx(uintptr_t hKey, const char *subKey, uint32_t options, int32_t samDesired, uintptr_t *phkResult)
 {
     const char *hive = hKey == 0x80000002u ? "HKEY_LOCAL_MACHINE" : hKey == 0x80000001u ? "HKEY_CURRENT_USER" : NULL;
     char key[1024];
@@ -112,7 +112,7 @@ uint32_t RegOpenKeyEx(uintptr_t hKey, const char *subKey, uint32_t options, int3
     return ERROR_FILE_NOT_FOUND;
 }
 
-uint32_t RegCloseKey(int32_t hKey)
+uint32_t RegCloseKey(uintptr_t hKey)
 {
     if (hKey < 1 || hKey > MAX_KEYS)
         return ERROR_FILE_NOT_FOUND;
@@ -120,7 +120,7 @@ uint32_t RegCloseKey(int32_t hKey)
     return ERROR_SUCCESS;
 }
 
-int32_t RegQueryValueEx(int32_t hKey, const char *valueName, int32_t reserved, uint32_t *type, char *data, uint32_t *cbData)
+int32_t RegQueryValueEx(uintptr_t hKey, const char *valueName, int32_t reserved, uint32_t *type, char *data, uint32_t *cbData)
 {
     char value[4096];
     uint32_t needed;

@@ -180,8 +180,8 @@ namespace OrderMonkey.Tests
             string key = @"SOFTWARE\MariaDB Corporation Ab\MariaDB 10.11 (x64)";
             Assert.Equal("/usr/", RegistryHelper.GetRegKey64(RegistryHelper.HKEY_LOCAL_MACHINE, key, "INSTALLDIR"));
             Assert.Equal("/usr/", RegistryHelper.GetRegKey32(RegistryHelper.HKEY_LOCAL_MACHINE, key.ToUpper(), "installdir"));
-            // a missing value reads as empty, a missing key as null
-            Assert.Equal("", RegistryHelper.GetRegKey64(RegistryHelper.HKEY_LOCAL_MACHINE, key, "NoSuchValue"));
+            // a missing value or key reads as null
+            Assert.Null(RegistryHelper.GetRegKey64(RegistryHelper.HKEY_LOCAL_MACHINE, key, "NoSuchValue"));
             Assert.Null(RegistryHelper.GetRegKey64(RegistryHelper.HKEY_CURRENT_USER, key, "INSTALLDIR"));
         }
     }

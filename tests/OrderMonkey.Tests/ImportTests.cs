@@ -201,9 +201,10 @@ namespace OrderMonkey.Tests
             Assert.Contains(Gui.Dialogs, d => d.Contains("0 sales items created, 4 already exist."));
             Assert.Equal(4, DB.getAllSalesItems().Count);
 
-            // one of them again, clearing the old items first
-            Import(() => new ImportSalesItemForm(), WriteCsv("Description,Price\nWagon,\"$1,234.50\"\n"), f => Click(f, "Yes"));
+            // one of them again, clearing the old items first; a name column is no price
+            Import(() => new ImportSalesItemForm(), WriteCsv("Description,Item Name,Price\nWagon,Red wagon,\"$1,234.50\"\n"), f => Click(f, "Yes"));
             Assert.Equal(new[] { "Wagon" }, DB.getAllSalesItems().Select(i => i.Description));
+            Assert.Equal(1234.50m, DB.getAllSalesItems()[0].Price);
         }
     }
 }

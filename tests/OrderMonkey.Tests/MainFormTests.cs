@@ -406,6 +406,8 @@ namespace OrderMonkey.Tests
             });
             Assert.Single(Gui.Dialogs.FindAll(d => d.StartsWith("Update Customer")));
             Assert.Equal("ALWAYS", Context.Instance.GetStringValue("UpdateCustomer", ""));
+            // two reads of one customer are equal, so a set finds one by the other
+            Assert.Contains(db.GetCustomer("K1"), new HashSet<CustomerInfo> { db.GetCustomer("K1") });
         }
     }
 }

@@ -257,9 +257,12 @@ namespace OrderMonkey.Tests
                     Type(grid, "mTradeInAllowColumn", 0, text);
                     shown.Add(grid["mTradeInAllowColumn", 0].Value);
                 }
+                Type(grid, "mTradeInYearColumn", 0, "19x8");
+                Application.DoEvents();
+                shown.Add(grid["mTradeInYearColumn", 0].Value);
             });
 
-            Assert.Equal(new object[] { "250.50", "" }, shown);
+            Assert.Equal(new object[] { "250.50", "", "" }, shown);
             Assert.Equal(new[] { 250.5m, 0m }, totals);
         }
 

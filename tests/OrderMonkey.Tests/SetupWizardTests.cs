@@ -99,6 +99,35 @@ namespace OrderMonkey.Tests
             Assert.False(proceeded);
             Assert.Contains(Gui.Dialogs, d => d.Contains("could not be read"));
         }
+
+        [Fact]
+        public void ALogoBrowsedForThatIsOverSizeIsStoredScaledAsTheBmpItsTypeNames()
+        {
+            string file = Path.GetTempFileName() + ".png";
+            using (Bitmap bitmap = new Bitmap(300, 100))
+                bitmap.Save(file, ImageFormat.Png);
+            CompanyInfo info = new CompanyInfo();
+            Gui.Run(() =>
+            {
+                SetupCompanyLogo page = new SetupCompanyLogo();
+                Get<Button>(page, "mLogoBrowseBtn").PerformClick();
+                page.fillInfo(ref info);
+            }, dialog =>
+            {
+                // the file dialog: the file's name typed, then Open
+                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                return true;
+            });
+
+            Assert.Equal("BMP", info.LogoType);
+            Assert.Equal(CompanyInfo.CalculateLogoHash(info.LogoBin), info.LogoHash);
+            using (Image stored = Image.FromStream(new MemoryStream(info.LogoBin)))
+            {
+                Assert.Equal(ImageFormat.Bmp, stored.RawFormat);
+                Assert.Equal(new Size(150, 50), stored.Size);
+            }
+        }
 }
 
     /// <summary>
@@ -200,6 +229,8 @@ namespace OrderMonkey.Tests
         public void CancellingTheFirstRunWizardLeavesItNotCompleted()
         {
             MainForm main = null;
+            DialogResult afterNo = DialogResult.Abort;
+            int asked = 0;
             Gui.Run(() =>
             {
                 main = new MainForm();
@@ -208,12 +239,20 @@ namespace OrderMonkey.Tests
             {
                 if (form is SetupWizardForm)
                 {
-                    Later(form, () => SetupWizardTests.Click(form, "mCancelBtn"));
+                    // answered No, then Yes
+                    Later(form, () =>
+                    {
+                        SetupWizardTests.Click(form, "mCancelBtn");
+                        afterNo = form.DialogResult;
+                        SetupWizardTests.Click(form, "mCancelBtn");
+                    });
                     return true;
                 }
-                return AnswerYes(form, "Are you sure you want to cancel?");
+                form.DialogResult = asked++ == 0 ? DialogResult.No : DialogResult.Yes;
+                return true;
             });
 
+            Assert.Equal(DialogResult.None, afterNo);
             Assert.False(main.WizardCompleted);
             Assert.Contains(Gui.Dialogs, d => d.Contains("Are you sure you want to cancel?"));
         }
@@ -385,18 +424,30 @@ namespace OrderMonkey.Tests
         public void ModifySalespersonRetroactiveChangesTheRecordInPlace()
         {
             int id = DB.AddSalesman(new SalesmanInfo() { Name = "Ed Change", Prefix = "EC" });
+            DialogResult result = DialogResult.Abort;
 
             MainForm main = ClickMenu("salespersonToolStripMenuItem", form =>
             {
+                // Cancel is answered No, so the wizard stays open and goes on
                 if (!(form is ModifySalesmanForm))
-                    return AnswerYes(form, "previous forms");
+                {
+                    form.DialogResult = Gui.GetMessage(form).Contains("previous forms") ? DialogResult.Yes : DialogResult.No;
+                    return true;
+                }
                 Pick(Get<ListBox>(Get<SelectSalesman>(form, "mSelectSalesman"), "mSalesmanListBox"), "Ed Change");
                 SetupWizardTests.Click(form, "mNextBtn");
                 SetupWizardTests.Type(Get<SetupSalesman>(form, "mSetupSalesman"), "mSalesNameTxt", "Ed Changed");
-                Later(form, () => SetupWizardTests.Click(form, "mNextBtn"));
+                Later(form, () =>
+                {
+                    SetupWizardTests.Click(form, "mCancelBtn");
+                    // a dialog result would end ShowDialog
+                    result = form.DialogResult;
+                    SetupWizardTests.Click(form, "mNextBtn");
+                });
                 return true;
             });
 
+            Assert.Equal(DialogResult.None, result);
             Assert.Equal("Ed Changed", DB.GetSalesman(id).Name);
             Assert.Contains("Ed Changed", Listed(Get<ListBox>(main, "mSalesmanListBox")));
         }

@@ -20,6 +20,9 @@ namespace OrderMonkey.Forms
         public AddSalesmanForm()
         {
             InitializeComponent();
+            // Cancel asks first, so its button must not end the dialog by itself (the
+            // CancelButton setter gives it DialogResult.Cancel).
+            mCancelBtn.DialogResult = DialogResult.None;
             // Shifting the tabs up 30 pixels moves the button-style tab strip off the top of the
             // form.
             mTabs.Location = new System.Drawing.Point(mTabs.Location.X, mTabs.Location.Y - 30);

@@ -775,10 +775,6 @@ namespace OrderMonkey.Forms
                                         MessageBoxButtons.YesNo,
                                         MessageBoxIcon.Question,
                                         MessageBoxDefaultButton.Button2);
-                    // The clear runs before any row is read, so it takes effect even if reading
-                    // the rows below fails.
-                    if (result == DialogResult.Yes)
-                        DatabaseManager.Instance.DBInstance.clearCustomers();
                 
                     // Only fields with an assigned column get a key. Each key is a distinct
                     // constant, so Add never meets a duplicate.
@@ -835,7 +831,9 @@ namespace OrderMonkey.Forms
                         mCustomersToInsert = new List<CustomerInfo>();
                         mCustomersToUpdate = new List<CustomerInfo>();
                         //cache all the current customers, so we don't apply our queries to the DB
-                        List<CustomerInfo> storedCustomers = DatabaseManager.Instance.DBInstance.getAllCustomers();
+                        // Customers about to be cleared count as not stored.
+                        List<CustomerInfo> storedCustomers = result == DialogResult.Yes ? new List<CustomerInfo>() :
+                            DatabaseManager.Instance.DBInstance.getAllCustomers();
                         // YES_TO_ALL or NO_TO_ALL once given answers every later question.
                         MessageBoxPersistent.Persistent_Result answer = MessageBoxPersistent.Persistent_Result.NO;
                         for (; startRow < mReader.NumRows; startRow++)
@@ -925,6 +923,10 @@ namespace OrderMonkey.Forms
                                     mNumIgnored++;
                             }
                         }
+                        // The clear runs once every row is read, so a row that fails to read
+                        // leaves the old customers in place.
+                        if (result == DialogResult.Yes)
+                            DatabaseManager.Instance.DBInstance.clearCustomers();
                         // AddCustomers runs off the UI thread, so its progress callbacks must go
                         // through Invoke (see createdStep).
                         Thread t = new Thread(doImport);
@@ -934,6 +936,9 @@ namespace OrderMonkey.Forms
                     catch (Exception ex)
                     {
                         MessageBox.Show("Error occured: " + ex.Message + ".  Some items may not have been imported");
+                        // No import runs, so the form is given back to the user and may close.
+                        mFinished = true;
+                        this.Enabled = true;
                     }
                 }
                 else

@@ -242,8 +242,7 @@ namespace OrderMonkey.Forms
                         if (!found && (mItemsTable[0, 1].Value == null || string.IsNullOrEmpty(mItemsTable[0, 1].Value.ToString())))
                         {
                             if (cols[col].ToUpper().Contains(COLUMN_PRICE) // common CSVReader exports
-                                || cols[col].ToUpper().Contains("MSRP")
-                                || cols[col].ToUpper().Contains("NAME"))
+                                || cols[col].ToUpper().Contains("MSRP"))
                             {
                                 mItemsTable[0, 1].Value = columnHeading;
                                 found = true;

@@ -34,9 +34,11 @@ namespace OrderMonkey.Forms
         /// </summary>
         public static Persistent_Result ShowDialog(String text, String caption, IWin32Window parent)
         {
-            MessageBoxPersistent box = new MessageBoxPersistent(text, caption);
-            box.ShowDialog(parent);
-            return box.mResult;
+            using (MessageBoxPersistent box = new MessageBoxPersistent(text, caption))
+            {
+                box.ShowDialog(parent);
+                return box.mResult;
+            }
         }
 
         private void mYes_Click(object sender, EventArgs e)

@@ -15,6 +15,9 @@ namespace OrderMonkey.Forms
         public ModifyCompanyForm(List<CompanyInfo> companies)
         {
             InitializeComponent();
+            // Cancel asks first, so its button must not end the dialog by itself (the
+            // CancelButton setter gives it DialogResult.Cancel).
+            mCancelBtn.DialogResult = DialogResult.None;
             // Y becomes -28, hiding the button-style tab strip above the client area, so pages
             // change only through Back and Next.
             mTabs.Location = new System.Drawing.Point(mTabs.Location.X, mTabs.Location.Y - 30);

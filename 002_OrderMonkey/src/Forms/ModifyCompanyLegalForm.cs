@@ -23,6 +23,9 @@ namespace OrderMonkey.Forms
 		public ModifyCompanyLegalForm( List<CompanyInfo> companies )
 		{
 			InitializeComponent();
+			// Cancel asks first, so its button must not end the dialog by itself (the
+			// CancelButton setter gives it DialogResult.Cancel).
+			mCancelBtn.DialogResult = DialogResult.None;
 			mSelectCompany.setCompletedCB( this, new OrderMonkey.Forms.SetupWizard.WizardTab.CompletedCallback( ModifyCompanyLegalForm.pageCompleteCB ) );
 			mLegalTypeControl.setCompletedCB( this, new OrderMonkey.Forms.SetupWizard.WizardTab.CompletedCallback( ModifyCompanyLegalForm.pageCompleteCB ) );
 			mTradeInTextControl.setCompletedCB( this, new OrderMonkey.Forms.SetupWizard.WizardTab.CompletedCallback( ModifyCompanyLegalForm.pageCompleteCB ) );
@@ -147,10 +150,10 @@ namespace OrderMonkey.Forms
 				{
 					// Load new company's info.
 					CompanyLegalInfo info_current = null;
-					// A failed load is treated like a company with no saved legal info, and the
-					// pages get null.
+					// A failed load is shown and the wizard stays on this page, so no empty pages
+					// can overwrite the saved legal info.
 					try { info_current = DatabaseManager.Instance.DBInstance.GetCompanyLegal( mSelectCompany.SelectedCompany.Id ); }
-					catch { info_current = null; }
+					catch( Exception ex ) { MessageBox.Show( "The legal information could not be read: " + ex.Message, "Error" ); return; }
 
 					mLegalTypeControl.setInfo( info_current );
 					mTradeInTextControl.setInfo( info_current );

@@ -155,6 +155,9 @@ namespace OrderMonkey.Forms
         public ModifySalesmanForm(List<SalesmanInfo> salesmen)
         {
             InitializeComponent();
+            // Cancel asks first, so its button must not end the dialog by itself (the
+            // CancelButton setter gives it DialogResult.Cancel).
+            mCancelBtn.DialogResult = DialogResult.None;
             // Shifting the tabs up 30 pixels moves the button-style tab strip off the top of the
             // form. Pages then change only through Back and Next.
             mTabs.Location = new System.Drawing.Point(mTabs.Location.X, mTabs.Location.Y - 30);

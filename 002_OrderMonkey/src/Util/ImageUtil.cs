@@ -30,10 +30,9 @@ namespace OrderMonkey.Util {
             System.Drawing.Image image = null;
             try {
                 // A null array makes the MemoryStream constructor throw, which the catch below
-                // also turns into a null result.
-                using (MemoryStream ms = new MemoryStream(data)) {
-                    image = System.Drawing.Image.FromStream(ms);
-                }
+                // also turns into a null result. The stream stays open: the image reads from it
+                // for as long as it lives.
+                image = System.Drawing.Image.FromStream(new MemoryStream(data));
             } catch {
                 image = null;
             }

@@ -457,9 +457,9 @@ namespace OrderMonkey.Util
             Row totalSaleRow = table.AddRow();
             totalSaleRow.Format.Font.Bold = true;
 
-            // With 2 or fewer columns there is no free cell to the left of the amount, so the
-            // amount is printed without a label.
-            if (colCount > 2)
+            // With one column there is no free cell to the left of the amount, so the amount is
+            // printed without a label.
+            if (colCount >= 2)
             {
                 paragraph = totalSaleRow.Cells[colCount - 2].AddParagraph();
                 paragraph.AddText("Total Sales:");
@@ -475,7 +475,7 @@ namespace OrderMonkey.Util
                 totalSaleRow = table.AddRow();
                 totalSaleRow.Format.Font.Bold = true;
 
-                if (colCount > 2)
+                if (colCount >= 2)
                 {
                     paragraph = totalSaleRow.Cells[colCount - 2].AddParagraph();
                     paragraph.AddText("Total Profit:");

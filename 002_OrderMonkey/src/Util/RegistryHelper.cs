@@ -12,13 +12,13 @@ namespace OrderMonkey.Util {
         public static UIntPtr HKEY_LOCAL_MACHINE = new UIntPtr(0x80000002);
         public static UIntPtr HKEY_CURRENT_USER = new UIntPtr(0x80000001);
         [DllImport("Advapi32.dll")]
-        static extern uint RegOpenKeyEx(UIntPtr hKey, string lpSubKey, uint ulOptions, int samDesired, out int phkResult);
+        static extern uint RegOpenKeyEx(UIntPtr hKey, string lpSubKey, uint ulOptions, int samDesired, out UIntPtr phkResult);
 
         [DllImport("Advapi32.dll")]
-        static extern uint RegCloseKey(int hKey);
+        static extern uint RegCloseKey(UIntPtr hKey);
 
         [DllImport("advapi32.dll")]
-        public static extern int RegQueryValueEx(int hKey, string lpValueName, int lpReserved, ref uint lpType, System.Text.StringBuilder lpData, ref uint lpcbData);
+        public static extern int RegQueryValueEx(UIntPtr hKey, string lpValueName, int lpReserved, ref uint lpType, System.Text.StringBuilder lpData, ref uint lpcbData);
 
         public enum RegSAM {
             QueryValue = 0x00000001,
@@ -50,13 +50,12 @@ namespace OrderMonkey.Util {
 
         //using sam 
         public static string GetRegKey64(UIntPtr inHive, String inKeyName, RegSAM in32or64key, string inPropertyName) {
-            int hkResult = 0;
+            UIntPtr hkResult = UIntPtr.Zero;
             try {
                 // QueryValue plus one WOW64 flag is the whole access request; the sum equals a
                 // bitwise OR because the flags share no bits.
                 uint lResult = RegOpenKeyEx(inHive, inKeyName, 0, (int)RegSAM.QueryValue + (int)in32or64key, out hkResult);
-                // A non-zero result means the key could not be opened, so null means "no key",
-                // distinct from an empty string.
+                // A non-zero result means the key could not be opened: null, not an empty string.
                 if (lResult != 0) {
                     return null;
                 }
@@ -66,16 +65,19 @@ namespace OrderMonkey.Util {
                 // bytes at most 512 UTF-16 characters fit.
                 uint lpcbData = 1024;
                 StringBuilder AgeBuffer = new StringBuilder(1024);
-                // The return code is not checked: a missing value or one too long for the buffer
-                // yields whatever the buffer holds, normally an empty string.
+                // A missing value, one too long for the buffer or one that is not a string
+                // (REG_SZ 1, REG_EXPAND_SZ 2) gives null, as a missing key does.
                 int age = RegQueryValueEx(hkResult, inPropertyName, 0, ref lpType, AgeBuffer, ref lpcbData);
+                if (age != 0 || (lpType != 1 && lpType != 2)) {
+                    return null;
+                }
 
                 String Age = AgeBuffer.ToString();
 
                 return Age;
             } finally {
                 // The handle is closed only when open succeeded and set it to non-zero.
-                if (hkResult != 0) RegCloseKey(hkResult);
+                if (hkResult != UIntPtr.Zero) RegCloseKey(hkResult);
             }
         }
 

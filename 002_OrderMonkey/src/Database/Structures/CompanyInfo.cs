@@ -72,8 +72,7 @@ namespace OrderMonkey.Database.Structures
         public const int LOGO_MAX_HEIGHT = 150;
 
         /// <summary>
-        /// Pipe-separated lists searched with string Contains, so a fragment such as ".GIF" or
-        /// ".TIF" also matches inside the longer ".GIFF" or ".TIFF" entries.
+        /// Pipe-separated lists; an extension matches only a whole entry.
         /// </summary>
         public const string LOGO_EXTENSIONS_GIF = ".GIF|.GIFF";
         public const string LOGO_EXTENSIONS_JPG = ".JPG|.JPEG";
@@ -189,21 +188,20 @@ namespace OrderMonkey.Database.Structures
             // Upper-casing makes ".png" and ".Png" match the upper-case lists.
             extension = extension.ToUpperInvariant();
 
-            // Substring matching means order matters if the lists ever overlap; the first list
-            // containing the extension wins.
-            if (CompanyInfo.LOGO_EXTENSIONS_BMP.Contains(extension))
+            // The first list holding the extension as a whole entry wins.
+            if (CompanyInfo.LOGO_EXTENSIONS_BMP.Split('|').Contains(extension))
                 return CompanyInfo.LOGO_TYPE_BMP;
 
-            if (CompanyInfo.LOGO_EXTENSIONS_GIF.Contains(extension))
+            if (CompanyInfo.LOGO_EXTENSIONS_GIF.Split('|').Contains(extension))
                 return CompanyInfo.LOGO_TYPE_GIF;
 
-            if (CompanyInfo.LOGO_EXTENSIONS_JPG.Contains(extension))
+            if (CompanyInfo.LOGO_EXTENSIONS_JPG.Split('|').Contains(extension))
                 return CompanyInfo.LOGO_TYPE_JPG;
 
-            if (CompanyInfo.LOGO_EXTENSIONS_PNG.Contains(extension))
+            if (CompanyInfo.LOGO_EXTENSIONS_PNG.Split('|').Contains(extension))
                 return CompanyInfo.LOGO_TYPE_PNG;
 
-            if (CompanyInfo.LOGO_EXTENSIONS_TIF.Contains(extension))
+            if (CompanyInfo.LOGO_EXTENSIONS_TIF.Split('|').Contains(extension))
                 return CompanyInfo.LOGO_TYPE_TIF;
 
             return string.Empty;

@@ -57,7 +57,8 @@ namespace OrderMonkey.Database.Structures
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Id and CustomerID are both compared by ==, so equal customers hash alike.
+            return Id ^ (CustomerID ?? "").GetHashCode();
         }
 
         public bool EqualsIgnoreIDs(CustomerInfo info2)
@@ -69,7 +70,7 @@ namespace OrderMonkey.Database.Structures
                    && CompanyName == info2.CompanyName && Address1 == info2.Address1
                    && Address2 == info2.Address2 && City == info2.City
                    && State == info2.State && Zip == info2.Zip
-                   && Country == info2.Country
+                   && County == info2.County && Country == info2.Country
                    && Phone == info2.Phone && Fax1 == info2.Fax1 && Email == info2.Email);
         }
 

@@ -39,9 +39,9 @@ namespace OrderMonkey.Forms.Controls
             mConnected = true;
             mMustBeginWih = mustBeginWith;
             // If this cell's datagrid exists, update its editing control...
-            if (DataGridView != null)
+            if (DataGridView != null && DataGridView.CurrentCell == this)
             {
-                // Only a currently open editor is updated. Other cells apply their settings when
+                // Only this cell's open editor is updated. Other cells apply their settings when
                 // editing begins.
                 ComboBoxEditingControl cntrl = DataGridView.EditingControl as ComboBoxEditingControl;
                 if (cntrl != null)
@@ -62,7 +62,7 @@ namespace OrderMonkey.Forms.Controls
             mConnected = true;
             mMustBeginWih = mustBeginWith;
             // If this cell's datagrid exists, update its editing control...
-            if (DataGridView != null)
+            if (DataGridView != null && DataGridView.CurrentCell == this)
             {
                 ComboBoxEditingControl cntrl = DataGridView.EditingControl as ComboBoxEditingControl;
                 if (cntrl != null)
@@ -76,7 +76,7 @@ namespace OrderMonkey.Forms.Controls
         {
             mConnected = connected;
             // If this cell's datagrid exists, update its editing control...
-            if (DataGridView != null)
+            if (DataGridView != null && DataGridView.CurrentCell == this)
             {
                 ComboBoxEditingControl cntrl = DataGridView.EditingControl as ComboBoxEditingControl;
                 if (cntrl != null)

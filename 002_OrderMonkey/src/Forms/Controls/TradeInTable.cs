@@ -252,6 +252,8 @@ namespace OrderMonkey.Forms.Controls
         {
             // finish this row up
             if (!mTradeInTable[e.ColumnIndex, e.RowIndex].IsInEditMode) return;
+            // CellValidating sees the value from before the edit; here the edited one is stored
+            ValidateCell(e.RowIndex, e.ColumnIndex);
             Object newVal = mTradeInTable[e.ColumnIndex, e.RowIndex].Value;
             String newTxt = "";
             if (newVal != null)

@@ -105,12 +105,17 @@ namespace OrderMonkey.Forms.SetupWizard
                     byte[] data = OrderMonkey.Util.ImageUtil.GetByteArray(diag.FileName);
                     System.Drawing.Image logo = ImageUtil.GetImage(data);
                     string type = CompanyInfo.GetLogoType(logo.RawFormat);
-                    // A logo wider or taller than 150 px is scaled to fit 150x150 for the preview.
-                    // For example, 151x40 is scaled but 150x150 is not.
+                    // A logo wider or taller than 150 px is scaled to fit 150x150 and stored as
+                    // that BMP. For example, 151x40 is scaled but 150x150 is not.
                     if (logo.Width > 150 || logo.Height > 150)      // fit a small space
                     {
                         logo = ImageUtil.ResizeImageToScale(logo, 150, 150);
                         type = "BMP";
+                        using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
+                        {
+                            logo.Save(stream, System.Drawing.Imaging.ImageFormat.Bmp);
+                            data = stream.ToArray();
+                        }
                     }
 
                     this.mLogoThumbnail.Image = logo;

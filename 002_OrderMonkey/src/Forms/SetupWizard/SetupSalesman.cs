@@ -86,7 +86,7 @@ namespace OrderMonkey.Forms.SetupWizard
                 if( names.Length == 1 )
                 {
                     // One word gives its first four characters, e.g. "Margaret" gives "MARG".
-                    prefix = mSalesNameTxt.Text.Substring( 0, Math.Min( 4, mSalesNameTxt.Text.Length ) );
+                    prefix = names[ 0 ].Substring( 0, Math.Min( 4, names[ 0 ].Length ) );
                 }
                 else
                 {

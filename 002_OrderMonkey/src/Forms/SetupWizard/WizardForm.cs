@@ -21,6 +21,9 @@ namespace OrderMonkey.Forms.SetupWizard
             mWizardTabs = tabs;
             mWizardBackBtn = backBtn;
             mWizardNextBtn = nextBtn;
+            // Cancel asks first, so its button must not end the dialog by itself (the
+            // CancelButton setter gives it DialogResult.Cancel).
+            CancelButton.DialogResult = DialogResult.None;
             // Y becomes -28, hiding the button-style tab strip above the client area, so pages
             // change only through Back and Next.
             tabs.Location = new System.Drawing.Point(tabs.Location.X, tabs.Location.Y - 30);
