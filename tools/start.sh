@@ -8,4 +8,4 @@ root=$(cd "$(dirname "$0")/.." && pwd)
 export MAPI_OUTBOX=${MAPI_OUTBOX:-/tmp/mapi-outbox}
 export PATH=$root/stubs/pdf:$PATH
 export MONO_IOMAP=all
-exec mono "$root/002_OrderMonkey/bin/Debug/net48/OrderMonkey.exe" "$@"
+exec mono "$root/OrderMonkey/bin/Debug/net48/OrderMonkey.exe" "$@"
