@@ -228,10 +228,10 @@ namespace OrderMonkey.Database
 
         #region Search Functions
         /// <summary>
-        /// salesmaanId is a list, so a search can cover several salesmen at once.
+        /// salesmanIds is a list, so a search can cover several salesmen at once.
         /// </summary>
         public abstract List<FormInfo> searchForms(int type,
-                                        List<int> salesmaanId,
+                                        List<int> salesmanIds,
                                         DateTime startDateTime,
                                         DateTime endDateTime,
                                         string customerName,

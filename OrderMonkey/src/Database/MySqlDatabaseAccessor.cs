@@ -1316,7 +1316,7 @@ namespace OrderMonkey.Database
         /// billing or shipping customer, reference number, an item's description and PO number
         /// contain the strings given (empty: any)
         /// </summary>
-        public override List<FormInfo> searchForms(int type, List<int> salesmaanId, DateTime startDateTime, DateTime endDateTime,
+        public override List<FormInfo> searchForms(int type, List<int> salesmanIds, DateTime startDateTime, DateTime endDateTime,
             string customerName, string referenceId, string itemDescription, string poNumber)
         {
             List<string> where = new List<string>();
@@ -1326,8 +1326,8 @@ namespace OrderMonkey.Database
                 where.Add("form_type = @type");
                 args.AddRange(new object[] { "@type", type });
             }
-            if (salesmaanId != null && salesmaanId.Count > 0)
-                where.Add("salesman_id IN (" + InList("@salesman", salesmaanId, args) + ")");
+            if (salesmanIds != null && salesmanIds.Count > 0)
+                where.Add("salesman_id IN (" + InList("@salesman", salesmanIds, args) + ")");
             AddDates(startDateTime, endDateTime, where, args);
             AddCustomerName(customerName, "billing_id", where, args);
             AddItemDescription(itemDescription, where, args);

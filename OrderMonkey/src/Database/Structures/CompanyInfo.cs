@@ -167,8 +167,7 @@ namespace OrderMonkey.Database.Structures
             byte[] hash = md5.ComputeHash(data);
             // Produces uppercase hex pairs separated by dashes, for example "0A-1B-..." for 16
             // bytes.
-            string hashString = BitConverter.ToString(hash);
-            return hashString;
+            return BitConverter.ToString(hash);
         }
 
         /// <summary>

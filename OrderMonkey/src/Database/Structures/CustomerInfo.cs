@@ -61,17 +61,17 @@ namespace OrderMonkey.Database.Structures
             return Id ^ (CustomerID ?? "").GetHashCode();
         }
 
-        public bool EqualsIgnoreIDs(CustomerInfo info2)
+        public bool EqualsIgnoreIDs(CustomerInfo other)
         {
             // Compares only contact and address fields. Id, CustomerID and Outdated are left out,
             // so the same details stored under another ID still match.
-            return ReferenceEquals(this, info2) || (!ReferenceEquals(this, null) && !ReferenceEquals(info2, null) &&
-                   SalesContact == info2.SalesContact
-                   && CompanyName == info2.CompanyName && Address1 == info2.Address1
-                   && Address2 == info2.Address2 && City == info2.City
-                   && State == info2.State && Zip == info2.Zip
-                   && County == info2.County && Country == info2.Country
-                   && Phone == info2.Phone && Fax1 == info2.Fax1 && Email == info2.Email);
+            return ReferenceEquals(this, other) || (!ReferenceEquals(this, null) && !ReferenceEquals(other, null) &&
+                   SalesContact == other.SalesContact
+                   && CompanyName == other.CompanyName && Address1 == other.Address1
+                   && Address2 == other.Address2 && City == other.City
+                   && State == other.State && Zip == other.Zip
+                   && County == other.County && Country == other.Country
+                   && Phone == other.Phone && Fax1 == other.Fax1 && Email == other.Email);
         }
 
         /// <summary>

@@ -95,10 +95,10 @@ namespace OrderMonkey.Database.Structures
             SetId = -1;
             Notes = "";
 
-            FET = -0.1m;
-            FET_Taxable = -0.1m;
+            FET = NO_FET;
+            FET_Taxable = NO_FET;
 
-            PaidRental = -0.1m;
+            PaidRental = NO_PAID_RENTAL;
 
             // The expiry is counted from construction time, DEFAULT_EXPIRE_LENGTH days ahead.
             ExpireDate = DateTime.Now.AddDays(DEFAULT_EXPIRE_LENGTH);
@@ -196,16 +196,14 @@ namespace OrderMonkey.Database.Structures
             // FET is figured on FET_Taxable, not on the line items, and is added after sales tax,
             // so it is never taxed itself.
             decimal fetTotal = 0;
-            if (FET != -0.1m && FET_Taxable != -0.1m)
+            if (FET != NO_FET && FET_Taxable != NO_FET)
                 fetTotal = FET_Taxable * FET * 0.01m;
 
             // Tax is added after trade and rental deductions, so it applies only to the reduced
             // taxable amount. Example: taxable 80 at 6 gives 84.8.
             e_Taxable += e_Taxable * SalesTax * 0.01m;
 
-            decimal sale = e_Taxable + e_NonTaxable + fetTotal;
-
-            return sale;
+            return e_Taxable + e_NonTaxable + fetTotal;
         }
         #endregion
 
@@ -260,7 +258,7 @@ namespace OrderMonkey.Database.Structures
         public decimal getFET()
         {
             decimal fetTotal = 0;
-            if (FET != -0.1m && FET_Taxable != -0.1m)
+            if (FET != NO_FET && FET_Taxable != NO_FET)
                 fetTotal = FET_Taxable * FET * 0.01m;
 
             return fetTotal;
@@ -272,9 +270,7 @@ namespace OrderMonkey.Database.Structures
         {
             // This equals the tax portion that getActualSale adds, since both start from the same
             // reduced taxable amount.
-            decimal salesTaxTotal = getTotalTaxable() * SalesTax * 0.01m;
-
-            return salesTaxTotal;
+            return getTotalTaxable() * SalesTax * 0.01m;
         }
         #endregion
 
@@ -347,9 +343,9 @@ namespace OrderMonkey.Database.Structures
         /// </summary>
         public void setPaymentMethod(int method)
         {
-            if (method == 0)
+            if (method == (int)PAYMENT_METHODS.Financing)
                 PaymentMethod = PAYMENT_METHODS.Financing;
-            else if (method == 2)
+            else if (method == (int)PAYMENT_METHODS.OnAccount)
                 PaymentMethod = PAYMENT_METHODS.OnAccount;
             else
                 PaymentMethod = PAYMENT_METHODS.Cash;
@@ -360,9 +356,9 @@ namespace OrderMonkey.Database.Structures
         /// </summary>
         public void setStatus(int status)
         {
-            if (status == 2)
+            if (status == (int)FORM_STATUS.Lost)
                 Status = FORM_STATUS.Lost;
-            else if (status == 1)
+            else if (status == (int)FORM_STATUS.Sold)
                 Status = FORM_STATUS.Sold;
             else
                 Status = FORM_STATUS.Open;

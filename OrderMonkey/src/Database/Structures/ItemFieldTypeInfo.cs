@@ -67,13 +67,13 @@ namespace OrderMonkey.Database.Structures
 		/// An unrecognised display name maps to INT, not to the string type that getSQLType uses as
 		/// its default.
 		/// </summary>
-		public static string getTypeFromFriendly( string itemType )
+		public static string getTypeFromFriendly( string friendlyName )
 		{
-			if( itemType == FRIENDLY_TYPE_INT ) return TYPE_INT;
-			if( itemType == FRIENDLY_TYPE_FLOAT ) return TYPE_FLOAT;
-			if( itemType == FRIENDLY_TYPE_STRING ) return TYPE_STRING;
-			if( itemType == FRIENDLY_TYPE_BOOL ) return TYPE_BOOL;
-			if( itemType == FRIENDLY_TYPE_LIST ) return TYPE_LIST;
+			if( friendlyName == FRIENDLY_TYPE_INT ) return TYPE_INT;
+			if( friendlyName == FRIENDLY_TYPE_FLOAT ) return TYPE_FLOAT;
+			if( friendlyName == FRIENDLY_TYPE_STRING ) return TYPE_STRING;
+			if( friendlyName == FRIENDLY_TYPE_BOOL ) return TYPE_BOOL;
+			if( friendlyName == FRIENDLY_TYPE_LIST ) return TYPE_LIST;
 
 			// Default return
 			return TYPE_INT;
