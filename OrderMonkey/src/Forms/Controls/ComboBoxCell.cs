@@ -22,7 +22,7 @@ namespace OrderMonkey.Forms.Controls
             mHighlightCB = null;
             mSelectCB = null;
             mConnected = false;
-            mMustBeginWih = false;
+            mMustBeginWith = false;
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace OrderMonkey.Forms.Controls
             mHighlightCB = highlightCB;
             mSelectCB = selectCB;
             mConnected = true;
-            mMustBeginWih = mustBeginWith;
+            mMustBeginWith = mustBeginWith;
             // If this cell's datagrid exists, update its editing control...
             if (DataGridView != null && DataGridView.CurrentCell == this)
             {
@@ -46,7 +46,7 @@ namespace OrderMonkey.Forms.Controls
                 ComboBoxEditingControl cntrl = DataGridView.EditingControl as ComboBoxEditingControl;
                 if (cntrl != null)
                 {
-                    cntrl.ConnectControl(mTableName, mColumnName, mHighlightCB, mSelectCB, mMustBeginWih);
+                    cntrl.ConnectControl(mTableName, mColumnName, mHighlightCB, mSelectCB, mMustBeginWith);
                 }
             }
         }
@@ -60,14 +60,14 @@ namespace OrderMonkey.Forms.Controls
             mHighlightCB = highlightCB;
             mSelectCB = selectCB;
             mConnected = true;
-            mMustBeginWih = mustBeginWith;
+            mMustBeginWith = mustBeginWith;
             // If this cell's datagrid exists, update its editing control...
             if (DataGridView != null && DataGridView.CurrentCell == this)
             {
                 ComboBoxEditingControl cntrl = DataGridView.EditingControl as ComboBoxEditingControl;
                 if (cntrl != null)
                 {
-                    cntrl.ConnectControlCustomField(mCustomFieldId, mHighlightCB, mSelectCB, mMustBeginWih);
+                    cntrl.ConnectControlCustomField(mCustomFieldId, mHighlightCB, mSelectCB, mMustBeginWith);
                 }
             }
         }
@@ -96,7 +96,7 @@ namespace OrderMonkey.Forms.Controls
             cell.mHighlightCB = mHighlightCB;
             cell.mSelectCB = mSelectCB;
             cell.mConnected = mConnected;
-            cell.mMustBeginWih = mMustBeginWih;
+            cell.mMustBeginWith = mMustBeginWith;
             return cell;
         }
 
@@ -122,11 +122,11 @@ namespace OrderMonkey.Forms.Controls
             {
                 if (mCustomFieldId != -1)
                 {
-                    cntrl.ConnectControlCustomField(mCustomFieldId, mHighlightCB, mSelectCB, mMustBeginWih);
+                    cntrl.ConnectControlCustomField(mCustomFieldId, mHighlightCB, mSelectCB, mMustBeginWith);
                 }
                 else
                 {
-                    cntrl.ConnectControl(mTableName, mColumnName, mHighlightCB, mSelectCB, mMustBeginWih);
+                    cntrl.ConnectControl(mTableName, mColumnName, mHighlightCB, mSelectCB, mMustBeginWith);
                 }
                 cntrl.SetConnected(mConnected);
             }
@@ -196,6 +196,6 @@ namespace OrderMonkey.Forms.Controls
         ComboBoxColumn.SelectCallback mSelectCB;
         ComboBoxColumn.HighlightResultCallback mHighlightCB;
         bool mConnected;
-        bool mMustBeginWih;
+        bool mMustBeginWith;
     }
 }

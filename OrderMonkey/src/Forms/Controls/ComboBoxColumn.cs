@@ -40,8 +40,7 @@ namespace OrderMonkey.Forms.Controls
 
         public override System.Object Clone()
         {
-            ComboBoxColumn clone = base.Clone() as ComboBoxColumn;
-            return clone;
+            return base.Clone() as ComboBoxColumn;
         }
 	
         /// <summary>

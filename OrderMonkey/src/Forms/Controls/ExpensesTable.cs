@@ -91,8 +91,8 @@ namespace OrderMonkey.Forms.Controls
         // the cell's value as text, "" for null
         private String GetCellText(Int32 row, DataGridViewColumn col)
         {
-            object obj = mExpensesTable[col.Index, row].Value;
-            return (obj == null) ? "" : obj.ToString();
+            object value = mExpensesTable[col.Index, row].Value;
+            return (value == null) ? "" : value.ToString();
         }
 
         /// <summary>

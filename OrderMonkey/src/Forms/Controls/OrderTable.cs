@@ -174,8 +174,8 @@ namespace OrderMonkey.Forms.Controls
         // the cell's value as text, "" for null
         private String GetCellText(Int32 row, DataGridViewColumn col)
         {
-            object obj = mSalesTable[col.Index, row].Value;
-            return (obj == null) ? "" : obj.ToString();
+            object value = mSalesTable[col.Index, row].Value;
+            return (value == null) ? "" : value.ToString();
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace OrderMonkey.Forms.Controls
 		/// </summary>
 		public delegate void TotalsChangedCallback(TradeInTable source, decimal allowTotal, decimal bookTotal, decimal askTotal);
 
-        private const Int32 TRADEIN_TABLE_PADDDING = 0;
+        private const Int32 TRADEIN_TABLE_PADDING = 0;
         private ToolStripStatusLabel mStatusLbl;                    // a label to use for status
 
         // we use this to make sure totals are only calculated when absolutely nessesary
@@ -45,8 +45,7 @@ namespace OrderMonkey.Forms.Controls
             mStatusLbl = null;
 
             // descriptions have a max length
-            mTradeInDescriptionColumn.MaxInputLength = 100;
-            mTradeInDescriptionColumn.MaxInputLength = 100;
+            mTradeInDescriptionColumn.MaxInputLength = TradeItemInfo.DESCRIPTION_LENGTH;
 
             mCallback = null;
 
@@ -218,10 +217,9 @@ namespace OrderMonkey.Forms.Controls
         /// </summary>
         private DataGridViewColumn ValidateRow(Int32 row)
         {
-            bool useRow = DoUseRow(row);
-            DataGridViewColumn problemCell = null;
+            DataGridViewColumn problemColumn = null;
 
-            if (useRow)
+            if (DoUseRow(row))
             {
                 if ((mTradeInTable[mTradeInAllowColumn.Index, row].Value == null ||
                     String.IsNullOrEmpty(mTradeInTable[mTradeInAllowColumn.Index, row].Value.ToString())) ||
@@ -237,7 +235,7 @@ namespace OrderMonkey.Forms.Controls
                     mTradeInTable[mTradeInAskColumn.Index, row].Value = "";
             }
 
-            return problemCell;
+            return problemColumn;
         }
 
         private void mTradeInTable_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
@@ -380,7 +378,7 @@ namespace OrderMonkey.Forms.Controls
             if (allowTotal != mLastAllow || askTotal != mLastAsk || bookTotal != mLastBook)
             {
                 // The text boxes get rounded strings while the callback gets the unrounded sums.
-                setTotals(NumberUtil.GetRoundedString((decimal)allowTotal), NumberUtil.GetRoundedString((decimal)bookTotal), NumberUtil.GetRoundedString((decimal)askTotal));
+                setTotals(NumberUtil.GetRoundedString(allowTotal), NumberUtil.GetRoundedString(bookTotal), NumberUtil.GetRoundedString(askTotal));
 
                 // update saved sums
                 mLastAllow = allowTotal;
@@ -531,7 +529,7 @@ namespace OrderMonkey.Forms.Controls
                     }
                     catch
                     {
-                        info.Year = -1;
+                        info.Year = TradeItemInfo.NO_VALUE;
                     }
                     try
                     {
@@ -539,7 +537,7 @@ namespace OrderMonkey.Forms.Controls
                     }
                     catch
                     {
-                        info.Hours = -1;
+                        info.Hours = TradeItemInfo.NO_VALUE;
                     }
                     info.Tag = (objTag == null) ? "" : objTag.ToString();
                     info.SerialNumber = (objSerialNumber == null) ? "" : objSerialNumber.ToString();
@@ -636,11 +634,11 @@ namespace OrderMonkey.Forms.Controls
                         mTradeInTable[mTradeInDescriptionColumn.Index, row].Value = items[row].Description;
                         mTradeInTable[mTradeInMakeColumn.Index, row].Value = items[row].Make;
                         mTradeInTable[mTradeInModelColumn.Index, row].Value = items[row].Model;
-                        if (items[row].Year == -1)
+                        if (items[row].Year == TradeItemInfo.NO_VALUE)
                             mTradeInTable[mTradeInYearColumn.Index, row].Value = "";
                         else
                             mTradeInTable[mTradeInYearColumn.Index, row].Value = NumberUtil.GetYearString(items[row].Year);
-                        if (items[row].Hours == -1)
+                        if (items[row].Hours == TradeItemInfo.NO_VALUE)
                             mTradeInTable[mTradeInHoursColumn.Index, row].Value = "";
                         else
                             mTradeInTable[mTradeInHoursColumn.Index, row].Value = NumberUtil.GetYearString(items[row].Hours);
@@ -829,23 +827,23 @@ namespace OrderMonkey.Forms.Controls
             mTotalAllowTxt.Width = mTradeInAllowColumn.Width;
 
             // find the width the columns take up
-            Int32 empty = mTradeInTable.RowHeadersWidth;       // this is how much space the columns use
+            Int32 usedWidth = mTradeInTable.RowHeadersWidth;       // this is how much space the columns use
             foreach (DataGridViewColumn col in mTradeInTable.Columns)
             {
                 if (col.Visible)
                 {
-                    empty += col.Width;
+                    usedWidth += col.Width;
                 }
             }
             // Capped at the table width so the totals do not move past the visible edge when the
             // columns overflow.
-            empty = Math.Min(empty, mTradeInTable.Width);     // the table is calculated but not resized yet
+            usedWidth = Math.Min(usedWidth, mTradeInTable.Width);     // the table is calculated but not resized yet
 
             Int32 yLoc = mTradeInTable.Location.Y + mTradeInTable.Height + 10;
             // Totals are laid out right to left from the left edge of the comments column. This
             // lines them up only while Allow, Book, Ask and Comments are the last four columns in
             // that order.
-            Int32 xLoc = mTradeInTable.Location.X + empty - mTradeInCommentsColumn.Width;
+            Int32 xLoc = mTradeInTable.Location.X + usedWidth - mTradeInCommentsColumn.Width;
             xLoc -= Math.Max(mTradeInAskColumn.Width, mTotalAskTxt.Width);
             mTotalAskTxt.Location = new Point(xLoc, yLoc);
             xLoc -= Math.Max(mTradeInBookColumn.Width, mTotalBookTxt.Width);
