@@ -203,7 +203,7 @@ namespace OrderMonkey.Forms
         private System.Windows.Forms.ToolStripMenuItem mRestoreConnectionToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem mDownloadSalesItemsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem clearCustomersToolStripMenuItem;
-        private System.Windows.Forms.Label mSalePriceLbl2;
+        private System.Windows.Forms.Label mSalePriceDiscountLbl;
         private OrderMonkey.Forms.Controls.AutoCompleteControl mBillingCountyTxt;
         private System.Windows.Forms.Label label40;
         private System.Windows.Forms.Label label49;

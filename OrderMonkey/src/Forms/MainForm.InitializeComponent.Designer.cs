@@ -183,7 +183,7 @@ namespace OrderMonkey.Forms
 			mTotalExtrasTxt = new TextBox();
 			label53 = new Label();
 			label30 = new Label();
-			mSalePriceLbl2 = new Label();
+			mSalePriceDiscountLbl = new Label();
 			mTotalUnitTxt = new TextBox();
 			mTotalTaxTxt = new TextBox();
 			label31 = new Label();
@@ -1943,7 +1943,7 @@ namespace OrderMonkey.Forms
 			panel2.Controls.Add(mTotalExtrasTxt);
 			panel2.Controls.Add(label53);
 			panel2.Controls.Add(label30);
-			panel2.Controls.Add(mSalePriceLbl2);
+			panel2.Controls.Add(mSalePriceDiscountLbl);
 			panel2.Controls.Add(mTotalUnitTxt);
 			panel2.Controls.Add(mTotalTaxTxt);
 			panel2.Controls.Add(label31);
@@ -2064,15 +2064,15 @@ namespace OrderMonkey.Forms
 			label30.TabIndex = 2;
 			label30.Text = "Total Unit Costs  $";
 			// 
-			// mSalePriceLbl2
+			// mSalePriceDiscountLbl
 			// 
-			mSalePriceLbl2.Location = new System.Drawing.Point(16, 181);
-			mSalePriceLbl2.Name = "mSalePriceLbl2";
-			mSalePriceLbl2.Size = new System.Drawing.Size(104, 23);
-			mSalePriceLbl2.TabIndex = 24;
-			mSalePriceLbl2.Text = "(with 100% discount)";
-			mSalePriceLbl2.TextAlign = System.Drawing.ContentAlignment.TopRight;
-			mSalePriceLbl2.Visible = false;
+			mSalePriceDiscountLbl.Location = new System.Drawing.Point(16, 181);
+			mSalePriceDiscountLbl.Name = "mSalePriceDiscountLbl";
+			mSalePriceDiscountLbl.Size = new System.Drawing.Size(104, 23);
+			mSalePriceDiscountLbl.TabIndex = 24;
+			mSalePriceDiscountLbl.Text = "(with 100% discount)";
+			mSalePriceDiscountLbl.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			mSalePriceDiscountLbl.Visible = false;
 			// 
 			// mTotalUnitTxt
 			// 

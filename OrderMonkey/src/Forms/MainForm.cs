@@ -346,7 +346,7 @@ namespace OrderMonkey.Forms
             showCompany(mDefaultCompany);
             showSalesman(mDefaultSalesman);
             selectType(FORM_TYPE_QUOTE);
-            mStatusCombo.SelectedIndex = 0;
+            mStatusCombo.SelectedIndex = (int)FormInfo.FORM_STATUS.Open;
             mReferenceTxt.Text = "";
             mPONumberTxt.Text = "";
             mCurrentDate.Value = DateTime.Now;
@@ -765,8 +765,8 @@ namespace OrderMonkey.Forms
             mTotalOverAllowTxt.Text = NumberUtil.GetRoundedString(overAllow);
             mTotalRentalRecap.Text = NumberUtil.GetRoundedString(info.PaidRental > 0 ? info.PaidRental : 0);
             mTotalSaleTxt.Text = NumberUtil.GetRoundedString(sale);
-            mSalePriceLbl2.Text = "(with " + info.DiscountPercent + "% discount)";
-            mSalePriceLbl2.Visible = info.DiscountPercent > 0;
+            mSalePriceDiscountLbl.Text = "(with " + info.DiscountPercent + "% discount)";
+            mSalePriceDiscountLbl.Visible = info.DiscountPercent > 0;
             mTotalTaxableTxt.Text = NumberUtil.GetRoundedString(info.getTotalTaxable());
             mTotalLessOverAllow.Text = NumberUtil.GetRoundedString(sale - overAllow);
             mTotalActualSaleTxt.Text = NumberUtil.GetRoundedString(actual);
@@ -1027,7 +1027,7 @@ namespace OrderMonkey.Forms
             mCurrentFormID = -1;
             mCurrentMode = FORM_MODE.NEW;
             selectType(next);
-            mStatusCombo.SelectedIndex = 0;
+            mStatusCombo.SelectedIndex = (int)FormInfo.FORM_STATUS.Open;
             mReferenceTxt.Text = "";
             mCurrentDate.Value = DateTime.Now;
             mCreateNewBillChk.Checked = false;
@@ -1135,7 +1135,7 @@ namespace OrderMonkey.Forms
 
         private void mFETTxt_Leave(object sender, EventArgs e)
         {
-            showNumber(mFETTxt);
+            markIfNotNumber(mFETTxt);
         }
 
         private void mRentalPaidTxt_TextChanged(object sender, EventArgs e)
@@ -1146,7 +1146,7 @@ namespace OrderMonkey.Forms
 
         private void mRentalPaidTxt_Leave(object sender, EventArgs e)
         {
-            showNumber(mRentalPaidTxt);
+            markIfNotNumber(mRentalPaidTxt);
         }
 
         private void TotalInputChanged(object sender, EventArgs e)
@@ -1157,18 +1157,18 @@ namespace OrderMonkey.Forms
 
         private void mDownPaymentTxt_Leave(object sender, EventArgs e)
         {
-            showNumber(mDownPaymentTxt);
+            markIfNotNumber(mDownPaymentTxt);
         }
 
         private void mFinanceRateTxt_Leave(object sender, EventArgs e)
         {
-            showNumber(mFinanceRateTxt);
+            markIfNotNumber(mFinanceRateTxt);
         }
 
         /// <summary>
         /// A number field left with text that is no number is marked until it changes
         /// </summary>
-        private void showNumber(Controls.OrderMonkeyTextBox box)
+        private void markIfNotNumber(Controls.OrderMonkeyTextBox box)
         {
             decimal value;
             if (box.Text.Length > 0 && !decimal.TryParse(box.Text, out value))
