@@ -504,18 +504,18 @@ namespace OrderMonkey.Forms
         private bool AllColumnsMapped()
         {
             mStatusLabel.Text = "";
-            bool flag = true;
+            bool columnsMapped = true;
             for (int i = 0; i < mItemsTable.RowCount; i++)
             {
                 if (mItemsTable[mCSVColumn.Index, i].Value == null &&
                     i == ROW_ADDRESS1)
                 {
-                    flag = false;
+                    columnsMapped = false;
                     mStatusLabel.Text = "Address1 is required.";
                     break;
                 }
             }
-            return flag;
+            return columnsMapped;
         }
 		private void mPathTxt_TextChanged(object sender, System.EventArgs e)
 		{
@@ -576,8 +576,8 @@ namespace OrderMonkey.Forms
 							head.Name = headers[i];
 						}
 						///now guess which menu the item matches;
-						if(mItemsTable[0,0].Value == null || 
-							String.IsNullOrEmpty(mItemsTable[0,0].Value.ToString()))
+						if(mItemsTable[0,ROW_ID].Value == null || 
+							String.IsNullOrEmpty(mItemsTable[0,ROW_ID].Value.ToString()))
 						{
 							// "&&" binds tighter than "||", so this reads (ID and not MIDDLE) or
 							// NUMBER or "#". The blocks run in field order, so a header goes to
@@ -589,7 +589,7 @@ namespace OrderMonkey.Forms
 								headers[i].ToUpper().Contains("NUMBER") ||
 								headers[i].ToUpper().Contains("#") )
 							{
-								mItemsTable[0,0].Value = head;//this is naughty, but boxing will actually work for us...
+								mItemsTable[0,ROW_ID].Value = head;//this is naughty, but boxing will actually work for us...
 								continue;
 							}
 						}

@@ -18,7 +18,7 @@ namespace OrderMonkey.Forms
     {
         /// <summary>
         /// Fixed grid rows: Description is always row 0 and Price row 1, and custom fields start at
-        /// row 2. AllColumnsMapped checks rows 0 and 1 by literal index.
+        /// row 2.
         /// </summary>
         private const int ROW_DESCRIPTION = 0;
         private const int ROW_PRICE = 1;
@@ -152,7 +152,7 @@ namespace OrderMonkey.Forms
             {
                 if (mItemsTable[mCSVColumn.Index, i].Value == null)
                 {
-                    if (i == 0 || i == 1)
+                    if (i == ROW_DESCRIPTION || i == ROW_PRICE)
                     {
                         columnsMapped = false;
 
@@ -230,21 +230,21 @@ namespace OrderMonkey.Forms
                         // if a column is found that is required, map it in the right spot
                         bool found = false;
                         // Check table cell instead of member list in case column header has been cleared.
-                        if (mItemsTable[0,0].Value == null || string.IsNullOrEmpty(mItemsTable[0,0].Value.ToString()))
+                        if (mItemsTable[0, ROW_DESCRIPTION].Value == null || string.IsNullOrEmpty(mItemsTable[0, ROW_DESCRIPTION].Value.ToString()))
                         {
                             if (cols[col].ToUpper().Contains(COLUMN_DESCRIPTION) // common CSVReader exports
                             || cols[col].ToUpper().Contains("NAME"))
                             {
-                                mItemsTable[0, 0].Value = columnHeading;
+                                mItemsTable[0, ROW_DESCRIPTION].Value = columnHeading;
                                 found = true;
                             }
                         }
-                        if (!found && (mItemsTable[0, 1].Value == null || string.IsNullOrEmpty(mItemsTable[0, 1].Value.ToString())))
+                        if (!found && (mItemsTable[0, ROW_PRICE].Value == null || string.IsNullOrEmpty(mItemsTable[0, ROW_PRICE].Value.ToString())))
                         {
                             if (cols[col].ToUpper().Contains(COLUMN_PRICE) // common CSVReader exports
                                 || cols[col].ToUpper().Contains("MSRP"))
                             {
-                                mItemsTable[0, 1].Value = columnHeading;
+                                mItemsTable[0, ROW_PRICE].Value = columnHeading;
                                 found = true;
                             }
                         }
@@ -416,11 +416,11 @@ namespace OrderMonkey.Forms
                             string cell = mReader.GetCell(rowFirst, customFieldsFoundMap[fieldId]);
                             // Only FALSE, NO or 0, in any case, give false. Anything else,
                             // including an empty cell or "yes", gives true.
-                            if (fieldInfo.TypeInfo.TypeName.Equals("BOOL"))
+                            if (fieldInfo.TypeInfo.TypeName.Equals(ItemFieldTypeInfo.TYPE_BOOL))
                             {
                                 value = (!(cell.ToUpper().Equals("FALSE") || cell.ToUpper().Equals("NO") || cell.ToUpper().Equals("0")));
                             }
-                            else if (fieldInfo.TypeInfo.TypeName.Equals("FLOAT"))
+                            else if (fieldInfo.TypeInfo.TypeName.Equals(ItemFieldTypeInfo.TYPE_FLOAT))
                             {
                                 try
                                 {
@@ -431,7 +431,7 @@ namespace OrderMonkey.Forms
                                     value = 0;
                                 }
                             }
-                            else if (fieldInfo.TypeInfo.TypeName.Equals("INT"))
+                            else if (fieldInfo.TypeInfo.TypeName.Equals(ItemFieldTypeInfo.TYPE_INT))
                             {
                                 try
                                 {
@@ -443,8 +443,8 @@ namespace OrderMonkey.Forms
                                 }
                             }
                             else if (
-                                fieldInfo.TypeInfo.TypeName.Equals("LIST")
-                                || fieldInfo.TypeInfo.TypeName.Equals("STRING"))
+                                fieldInfo.TypeInfo.TypeName.Equals(ItemFieldTypeInfo.TYPE_LIST)
+                                || fieldInfo.TypeInfo.TypeName.Equals(ItemFieldTypeInfo.TYPE_STRING))
                             {
                                 // String and list values are cut to CUSTOM_STR_FIELD_LENGTH
                                 // characters.

@@ -45,8 +45,8 @@ namespace OrderMonkey.Forms
         {
             if (obj != null && obj is ModifyCompanyForm)
             {
-                ModifyCompanyForm setupWiz = (ModifyCompanyForm)obj;
-                setupWiz.onPageComplete(tab);
+                ModifyCompanyForm form = (ModifyCompanyForm)obj;
+                form.onPageComplete(tab);
             }
         }
 

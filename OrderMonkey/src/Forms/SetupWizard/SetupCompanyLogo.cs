@@ -107,10 +107,10 @@ namespace OrderMonkey.Forms.SetupWizard
                     string type = CompanyInfo.GetLogoType(logo.RawFormat);
                     // A logo wider or taller than 150 px is scaled to fit 150x150 and stored as
                     // that BMP. For example, 151x40 is scaled but 150x150 is not.
-                    if (logo.Width > 150 || logo.Height > 150)      // fit a small space
+                    if (logo.Width > CompanyInfo.LOGO_MAX_WIDTH || logo.Height > CompanyInfo.LOGO_MAX_HEIGHT)      // fit a small space
                     {
-                        logo = ImageUtil.ResizeImageToScale(logo, 150, 150);
-                        type = "BMP";
+                        logo = ImageUtil.ResizeImageToScale(logo, CompanyInfo.LOGO_MAX_WIDTH, CompanyInfo.LOGO_MAX_HEIGHT);
+                        type = CompanyInfo.LOGO_TYPE_BMP;
                         using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
                         {
                             logo.Save(stream, System.Drawing.Imaging.ImageFormat.Bmp);
