@@ -454,34 +454,34 @@ namespace OrderMonkey.Util
                 totalProfit += results[i].getTotalProfit();
             }
 
-            Row totalSaleRow = table.AddRow();
-            totalSaleRow.Format.Font.Bold = true;
+            Row totalRow = table.AddRow();
+            totalRow.Format.Font.Bold = true;
 
             // With one column there is no free cell to the left of the amount, so the amount is
             // printed without a label.
             if (colCount >= 2)
             {
-                paragraph = totalSaleRow.Cells[colCount - 2].AddParagraph();
+                paragraph = totalRow.Cells[colCount - 2].AddParagraph();
                 paragraph.AddText("Total Sales:");
             }
 
             // The amount always goes in the last column, so at least one column is required; with
             // colCount 0 the index is -1.
-            paragraph = totalSaleRow.Cells[colCount - 1].AddParagraph();
+            paragraph = totalRow.Cells[colCount - 1].AddParagraph();
             paragraph.AddText("$" + NumberUtil.GetRoundedString(totalSales));
 
             if (addFormTotalProfit)
             {
-                totalSaleRow = table.AddRow();
-                totalSaleRow.Format.Font.Bold = true;
+                totalRow = table.AddRow();
+                totalRow.Format.Font.Bold = true;
 
                 if (colCount >= 2)
                 {
-                    paragraph = totalSaleRow.Cells[colCount - 2].AddParagraph();
+                    paragraph = totalRow.Cells[colCount - 2].AddParagraph();
                     paragraph.AddText("Total Profit:");
                 }
 
-                paragraph = totalSaleRow.Cells[colCount - 1].AddParagraph();
+                paragraph = totalRow.Cells[colCount - 1].AddParagraph();
                 paragraph.AddText("$" + NumberUtil.GetRoundedString(totalProfit));
             }
         }

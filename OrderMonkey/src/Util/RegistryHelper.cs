@@ -41,15 +41,15 @@ namespace OrderMonkey.Util {
         }
 
         public static string GetRegKey64(UIntPtr inHive, String inKeyName, string inPropertyName) {
-            return GetRegKey64(inHive, inKeyName, RegSAM.WOW64_64Key, inPropertyName);
+            return GetRegKey(inHive, inKeyName, RegSAM.WOW64_64Key, inPropertyName);
         }
 
         public static string GetRegKey32(UIntPtr inHive, String inKeyName, string inPropertyName) {
-            return GetRegKey64(inHive, inKeyName, RegSAM.WOW64_32Key, inPropertyName);
+            return GetRegKey(inHive, inKeyName, RegSAM.WOW64_32Key, inPropertyName);
         }
 
         //using sam 
-        public static string GetRegKey64(UIntPtr inHive, String inKeyName, RegSAM in32or64key, string inPropertyName) {
+        public static string GetRegKey(UIntPtr inHive, String inKeyName, RegSAM in32or64key, string inPropertyName) {
             UIntPtr hkResult = UIntPtr.Zero;
             try {
                 // QueryValue plus one WOW64 flag is the whole access request; the sum equals a
@@ -64,17 +64,15 @@ namespace OrderMonkey.Util {
                 // lpcbData counts bytes while the buffer capacity counts characters, so with 1024
                 // bytes at most 512 UTF-16 characters fit.
                 uint lpcbData = 1024;
-                StringBuilder AgeBuffer = new StringBuilder(1024);
+                StringBuilder valueBuffer = new StringBuilder(1024);
                 // A missing value, one too long for the buffer or one that is not a string
                 // (REG_SZ 1, REG_EXPAND_SZ 2) gives null, as a missing key does.
-                int age = RegQueryValueEx(hkResult, inPropertyName, 0, ref lpType, AgeBuffer, ref lpcbData);
-                if (age != 0 || (lpType != 1 && lpType != 2)) {
+                int queryResult = RegQueryValueEx(hkResult, inPropertyName, 0, ref lpType, valueBuffer, ref lpcbData);
+                if (queryResult != 0 || (lpType != 1 && lpType != 2)) {
                     return null;
                 }
 
-                String Age = AgeBuffer.ToString();
-
-                return Age;
+                return valueBuffer.ToString();
             } finally {
                 // The handle is closed only when open succeeded and set it to non-zero.
                 if (hkResult != UIntPtr.Zero) RegCloseKey(hkResult);
