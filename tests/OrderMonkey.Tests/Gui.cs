@@ -68,7 +68,7 @@ namespace OrderMonkey.Tests
         }
 
         /// <summary>
-        /// The message of a MessageBox (Mono keeps it in a field of its form), else the texts of
+        /// The message of a MessageBox (Mono keeps it in a field of its form), then the texts of
         /// the form's labels
         /// </summary>
         public static string GetMessage(Form form)

@@ -17,7 +17,7 @@ namespace OrderMonkey.Tests
     public class MainFormTests : DatabaseFixture
     {
         private const BindingFlags PRIVATE = BindingFlags.Instance | BindingFlags.NonPublic;
-        private static int sTests = 0;
+        private static int sTestCount = 0;
 
         /// <summary>
         /// Each test has its own salesperson, so its reference numbers start anew
@@ -26,7 +26,7 @@ namespace OrderMonkey.Tests
 
         public MainFormTests()
         {
-            mPrefix = "T" + (++sTests);
+            mPrefix = "T" + (++sTestCount);
             DatabaseAccessor db = DB;
             CompanyInfo company = new CompanyInfo();
             company.Name = "Acme Farm Supply";

@@ -14,7 +14,7 @@ using Xunit;
 namespace OrderMonkey.Tests
 {
     /// <summary>
-    /// The setup wizard's pages and the wizards that host them (issue 7)
+    /// The setup wizard's pages and the wizards that host them
     /// </summary>
     public class SetupWizardTests
     {
@@ -35,7 +35,7 @@ namespace OrderMonkey.Tests
         }
 
         /// <summary>
-        /// Clicks a button of a form once it is enabled
+        /// Clicks a button of a form, which must be enabled
         /// </summary>
         internal static void Click(Form form, string button)
         {
@@ -131,7 +131,7 @@ namespace OrderMonkey.Tests
 }
 
     /// <summary>
-    /// The setup wizard and the Add and Modify menu items against the database (issue 7)
+    /// The setup wizard and the Add and Modify menu items against the database
     /// </summary>
     [Collection("Database")]
     public class CompanyMenuTests : DatabaseFixture
