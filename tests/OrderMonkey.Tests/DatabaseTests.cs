@@ -26,6 +26,14 @@ namespace OrderMonkey.Tests
             return form;
         }
 
+        private int DefaultId(string name)
+        {
+            string value;
+            int id;
+            Assert.True(DB.GetDefaultValue(name, out value, out id));
+            return id;
+        }
+
         [Fact]
         public void FormWithItemsExpensesAndTradesComesBackEqual()
         {
@@ -67,7 +75,7 @@ namespace OrderMonkey.Tests
         }
 
         [Fact]
-        public void SaveOldKeepsOldFormsOnTheOldRecordWhileInPlaceChangesReachThem()
+        public void SaveOldKeepsOldFormsOnTheOldRecordWhileInPlaceChangesAndTheDefaultsReachThem()
         {
             FormInfo form = DB.saveNewForm(NewForm(DB.AddSalesman(new SalesmanInfo { Name = "Max" }), "M1"));
             CompanyInfo company = DB.GetCompany(form.CompanyId);
@@ -76,17 +84,25 @@ namespace OrderMonkey.Tests
             Assert.Equal("Acme Corp", DB.GetCompany(DB.getForm(form.Id).CompanyId).Name);
 
             company.Name = "Acme Inc";
+            DB.SetDefaultValue("DefaultCompany", "", company.Id);
             DB.ModifyCompany(company, true);
+            Assert.Equal(company.Id, DefaultId("DefaultCompany"));
             Assert.NotEqual(form.CompanyId, company.Id);
             Assert.Equal("Acme Corp", DB.GetCompany(DB.getForm(form.Id).CompanyId).Name);
             Assert.True(DB.GetCompany(form.CompanyId).Outdated);
             Assert.Contains(DB.GetAllCompanies(), c => c.Id == company.Id && c.Name == "Acme Inc");
             Assert.DoesNotContain(DB.GetAllCompanies(), c => c.Id == form.CompanyId);
             Assert.Contains(DB.GetAllCompanies(true), c => c.Id == form.CompanyId);
+
+            SalesmanInfo salesman = DB.GetSalesman(form.SalesmanId);
+            DB.SetDefaultValue("DefaultSalesman", "", salesman.Id);
+            DB.ModifySalesman(salesman, true);
+            Assert.NotEqual(form.SalesmanId, salesman.Id);
+            Assert.Equal(salesman.Id, DefaultId("DefaultSalesman"));
         }
 
         [Fact]
-        public void MergingSalesmenMovesTheirForms()
+        public void MergingSalesmenMovesTheirFormsAndTheDefault()
         {
             int first = DB.AddSalesman(new SalesmanInfo { Name = "Al" });
             int second = DB.AddSalesman(new SalesmanInfo { Name = "Alan" });
@@ -94,12 +110,14 @@ namespace OrderMonkey.Tests
             FormInfo form2 = DB.saveNewForm(NewForm(second, "X2"));
             SalesmanInfo merged = DB.GetSalesman(first);
             merged.Name = "Alan Smith";
+            DB.SetDefaultValue("DefaultSalesman", "", second);
             DB.MergeSalesman(new List<int> { first, second }, merged);
 
             Assert.Equal(first, DB.getForm(form2.Id).SalesmanId);
             Assert.Equal(first, DB.getForm(form1.Id).SalesmanId);
             Assert.Equal("Alan Smith", DB.GetSalesman(first).Name);
             Assert.DoesNotContain(DB.GetAllSalesmen(), s => s.Id == second);
+            Assert.Equal(first, DefaultId("DefaultSalesman"));
         }
 
         [Fact]

@@ -688,7 +688,8 @@ namespace OrderMonkey.Database
         /// <summary>
         /// Changes the company's basic info (not its logo or legal link, see SetCompanyLogo and
         /// SetCompanyLegal). With saveOld the old record stays, outdated, for the forms that name
-        /// it, and info gets the id of the new record, which keeps the logo and legal link.
+        /// it, and info (and the default company) gets the id of the new record, which keeps the
+        /// logo and legal link.
         /// </summary>
         public override void ModifyCompany(CompanyInfo info, bool saveOld)
         {
@@ -698,6 +699,7 @@ namespace OrderMonkey.Database
                 Execute("UPDATE companies SET outdated = 1 WHERE id = @id", "@id", oldId);
                 info.Id = Insert("INSERT INTO companies (name, logo_type, logo_bin, logo_hash, legal_id) " +
                     "SELECT name, logo_type, logo_bin, logo_hash, legal_id FROM companies WHERE id = @id", "@id", oldId);
+                MoveDefaultValue("DefaultCompany", oldId, info.Id);
             }
             Execute("UPDATE companies SET " + COMPANY_COLUMNS + " WHERE id = @id", CompanyArgs(info));
         }
@@ -841,15 +843,17 @@ namespace OrderMonkey.Database
         }
 
         /// <summary>
-        /// With saveOld the old record stays, outdated, for the forms that name it, and info gets
-        /// the id of the new record
+        /// With saveOld the old record stays, outdated, for the forms that name it, and info (and
+        /// the default salesman) gets the id of the new record
         /// </summary>
         public override void ModifySalesman(SalesmanInfo info, bool saveOld)
         {
             if (saveOld)
             {
+                int oldId = info.Id;
                 Execute("UPDATE salesmen SET outdated = 1 WHERE id = @id", "@id", info.Id);
                 info.Id = AddSalesman(info, false);
+                MoveDefaultValue("DefaultSalesman", oldId, info.Id);
             }
             else
                 Execute("UPDATE salesmen SET " + SALESMAN_COLUMNS + " WHERE id = @id", SalesmanArgs(info, false));
@@ -857,7 +861,7 @@ namespace OrderMonkey.Database
 
         /// <summary>
         /// newInfo is stored (in place when its id is one of ids, else as a new salesman); the
-        /// forms of every salesman in ids move to it and the others become outdated
+        /// forms and the default of every salesman in ids move to it and the others become outdated
         /// </summary>
         public override void MergeSalesman(List<int> ids, SalesmanInfo newInfo)
         {
@@ -871,6 +875,7 @@ namespace OrderMonkey.Database
                     continue;
                 Execute("UPDATE forms SET salesman_id = @to WHERE salesman_id = @from", "@to", newInfo.Id, "@from", id);
                 Execute("UPDATE salesmen SET outdated = 1 WHERE id = @id", "@id", id);
+                MoveDefaultValue("DefaultSalesman", id, newInfo.Id);
             }
         }
 
@@ -964,8 +969,8 @@ namespace OrderMonkey.Database
         }
 
         /// <summary>
-        /// With saveOld the old record stays, outdated, for the forms that name it, and info gets
-        /// the id of the new record
+        /// With saveOld the old record stays, outdated, for the forms that name it, and info (and
+        /// the default salesman) gets the id of the new record
         /// </summary>
         public override void ModifyCustomer(CustomerInfo info, bool saveOld)
         {
@@ -1735,6 +1740,15 @@ namespace OrderMonkey.Database
             value = found == null ? "" : found[0];
             intValue = found == null ? 0 : int.Parse(found[1]);
             return found != null;
+        }
+
+        /// <summary>
+        /// A default that names record oldId (DefaultCompany, DefaultSalesman) names newId instead
+        /// </summary>
+        private void MoveDefaultValue(string name, int oldId, int newId)
+        {
+            Execute("UPDATE default_values SET int_value = @new WHERE name = @name AND int_value = @old",
+                "@name", name, "@old", oldId, "@new", newId);
         }
         #endregion
 
