@@ -101,11 +101,11 @@ namespace OrderMonkey.Tests
         }
 
         [Theory]
-        [InlineData(DOCUMENT_TYPE.Quote, new[] { "Quote JD1001", "Valid until: " , "Trades are taken as is", "2015 Deere 5055E loader", "Sales Tax (6%)", "$63.00", "FET (12%)", "$12.00", "Total", "$1575.00", "Financing, 4.5% for 36 months (Bank of Iowa)", "Deliver Tuesday", "Thank you for your business" }, new[] { "Call before delivery", "Tractor cost" })]
-        [InlineData(DOCUMENT_TYPE.Order, new[] { "Order JD1001", "Discount 10% (Fleet)", "Trade Allowance", "-$700.00", "Paid Rental", "Taxable", "$1050.00", "$1575.00" }, new[] { "Valid until", "Terms and Conditions" })]
-        [InlineData(DOCUMENT_TYPE.Invoice, new[] { "Invoice JD1001", "$2250.00", "$1575.00", "Thank you for your business" }, new[] { "Valid until", "Terms and Conditions" })]
-        [InlineData(DOCUMENT_TYPE.Worksheet, new[] { "Worksheet JD1001", "Tractor cost", "$600.00", "Total Unit Costs", "$1200.00", "Total Extras", "$60.00", "Total Costs", "$1260.00", "Trade Book", "Profit Margin", "$990.00", "44.00%", "Call before delivery" }, new[] { "Trades are taken as is", "Terms and Conditions" })]
-        [InlineData(DOCUMENT_TYPE.Deal, new[] { "Deal JD1001", "Over Allowance", "$100.00", "Down Payment", "-$200.00", "Rental Recap", "Insurance", "$120.00", "Balance Due", "$1495.00", "Financing, 4.5% for 36 months" }, new[] { "Tractor cost", "Terms and Conditions" })]
+        [InlineData(DOCUMENT_TYPE.Quote, new[] { "Quote JD1001", "Valid until: " , "Trades are taken as is", "2015 Deere 5055E loader", "Sales Tax (6%)", "$63.00", "FET (12%)", "$12.00", "Total", "$1575.00", "Financing, 4.5% for 36 months (Bank of Iowa)", "Thank you for your business" }, new[] { "Call before delivery", "Deliver Tuesday", "Tractor cost" })]
+        [InlineData(DOCUMENT_TYPE.Order, new[] { "Order JD1001", "Discount 10% (Fleet)", "Trade Allowance", "-$700.00", "Paid Rental", "Taxable", "$1050.00", "$1575.00" }, new[] { "Valid until", "Terms and Conditions", "Deliver Tuesday" })]
+        [InlineData(DOCUMENT_TYPE.Invoice, new[] { "Invoice JD1001", "$2250.00", "$1575.00", "Thank you for your business" }, new[] { "Valid until", "Terms and Conditions", "Deliver Tuesday" })]
+        [InlineData(DOCUMENT_TYPE.Worksheet, new[] { "Worksheet JD1001", "Tractor cost", "$600.00", "Total Unit Costs", "$1200.00", "Total Extras", "$60.00", "Total Costs", "$1260.00", "Trade Book", "Profit Margin", "$990.00", "44.00%", "Call before delivery", "Comments: Deliver Tuesday" }, new[] { "Trades are taken as is", "Terms and Conditions" })]
+        [InlineData(DOCUMENT_TYPE.Deal, new[] { "Deal JD1001", "Over Allowance", "$100.00", "Down Payment", "-$200.00", "Rental Recap", "Insurance", "$120.00", "Balance Due", "$1495.00", "Financing, 4.5% for 36 months" }, new[] { "Tractor cost", "Terms and Conditions", "Deliver Tuesday" })]
         public void EachDocumentHoldsItsTitleCustomersItemsAndTotals(DOCUMENT_TYPE type, string[] expected, string[] absent)
         {
             string file;

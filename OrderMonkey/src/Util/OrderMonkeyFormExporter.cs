@@ -280,8 +280,8 @@ namespace OrderMonkey.Util
         }
 
         /// <summary>
-        /// Prints a quote, order or invoice: items, discount, trades, totals, payment, comments
-        /// and the company's bottom text
+        /// Prints a quote, order or invoice: items, discount, trades, totals, payment and the
+        /// company's bottom text
         /// </summary>
         private static void PrintSale(Section section, DOCUMENT_TYPE type, FormInfo form,
                                       CompanyInfo company, CompanyLegalInfo legal)
@@ -335,10 +335,6 @@ namespace OrderMonkey.Util
 
             PrintPayment(section, form);
 
-            if (!string.IsNullOrEmpty(form.Comments))
-            {
-                AddParagraph(section, "Comments: " + form.Comments);
-            }
             if (!string.IsNullOrEmpty(company.Bottom))
             {
                 AddParagraph(section, company.Bottom);
@@ -347,7 +343,7 @@ namespace OrderMonkey.Util
 
         /// <summary>
         /// Prints the internal worksheet: items, expenses, trades with book and allowance, costs,
-        /// profit and notes
+        /// profit, notes and the internal comments
         /// </summary>
         private static void PrintWorksheet(Section section, FormInfo form)
         {
@@ -391,6 +387,10 @@ namespace OrderMonkey.Util
             if (!string.IsNullOrEmpty(form.Notes))
             {
                 AddParagraph(section, "Notes: " + form.Notes);
+            }
+            if (!string.IsNullOrEmpty(form.Comments))
+            {
+                AddParagraph(section, "Comments: " + form.Comments);
             }
         }
 
