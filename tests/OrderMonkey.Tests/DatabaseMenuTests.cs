@@ -157,10 +157,24 @@ namespace OrderMonkey.Tests
         }
 
         [Fact]
-        public void ClearLocalDatabaseDeletesItAndRestarts()
+        public void ClearLocalDatabaseAsksAboutUnsavedChangesThenDeletesItAndRestarts()
         {
             DatabaseManager.OpenLocalDatabase().AddCustomer(new CustomerInfo());
             bool restart = false;
+
+            // Cancel at the unsaved-changes question leaves the form and the database
+            Gui.Run(() =>
+            {
+                MainForm main = new MainForm();
+                main.initAll(false);
+                Field<TextBox>(main, "mCommentsTxt").Text = "spring delivery";
+                Menu(main, "clearDatabaseToolStripMenuItem_Click");
+                restart = main.RestartApp;
+                Assert.Equal("spring delivery", Field<TextBox>(main, "mCommentsTxt").Text);
+            }, f => Click(f, Gui.GetMessage(f).Contains("unsaved changes") ? "Cancel" : "Yes"));
+            Assert.Equal(2, Gui.Dialogs.Count);
+            Assert.False(restart);
+            Assert.False(DatabaseManager.OpenLocalDatabase().CreatedNew);
 
             Gui.Run(() =>
             {

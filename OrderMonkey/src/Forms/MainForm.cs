@@ -1501,7 +1501,7 @@ namespace OrderMonkey.Forms
             DialogResult result = MessageBox.Show("Do you want to delete the local database?  OrderMonkey restarts afterwards.",
                                                   "Clear Local Database", MessageBoxButtons.YesNo, MessageBoxIcon.Warning,
                                                   MessageBoxDefaultButton.Button2);
-            if (result != DialogResult.Yes)
+            if (result != DialogResult.Yes || !checkSaveChanges())
                 return;
             // The local database is the one in use when working offline; otherwise it is opened
             // here only to be deleted.
